@@ -13,7 +13,7 @@ using UnityEngine;
 /// This component holds one shop's grid size and its inventory keyed by slot index. myID selects
 /// which goods the shop stocks.
 /// </summary>
-public class BuildingControl : MonoBehaviour
+public partial class BuildingControl : MonoBehaviour
 {
     #region 商店重要数据
 
@@ -255,4 +255,32 @@ public class BuildingControl : MonoBehaviour
         }
     }
     #endregion
+
+    /// <summary>
+    /// Puts the building back to its starting state when it is reused: an empty bag, the starting
+    /// lootCount (so a container must be searched again and a door is locked again), no pet
+    /// search, a door closed again, and a shop or service point (type above 4) restocked from
+    /// myID.
+    /// </summary>
+    public void ReSetData()
+    {
+        myBag = new Dictionary<int, CurrentItemData>();
+        lootCount = startLootCount;
+        isPetSearch = false;
+        // Undoes OpenDoor. The doors whose image it swapped (even ids and 7051) get their closed
+        // image back, the one stored at myID.
+        if (myType == 1)
+        {
+            myCLD.enabled = true;
+            myTRIG.enabled = true;
+            if (myID % 2 == 0 || myID == 7051)
+            {
+                mySprite.sprite = ManagerBase<ResourcesHub>.Instance.imageDic[myID];
+            }
+        }
+        if (myType > 4)
+        {
+            GetShopBag();
+        }
+    }
 }

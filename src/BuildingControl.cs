@@ -5,15 +5,9 @@ using UnityEngine;
 /// Behaviour for one interactive world object; myType picks what Interplay does and myID picks bag
 /// size, sprites, sounds and special cases.
 /// </summary>
-public class BuildingControl : MonoBehaviour
+public partial class BuildingControl : MonoBehaviour
 {
-    public int myID;
-
     public int myType;
-
-    public int myBagX;
-
-    public int myBagY;
 
     public int boxLevel;
 
@@ -31,7 +25,8 @@ public class BuildingControl : MonoBehaviour
 
     public bool isPetSearch;
 
-    public Dictionary<int, CurrentItemData> myBag;
+    // lootCount as Awake leaves it, which ReSetData restores.
+    private int startLootCount;
 
     /// <summary>
     /// Components are looked up once here; OpenDoor uses myCLD, myTRIG and mySprite, so the object
@@ -48,6 +43,7 @@ public class BuildingControl : MonoBehaviour
         {
             lootCount = 1;
         }
+        startLootCount = lootCount;
         // Bag grid size depends only on myID; any id not listed keeps the inspector values of
         // myBagX and myBagY.
         switch (myID)

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.Rendering.Universal;
-using UnityEngine.Rendering.Universal.Internal;
 using LitJson;
-using UnityEngine.U2D;
 using UnityEngine.UI;
 
 public partial class CharaControl : MonoBehaviour

@@ -454,7 +454,7 @@ public partial class CharaControl : MonoBehaviour
                         // weapon keeps the per-enemy spread.
                         if (enemyWeapon.modelID >= 1000 && enemyWeapon.modelID < 2000)
                         {
-                            GunData gunData = DataHub.Instance.itemDataDic[enemyWeapon.modelID];
+                            ItemData gunData = DataHub.Instance.itemDataDic[enemyWeapon.modelID];
 
                             if (gunData.itemPos == 1 || gunData.itemPos == 5)
                             {

@@ -4,7 +4,6 @@ using UnityEngine;
 using LitJson;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.SceneManagement;
-using UnityEngine.Audio;
 using System.Linq;
 
 public partial class CharaControl : MonoBehaviour

@@ -148,7 +148,7 @@ public partial class CharaControl : MonoBehaviour
         {
             // laserPower is only compared with 0 below. Each later match overwrites an earlier
             // one, so the order of checks changes the number but never whether the laser opens.
-            item myItem = null;
+            CurrentItemData myItem = null;
             int laserPower = 0;
             // nowChoice 1 reads equipmentBag[6] and nowChoice 2 reads equipmentBag[7]. Any other
             // nowChoice, or an item with modelID 1 or less, leaves laserPower at 0.

@@ -395,7 +395,7 @@ public class CharaState : MonoBehaviour
     /// <summary>
     /// Adrenaline keeps actionTime at 0, so sprint costs never block stamina regen while it lasts.
     /// </summary>
-    public void SetActionTime(int vl)
+    public void SetActionTime(int vl = 100)
     {
         actionTime = vl;
         if (isAdrenergic > 0)
@@ -1281,7 +1281,7 @@ public class CharaState : MonoBehaviour
     /// result is clamped to 0 to maxHP, and for the player also to currentMaxHp. A drop to 0
     /// outside combat is held at 1, so characters die only in combat.
     /// </summary>
-    public void HPChange(bool isPlus, int vl, bool isPer, bool isMax, bool isCrit)
+    public void HPChange(bool isPlus, int vl, bool isPer = false, bool isMax = false, bool isCrit = false)
     {
         // When modeUnHP is false the whole change is skipped, healing included. This covers the
         // debug undead flag, a positive wdTime on the player, and the finalShow stages for models
@@ -2113,7 +2113,7 @@ public class CharaState : MonoBehaviour
         }
     }
 
-    public void StaminaChange(bool isPlus, int vl, bool isPer, bool isMax)
+    public void StaminaChange(bool isPlus, int vl, bool isPer = false, bool isMax = false)
     {
         int finalValue = 0;
 
@@ -2156,7 +2156,7 @@ public class CharaState : MonoBehaviour
         return GetCurrentData().currentStamina;
     }
 
-    public void HungerChange(bool isPlus, int vl, bool isPer, bool isMax)
+    public void HungerChange(bool isPlus, int vl, bool isPer = false, bool isMax = false)
     {
         int finalValue = 0;
 
@@ -2193,7 +2193,7 @@ public class CharaState : MonoBehaviour
         }
     }
 
-    public void ThirstChange(bool isPlus, int vl, bool isPer, bool isMax)
+    public void ThirstChange(bool isPlus, int vl, bool isPer = false, bool isMax = false)
     {
         int finalValue = 0;
 
@@ -2230,7 +2230,7 @@ public class CharaState : MonoBehaviour
         }
     }
 
-    public void FatigueChange(bool isPlus, int vl, bool isPer, bool isMax)
+    public void FatigueChange(bool isPlus, int vl, bool isPer = false, bool isMax = false)
     {
         int finalValue = 0;
 
@@ -2267,7 +2267,7 @@ public class CharaState : MonoBehaviour
         }
     }
 
-    public void InfectionChange(bool isPlus, int vl, bool isPer, bool isMax)
+    public void InfectionChange(bool isPlus, int vl, bool isPer = false, bool isMax = false)
     {
         int finalValue = 0;
 
@@ -2304,7 +2304,7 @@ public class CharaState : MonoBehaviour
         }
     }
 
-    public void RadiationChange(bool isPlus, int vl, bool isPer, bool isMax)
+    public void RadiationChange(bool isPlus, int vl, bool isPer = false, bool isMax = false)
     {
         int finalValue = 0;
 

@@ -678,7 +678,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
         return oldID;
     }
     //创建新物品
-    public CurrentItemData CreateNewItem(int mdID, int count)
+    public CurrentItemData CreateNewItem(int mdID, int count = 1)
     {
         var ddd = new CurrentItemData();
         ddd.GetNew(mdID);

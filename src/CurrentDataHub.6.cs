@@ -1,7 +1,6 @@
 using System;
 using LitJson;
 using UnityEngine;
-using Site;
 
 public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 {

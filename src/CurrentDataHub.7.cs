@@ -807,7 +807,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// Returns how many items could not be stacked onto the target; it is always 0 for a plain
     /// move.
     /// </summary>
-    public int TransBagGoods(Dictionary<int, CurrentItemData> sourceDic, int sourcePos, Dictionary<int, CurrentItemData> targetDic, int targetPos, CurrentItemData sourceDT, bool isOverlay, bool isRT)
+    public int TransBagGoods(Dictionary<int, CurrentItemData> sourceDic, int sourcePos, Dictionary<int, CurrentItemData> targetDic, int targetPos, CurrentItemData sourceDT, bool isOverlay = false, bool isRT = false)
     {
         int restOverlay = 0;
         if (isOverlay)

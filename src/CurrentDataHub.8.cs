@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Rendering;
 
 public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 {
@@ -181,7 +180,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// Places a new item of model newGoodsID at the first slot where it fits unrotated. Returns
     /// true only if something was created.
     /// </summary>
-    public bool GetNewBagGoods(Dictionary<int, CurrentItemData> sourceDic, int newGoodsID,int getCount)
+    public bool GetNewBagGoods(Dictionary<int, CurrentItemData> sourceDic, int newGoodsID,int getCount = 1)
     {
         bool outB = false;
         int outNum = -1;

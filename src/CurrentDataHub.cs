@@ -413,7 +413,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// Before counting a term, checks that the terms it depends on are full. For most listed
     /// quests, every term after term 0 waits for term 0.
     /// </summary>
-    public bool AddTermsCount(int qstID,int tmID,int addCT)
+    public bool AddTermsCount(int qstID,int tmID,int addCT = 1)
     {
         bool ccbbbb = true;
         switch(qstID)
@@ -810,7 +810,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// <summary>
     /// Counts progress only for quests currently held in myMission.
     /// </summary>
-    public void QuestTermsOver(int qstID,int tmID,int addCT)
+    public void QuestTermsOver(int qstID,int tmID = 0,int addCT = 1)
     {
         if(myMission != null)
         {

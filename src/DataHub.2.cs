@@ -2,17 +2,10 @@ using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
 
-public class DataHub : ManagerBase<DataHub>
+public partial class DataHub : ManagerBase<DataHub>
 {
-    public Dictionary<int, int> fileDataDic;
-    public Dictionary<int, int> recordDataDic;
-
-    public List<int> foodTypeList;
-    public List<int> cardTypeList;
-    public List<int> fileTypeList;
-    public List<int> medicTypeList;
-    public List<int> toolTypeList;
-    public List<int> ammoList;
+    // The fixed data file, kept for the recipe lookups in GetCraftItemMet.
+    private JsonData fixedDataSource_JD;
 
     /// <summary>
     /// Order matters: the record table must be loaded before the two copies below read keys 42 and
@@ -86,7 +79,7 @@ public class DataHub : ManagerBase<DataHub>
     /// happens when the table is null or ps is not a loaded key (0–199). Nothing is saved here, so
     /// callers must save the records themselves.
     /// </summary>
-    public void GetRecord(int ps, int count)
+    public void GetRecord(int ps, int count = 1)
     {
         if (recordDataDic != null && recordDataDic.ContainsKey(ps))
         {
@@ -506,7 +499,7 @@ public class DataHub : ManagerBase<DataHub>
     /// pos 0 saves all twelve depots, A to L. pos 1 to 12 saves only the matching depot (1 is A, 12
     /// is L). Any other value saves nothing.
     /// </summary>
-    public void SaveDepot(int pos)
+    public void SaveDepot(int pos = 0)
     {
         switch (pos)
         {
@@ -563,6 +556,262 @@ public class DataHub : ManagerBase<DataHub>
         }
     }
     
+    /// <summary>
+    /// Fills the fixed tables from Resources/Data/fixedData: the item and monster rows, keyed by
+    /// modelID, and every id list, each stored under the name of its field. Runs once from
+    /// CreateManager, before anything reads the tables.
+    /// </summary>
+    public void GetFixedData()
+    {
+        fixedDataSource_JD = JsonMapper.ToObject((Resources.Load("Data/fixedData") as TextAsset).text);
+
+        // Each row holds every ItemData or CharaData field under its own name.
+        itemDataDic = new Dictionary<int, ItemData>();
+        for (int i = 0; i < fixedDataSource_JD["itemData"].Count; i++)
+        {
+            ItemData itemRow = JsonMapper.ToObject<ItemData>(fixedDataSource_JD["itemData"][i].ToJson());
+            itemDataDic.Add(itemRow.modelID, itemRow);
+        }
+        monsterDataDic = new Dictionary<int, CharaData>();
+        for (int i = 0; i < fixedDataSource_JD["monsterData"].Count; i++)
+        {
+            CharaData monsterRow = JsonMapper.ToObject<CharaData>(fixedDataSource_JD["monsterData"][i].ToJson());
+            monsterDataDic.Add(monsterRow.modelID, monsterRow);
+        }
+
+        partsADis = GetFixedList("partsADis");
+        partsBDis = GetFixedList("partsBDis");
+        partsCDis = GetFixedList("partsCDis");
+        partsDDis = GetFixedList("partsDDis");
+        partsEDis = GetFixedList("partsEDis");
+        partsFDis = GetFixedList("partsFDis");
+        partsGDis = GetFixedList("partsGDis");
+        autoWeaponList = GetFixedList("autoWeaponList");
+        noAmmoJumpWeaponList = GetFixedList("noAmmoJumpWeaponList");
+        kakaWaitWeapon = GetFixedList("kakaWaitWeapon");
+        noMagazineShow = GetFixedList("noMagazineShow");
+        spMagazineShow = GetFixedList("spMagazineShow");
+        muzzleShow = GetFixedList("muzzleShow");
+        MiniWoba = GetFixedList("MiniWoba");
+        MiniStock = GetFixedList("MiniStock");
+        MiniMelee = GetFixedList("MiniMelee");
+        MiniGunMu = GetFixedList("MiniGunMu");
+        MiniScope = GetFixedList("MiniScope");
+        MiniHighScope = GetFixedList("MiniHighScope");
+        MiniMaga = GetFixedList("MiniMaga");
+        partsSkinIDToName = GetFixedList("partsSkinIDToName").ToArray();
+        disWeaponSkin = GetFixedList("disWeaponSkin");
+        disPartsSkin = GetFixedList("disPartsSkin");
+        muzzleRandom_Low = GetFixedList("muzzleRandom_Low").ToArray();
+        topPartsRandom_Low = GetFixedList("topPartsRandom_Low").ToArray();
+        midPartsRandom_Low = GetFixedList("midPartsRandom_Low").ToArray();
+        downPartsRandom_Low = GetFixedList("downPartsRandom_Low").ToArray();
+        magazinePartsRandom_Low = GetFixedList("magazinePartsRandom_Low").ToArray();
+        scopePartsRandom_Low = GetFixedList("scopePartsRandom_Low").ToArray();
+        stockPartsRandom_Low = GetFixedList("stockPartsRandom_Low").ToArray();
+        craft01 = GetFixedList("craft01");
+        craft02 = GetFixedList("craft02");
+        craft03 = GetFixedList("craft03");
+        craft04 = GetFixedList("craft04");
+        craft05 = GetFixedList("craft05");
+        bagList = GetFixedList("bagList");
+        bagCheckList = GetFixedList("bagCheckList");
+        armorCheckList = GetFixedList("armorCheckList");
+        foodTypeList = GetFixedList("foodTypeList");
+        cardTypeList = GetFixedList("cardTypeList");
+        fileTypeList = GetFixedList("fileTypeList");
+        medicTypeList = GetFixedList("medicTypeList");
+        toolTypeList = GetFixedList("toolTypeList");
+        magazineList = GetFixedList("magazineList");
+        ammoList = GetFixedList("ammoList");
+        ammoBoxList = GetFixedList("ammoBoxList");
+        grenadeBoxList = GetFixedList("grenadeBoxList");
+        throwList = GetFixedList("throwList");
+        metaList = GetFixedList("metaList");
+        useToolList = GetFixedList("useToolList");
+        campBanItemList = GetFixedList("campBanItemList");
+        durationShowList = GetFixedList("durationShowList");
+        clearAreaList = GetFixedList("clearAreaList");
+        weaponLightList = GetFixedList("weaponLightList");
+        weaponLaserList = GetFixedList("weaponLaserList");
+        silenceList = GetFixedList("silenceList");
+        silenceWeaponList = GetFixedList("silenceWeaponList");
+        noScopeWeaponList = GetFixedList("noScopeWeaponList");
+        zombieMelee_Low = GetFixedList("zombieMelee_Low");
+        zombieMelee_Mid = GetFixedList("zombieMelee_Mid");
+        zombieMelee_High = GetFixedList("zombieMelee_High");
+        zombieRange_Low = GetFixedList("zombieRange_Low");
+        zombieRange_Mid = GetFixedList("zombieRange_Mid");
+        zombieRange_High = GetFixedList("zombieRange_High");
+        zombieMelee_Low_Prison = GetFixedList("zombieMelee_Low_Prison");
+        zombieMelee_Mid_Prison = GetFixedList("zombieMelee_Mid_Prison");
+        zombieMelee_High_Prison = GetFixedList("zombieMelee_High_Prison");
+        zombieRange_Low_Prison = GetFixedList("zombieRange_Low_Prison");
+        zombieRange_Mid_Prison = GetFixedList("zombieRange_Mid_Prison");
+        zombieRange_High_Prison = GetFixedList("zombieRange_High_Prison");
+        meleeUnitMove = GetFixedList("meleeUnitMove");
+        rangeUnitMove = GetFixedList("rangeUnitMove");
+        humanEnemyList = GetFixedList("humanEnemyList");
+        zombieEnemyList = GetFixedList("zombieEnemyList");
+        Item_UseList = GetFixedList("Item_UseList");
+        Item_UseBookList = GetFixedList("Item_UseBookList");
+        Item_RefitList = GetFixedList("Item_RefitList");
+        Item_Unpack = GetFixedList("Item_Unpack");
+        Goods_Weapon_Map1 = GetFixedList("Goods_Weapon_Map1");
+        Goods_Weapon_Map2 = GetFixedList("Goods_Weapon_Map2");
+        Goods_Weapon_Map3 = GetFixedList("Goods_Weapon_Map3");
+        Goods_Weapon_Map4 = GetFixedList("Goods_Weapon_Map4");
+        Goods_Weapon_Map5 = GetFixedList("Goods_Weapon_Map5");
+        Goods_Weapon_Map6 = GetFixedList("Goods_Weapon_Map6");
+        Goods_EquipParts_Low = GetFixedList("Goods_EquipParts_Low");
+        Goods_EquipParts_Hig = GetFixedList("Goods_EquipParts_Hig");
+        Goods_AllParts_Low = GetFixedList("Goods_AllParts_Low");
+        Goods_AllParts_Hig = GetFixedList("Goods_AllParts_Hig");
+        Goods_AllParts_Mil = GetFixedList("Goods_AllParts_Mil");
+        Goods_CollectibleWeapon = GetFixedList("Goods_CollectibleWeapon");
+        Goods_Medic_Home = GetFixedList("Goods_Medic_Home");
+        Goods_Medic_HomeTop = GetFixedList("Goods_Medic_HomeTop");
+        Goods_Medic_Low = GetFixedList("Goods_Medic_Low");
+        Goods_Medic_Mid = GetFixedList("Goods_Medic_Mid");
+        Goods_Medic_High = GetFixedList("Goods_Medic_High");
+        Goods_Medic_INJ = GetFixedList("Goods_Medic_INJ");
+        Goods_Medic_Best = GetFixedList("Goods_Medic_Best");
+        Goods_Throw_Low = GetFixedList("Goods_Throw_Low");
+        Goods_Throw_High = GetFixedList("Goods_Throw_High");
+        Goods_Ammo_Low = GetFixedList("Goods_Ammo_Low");
+        Goods_Ammo_High = GetFixedList("Goods_Ammo_High");
+        Goods_Ammo_Sp = GetFixedList("Goods_Ammo_Sp");
+        Goods_Food_Fresh = GetFixedList("Goods_Food_Fresh");
+        Goods_Food_Freeze = GetFixedList("Goods_Food_Freeze");
+        Goods_Food_Snakes = GetFixedList("Goods_Food_Snakes");
+        Goods_Drink_Normal = GetFixedList("Goods_Drink_Normal");
+        Goods_Drink_Freeze = GetFixedList("Goods_Drink_Freeze");
+        Goods_Drink_Alcohol = GetFixedList("Goods_Drink_Alcohol");
+        Goods_Drink_Cofee = GetFixedList("Goods_Drink_Cofee");
+        Goods_Key_Low = GetFixedList("Goods_Key_Low");
+        Goods_Key_Mid = GetFixedList("Goods_Key_Mid");
+        Goods_Key_High = GetFixedList("Goods_Key_High");
+        Goods_Key_Drop = GetFixedList("Goods_Key_Drop");
+        Goods_Digi_Low = GetFixedList("Goods_Digi_Low");
+        Goods_Digi_High = GetFixedList("Goods_Digi_High");
+        Goods_Hospi_Low = GetFixedList("Goods_Hospi_Low");
+        Goods_Hospi_High = GetFixedList("Goods_Hospi_High");
+        Goods_Lab_Low = GetFixedList("Goods_Lab_Low");
+        Goods_Lab_High = GetFixedList("Goods_Lab_High");
+        Goods_Tool_Low = GetFixedList("Goods_Tool_Low");
+        Goods_Tool_High = GetFixedList("Goods_Tool_High");
+        Goods_CarRepair_Low = GetFixedList("Goods_CarRepair_Low");
+        Goods_CarRepair_High = GetFixedList("Goods_CarRepair_High");
+        Goods_CarParts = GetFixedList("Goods_CarParts");
+        Goods_Office_Low = GetFixedList("Goods_Office_Low");
+        Goods_Office_high = GetFixedList("Goods_Office_high");
+        Goods_Kids_Low = GetFixedList("Goods_Kids_Low");
+        Goods_Kids_High = GetFixedList("Goods_Kids_High");
+        Goods_Book_Low = GetFixedList("Goods_Book_Low");
+        Goods_Book_High = GetFixedList("Goods_Book_High");
+        Goods_Book_SkillHigh = GetFixedList("Goods_Book_SkillHigh");
+        Goods_Kitchen_Low = GetFixedList("Goods_Kitchen_Low");
+        Goods_Kitchen_High = GetFixedList("Goods_Kitchen_High");
+        Goods_LifeLive_Low = GetFixedList("Goods_LifeLive_Low");
+        Goods_LifeLive_High = GetFixedList("Goods_LifeLive_High");
+        Goods_Cos_Low = GetFixedList("Goods_Cos_Low");
+        Goods_Cos_High = GetFixedList("Goods_Cos_High");
+        Goods_Decorate_Low = GetFixedList("Goods_Decorate_Low");
+        Goods_Decorate_High = GetFixedList("Goods_Decorate_High");
+        Goods_Figma = GetFixedList("Goods_Figma");
+        Goods_Bank_Low = GetFixedList("Goods_Bank_Low");
+        Goods_Bank_Mid = GetFixedList("Goods_Bank_Mid");
+        Goods_Bank_High = GetFixedList("Goods_Bank_High");
+        Goods_WC_Low = GetFixedList("Goods_WC_Low");
+        Goods_WC_High = GetFixedList("Goods_WC_High");
+        Goods_Cloth_Low = GetFixedList("Goods_Cloth_Low");
+        Goods_Cloth_High = GetFixedList("Goods_Cloth_High");
+        Goods_ClothEX_Low = GetFixedList("Goods_ClothEX_Low");
+        Goods_ClothEX_High = GetFixedList("Goods_ClothEX_High");
+        Goods_Cloth_Police = GetFixedList("Goods_Cloth_Police");
+        Goods_Cloth_PoliceTop = GetFixedList("Goods_Cloth_PoliceTop");
+        Goods_Cloth_Hospital = GetFixedList("Goods_Cloth_Hospital");
+        Goods_Cloth_Army = GetFixedList("Goods_Cloth_Army");
+        Goods_Cloth_ArmyTop = GetFixedList("Goods_Cloth_ArmyTop");
+        Goods_ArmyBox = GetFixedList("Goods_ArmyBox");
+        Goods_Shoes_Low = GetFixedList("Goods_Shoes_Low");
+        Goods_Shoes_High = GetFixedList("Goods_Shoes_High");
+        Goods_PieceCloth_Low = GetFixedList("Goods_PieceCloth_Low");
+        Goods_PieceCloth_High = GetFixedList("Goods_PieceCloth_High");
+        Goods_Luxury_Low = GetFixedList("Goods_Luxury_Low");
+        Goods_Luxury_Hight = GetFixedList("Goods_Luxury_Hight");
+        Goods_Sports_Low = GetFixedList("Goods_Sports_Low");
+        Goods_Sports_High = GetFixedList("Goods_Sports_High");
+        Goods_DropHeli_High = GetFixedList("Goods_DropHeli_High");
+        GoodsBag_Trash_Low = GetFixedList("GoodsBag_Trash_Low");
+        GoodsBag_Trash_High = GetFixedList("GoodsBag_Trash_High");
+        Goods_TravalBox_Low = GetFixedList("Goods_TravalBox_Low");
+        Goods_TravalBox_Mid = GetFixedList("Goods_TravalBox_Mid");
+        Goods_travalBox_High = GetFixedList("Goods_travalBox_High");
+        GoodsBag_PCdesk_Low = GetFixedList("GoodsBag_PCdesk_Low");
+        GoodsBag_PCdesk_Mid = GetFixedList("GoodsBag_PCdesk_Mid");
+        GoodsBag_PCdesk_High = GetFixedList("GoodsBag_PCdesk_High");
+        GoodsBag_PCwork_Low = GetFixedList("GoodsBag_PCwork_Low");
+        GoodsBag_PCwork_Mid = GetFixedList("GoodsBag_PCwork_Mid");
+        GoodsBag_PCwork_High = GetFixedList("GoodsBag_PCwork_High");
+        GoodsBag_DeskPolice_Low = GetFixedList("GoodsBag_DeskPolice_Low");
+        GoodsBag_DeskPolice_Mid = GetFixedList("GoodsBag_DeskPolice_Mid");
+        GoodsBag_DeskPolice_High = GetFixedList("GoodsBag_DeskPolice_High");
+        GoodsBag_DeskHospital_Low = GetFixedList("GoodsBag_DeskHospital_Low");
+        GoodsBag_DeskHospital_Mid = GetFixedList("GoodsBag_DeskHospital_Mid");
+        GoodsBag_DeskHospital_High = GetFixedList("GoodsBag_DeskHospital_High");
+        GoodsBag_BestPC_Low = GetFixedList("GoodsBag_BestPC_Low");
+        GoodsBag_BestPC_Mid = GetFixedList("GoodsBag_BestPC_Mid");
+        GoodsBag_BestPC_High = GetFixedList("GoodsBag_BestPC_High");
+        GoodsBag_SupBag_ThrowLow = GetFixedList("GoodsBag_SupBag_ThrowLow");
+        GoodsBag_SupBag_ThrowHigh = GetFixedList("GoodsBag_SupBag_ThrowHigh");
+        GoodsBag_SupBag_MedicLow = GetFixedList("GoodsBag_SupBag_MedicLow");
+        GoodsBag_SupBag_MedicHigh = GetFixedList("GoodsBag_SupBag_MedicHigh");
+        GoodsBag_SupBag_Food = GetFixedList("GoodsBag_SupBag_Food");
+        GoodsBag_Roll_FoodBox_Low = GetFixedList("GoodsBag_Roll_FoodBox_Low");
+        GoodsBag_Roll_FoodBox_Hig = GetFixedList("GoodsBag_Roll_FoodBox_Hig");
+        GoodsBag_Roll_AmmoBox_Low = GetFixedList("GoodsBag_Roll_AmmoBox_Low");
+        GoodsBag_Roll_AmmoBox_Hig = GetFixedList("GoodsBag_Roll_AmmoBox_Hig");
+        GoodsBag_Roll_PartBox_Low = GetFixedList("GoodsBag_Roll_PartBox_Low");
+        GoodsBag_Roll_PartBox_Hig = GetFixedList("GoodsBag_Roll_PartBox_Hig");
+        GoodsBag_Roll_PartBox_Top = GetFixedList("GoodsBag_Roll_PartBox_Top");
+        GoodsBag_Roll_MetaBox_Low = GetFixedList("GoodsBag_Roll_MetaBox_Low");
+        GoodsBag_Roll_MetaBox_Hig = GetFixedList("GoodsBag_Roll_MetaBox_Hig");
+        GoodsBag_Roll_MediBox_Low = GetFixedList("GoodsBag_Roll_MediBox_Low");
+        GoodsBag_Roll_MediBox_Hig = GetFixedList("GoodsBag_Roll_MediBox_Hig");
+        boomFXList = GetFixedList("boomFXList");
+        charaSkin_HairMax = (int)fixedDataSource_JD["charaSkin_HairMax"];
+        charaSkin_CapMax = (int)fixedDataSource_JD["charaSkin_CapMax"];
+        charaSkin_EyeMax = (int)fixedDataSource_JD["charaSkin_EyeMax"];
+        charaSkin_FaceMax = (int)fixedDataSource_JD["charaSkin_FaceMax"];
+        charaSkin_BackHairMax = (int)fixedDataSource_JD["charaSkin_BackHairMax"];
+        charaSkin_BodyMax = (int)fixedDataSource_JD["charaSkin_BodyMax"];
+        charaSkin_FootMax = (int)fixedDataSource_JD["charaSkin_FootMax"];
+
+        // Mini game directions: the four axes and the four diagonals at unit length.
+        move_up = new Vector2(0, 1);
+        move_down = new Vector2(0, -1);
+        move_left = new Vector2(-1, 0);
+        move_right = new Vector2(1, 0);
+        move_leftUp = new Vector2(-1, 1).normalized;
+        move_leftDown = new Vector2(-1, -1).normalized;
+        move_rightUp = new Vector2(1, 1).normalized;
+        move_rightDown = new Vector2(1, -1).normalized;
+        // flipV3 mirrors a sprite on x, the attack code checks localScale.x == -1.
+        flipV3 = new Vector3(-1, 1, 1);
+        normalV3 = Vector3.one;
+        // Mini game shots leave from the unit's own position.
+        shootPos = Vector3.zero;
+    }
+
+    /// <summary>
+    /// One id list of the fixed data file, read by its key.
+    /// </summary>
+    private List<int> GetFixedList(string key)
+    {
+        return JsonMapper.ToObject<List<int>>(fixedDataSource_JD[key].ToJson());
+    }
+
    /// <summary>
    /// Defaults are set first, so every field has a value even when the settings source is null and
    /// only a debug line is written.
@@ -832,6 +1081,38 @@ public class DataHub : ManagerBase<DataHub>
         }
         // An unknown bag ID gets a new empty list, not null.
         return bagTypeList;
+    }
+
+    /// <summary>
+    /// Returns the parts that fit item wpID, from its partsWhiteList. The list is a new copy on
+    /// every call, so callers may add to it without changing the item table.
+    /// </summary>
+    public List<int> GetPartsWhiteList(int wpID)
+    {
+        return new List<int>(itemDataDic[wpID].partsWhiteList);
+    }
+
+    /// <summary>
+    /// Returns the three material slots of the recipe for itemID, keyed 0 to 2, each an {item id,
+    /// count} pair. Slots the recipe does not fill, and every slot of an item with no recipe in
+    /// the fixed data file, stay {0, 0}.
+    /// </summary>
+    public Dictionary<int, int[]> GetCraftItemMet(int itemID)
+    {
+        Dictionary<int, int[]> craftMetList = new Dictionary<int, int[]>();
+        craftMetList.Add(0, new int[2]);
+        craftMetList.Add(1, new int[2]);
+        craftMetList.Add(2, new int[2]);
+        // Recipes are keyed by the item id as a string, each a list of up to three pairs.
+        if (fixedDataSource_JD["craftItemMet"].ContainsKey(itemID.ToString()))
+        {
+            JsonData recipe = fixedDataSource_JD["craftItemMet"][itemID.ToString()];
+            for (int i = 0; i < recipe.Count; i++)
+            {
+                craftMetList[i] = new int[2] { (int)recipe[i][0], (int)recipe[i][1] };
+            }
+        }
+        return craftMetList;
     }
 
     /// <summary>

@@ -1,7 +1,5 @@
-using cfg;
 using UnityEngine;
 using UnityEngine.Rendering.Universal;
-using static GameConfigs;
 
 public partial class DataHub : ManagerBase<DataHub>
 {

@@ -1241,5 +1241,49 @@ public partial class DataHub : ManagerBase<DataHub>
         }
     }
 
+    /// <summary>
+    /// Called when enemy eneID lands a critical hit on tgt. The crit setting (hardCoreDic key 5,
+    /// which also shifts crit resistance) gives the chance of a wound: 0 % at level 1, 25 %, 50 %,
+    /// 75 %, and 100 % at level 5, or 50 % for any other value. Zombies leave bleeding; other
+    /// enemies follow the player's own crit rule, bleeding 90 % of the time and otherwise a leg
+    /// fracture.
+    /// </summary>
+    public void GetBuffByHard(int eneID, GameObject tgt)
+    {
+        int buffRate;
+        switch (ManagerBase<CurrentDataHub>.Instance.hardCoreDic[5])
+        {
+            case 1:
+                buffRate = 0;
+                break;
+            case 2:
+                buffRate = 25;
+                break;
+            case 3:
+                buffRate = 50;
+                break;
+            case 4:
+                buffRate = 75;
+                break;
+            case 5:
+                buffRate = 100;
+                break;
+            default:
+                buffRate = 50;
+                break;
+        }
+        if (ToolManager.Lottery(buffRate))
+        {
+            if (zombieEnemyList.Contains(eneID) || ToolManager.Lottery(90))
+            {
+                tgt.GetComponent<CharaState>().AddStates_Bleeding(1);
+            }
+            else
+            {
+                tgt.GetComponent<CharaState>().AddStates_LegBoneFracture(1);
+            }
+        }
+    }
+
     #endregion
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.UI;
-using Kakapo;
 
 public partial class DataHub : ManagerBase<DataHub> {
     public List<int> bookList_Monster;

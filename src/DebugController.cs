@@ -20,6 +20,13 @@ public class DebugController : ManagerBase<DebugController>
     // 当前玩家坐标
     private Vector3 markPos;
 
+    /// <summary>
+    /// Content types for WriteDebugContent. E1 is type 1, the red error line.
+    /// </summary>
+    public static class ErrorCodeType
+    {
+        public const int E1 = 1;
+    }
 
     protected override void Awake()
     {

@@ -42,7 +42,7 @@ public class EXMessageShow : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
         }
     }
 
-    public void ResetData(int iddd, int tp, CurrentItemData dt) {
+    public void ResetData(int iddd, int tp = 1, CurrentItemData dt = null) {
         myID = iddd;
         myType = tp;
         myData = dt;

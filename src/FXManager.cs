@@ -11,7 +11,7 @@ public class FXManager : ManagerBase<FXManager>
     }
 
     //创建一种特效、返回这个特效的GameObject!这个很有用果然。
-    public GameObject CreateNewFX(int fxID, GameObject mst, int pt, int dmg, int effRange, int ammTp, int wpTp, float durTm, bool isOneTm, Vector3 startPos, Vector3 dis, int rotat)
+    public GameObject CreateNewFX(int fxID, GameObject mst, int pt, int dmg, int effRange, int ammTp, int wpTp, float durTm, bool isOneTm, Vector3 startPos, Vector3 dis, int rotat = 0)
     {
         //我们用物体池对象
         GameObject fxObj = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_FX[fxID]);

@@ -125,7 +125,7 @@ public class GetSkinMessage: ManagerBase<GetSkinMessage>
     /// <summary>
     /// 輸入数据，展示
     /// </summary>
-    public void ShowGet(int a,int b,int c)
+    public void ShowGet(int a,int b = 0,int c = 0)
     {
         // Slots 2 and 3 and both title children are hidden first, so a call with only a shows
         // nothing left over from an earlier reward.

@@ -1,7 +1,6 @@
 using System.IO;
 using LitJson;
 using UnityEngine;
-using TarodevController;
 
 public partial class JsonManager : ManagerBase<JsonManager>
 {

@@ -16,7 +16,7 @@ public class MonsterManager : ManagerBase<MonsterManager>
 	{
 		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, iddd);
 		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[iddd]);
-		gameObject.transform.GetComponent<CharaState>().ResetData(idle: false, charaData.id);
+		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		gameObject.transform.GetComponent<CharaControl>().isIdle = false;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(5).transform;
 		if (CurrentDataHub.Instance.nowChara != null)
@@ -40,7 +40,7 @@ public class MonsterManager : ManagerBase<MonsterManager>
 	{
 		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, iddd);
 		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[iddd]);
-		gameObject.transform.GetComponent<CharaState>().ResetData(idle: false, charaData.id);
+		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		gameObject.transform.GetComponent<CharaControl>().isIdle = false;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(1).transform;
 		if (CurrentDataHub.Instance.nowChara != null)
@@ -64,7 +64,7 @@ public class MonsterManager : ManagerBase<MonsterManager>
 	{
 		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, iddd);
 		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[iddd]);
-		gameObject.transform.GetComponent<CharaState>().ResetData(idle: false, charaData.id);
+		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		gameObject.transform.GetComponent<CharaControl>().isIdle = false;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(1).transform;
 		return gameObject;
@@ -111,7 +111,7 @@ public class MonsterManager : ManagerBase<MonsterManager>
 		}
 		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(2, eId);
 		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[eId]);
-		gameObject.transform.GetComponent<CharaState>().ResetData(idle: false, charaData.id);
+		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		// Unlike the wave spawns, these start idle at the given position.
 		gameObject.transform.GetComponent<CharaControl>().isIdle = true;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(1).transform;
@@ -125,7 +125,7 @@ public class MonsterManager : ManagerBase<MonsterManager>
 	{
 		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, iddd);
 		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[iddd]);
-		gameObject.transform.GetComponent<CharaState>().ResetData(idle: false, charaData.id);
+		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		gameObject.transform.GetComponent<CharaControl>().isIdle = true;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(1).transform;
 		return gameObject;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public partial class MyBagControl : ManagerBase<MyBagControl>
 {
     //切换仓库
-    private void SwitchDepot(int ps)
+    private void SwitchDepot(int ps = 0)
     {
         // Touching 'isTouch' blocks all locker switching and only shows a message, so a tab cannot
         // change while it is set.

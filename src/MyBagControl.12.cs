@@ -8,7 +8,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
     /// paths store are/pos, refresh both character data sets and the bag, and hide the collect
     /// buttons.
     /// </summary>
-    private void SwitchTheRefitWindow(bool isOp, int are, int pos)
+    private void SwitchTheRefitWindow(bool isOp = false, int are = 0, int pos = 0)
     {
         refitArea = are;
         refitPos = pos;

@@ -294,7 +294,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
     /// isOp selects between opening and closing. When opening, tarDic and tp become the target
     /// container. When closing, both arguments are ignored.
     /// </summary>
-    public void SwitchTheTargetBagWindow(bool isOp , Dictionary<int , CurrentItemData> tarDic , int tp)
+    public void SwitchTheTargetBagWindow(bool isOp = false, Dictionary<int , CurrentItemData> tarDic = null, int tp = 0)
     {
         if (isOp) {
             ChangeTargetBag(tarDic, tp);

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine;
 using Image = UnityEngine.UI.Image;
 using System;
-using Unity.VisualScripting;
 using UnityEngine.Rendering.Universal;
 
 public partial class MyBagControl : ManagerBase<MyBagControl>

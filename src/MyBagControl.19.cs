@@ -6,75 +6,8 @@ using UnityEngine.UI;
 /// 背包UI控制
 /// </summary>
 /// 
-public class MyBagControl : ManagerBase<MyBagControl>
+public partial class MyBagControl : ManagerBase<MyBagControl>
 {
-    GameObject myEquipment_GOBJ;
-    GameObject myBag_GOBJ;
-    GameObject targetBag_GOBJ;
-    GameObject myBagContent_GOBJ;
-    GameObject myBagContent2_GOBJ;
-
-    Text eqTitle_TXT;
-    Text bagTile_TXT;
-    Text targetTile_TXT;
-    //鼠标选定
-    GameObject nowTouchImage;
-
-    //右键菜单的根
-    GameObject clickMenu;
-
-    #region 组装工坊
-    //组装工坊窗口的根
-    GameObject refitWindow;
-
-    //展示当前品牌零件以及配方的主框
-    GameObject refitMainFrame;
-
-    //展示技能描述以及配方的描述的框框
-    GameObject refitMessageFrame;
-
-    //展示武器零部件的框框
-    GameObject refitPartsFrameWeapon;
-
-    //展示装备零部件的框框
-    GameObject refitPartsFrameEquipment;
-    #endregion
-
-    #region 媒体包仓库
-    //媒体包仓库的根
-    GameObject depotWindow;
-
-    //出售按钮
-    Button sell_BT;
-    //玩家拥有的金钱
-    Text myGP_TXT;
-    #endregion
-
-    #region 商店
-    //商店购买窗口的根
-    GameObject buyWindow;
-    Button refreshBT;
-
-    //媒体包仓库购买窗口的根
-    GameObject depotBuyWindow;
-
-    #endregion
-
-    //快捷按键
-    Button autoTidy_Bag;
-    Button autoTidy_TargetBag;
-    Button getAll_BT;
-    Button stackAll_BT;
-    Button getMark_BT;
-
-    //编辑记事本
-    GameObject notesWindow;
-    Text inputGray_TXT;
-    Text hint_TXT;
-
-    //商店
-    GameObject shopLevelBar;
-
     public void InitializedData()
     {
         #region 常用物体为全局变量

@@ -6,11 +6,7 @@ using System.Collections;
 /// straight away and keeps them in reloadAmmoCount. GetNewMagazine or GetNewAmmo later adds them to
 /// the weapon, so between the two steps the rounds are in neither place.
 /// </summary>
-public class MyBagControl : ManagerBase<MyBagControl> {
-
-    public bool isOpen;
-
-    bool isMenuOpen;
+public partial class MyBagControl : ManagerBase<MyBagControl> {
 
     /// <summary>
     /// The inventory area and slot of the weapon being reloaded. GetNewMagazine and GetNewAmmo read
@@ -19,17 +15,11 @@ public class MyBagControl : ManagerBase<MyBagControl> {
     int reloadingArea;
     int reloadingPos;
 
-    public int changingMagazineTime;
-
-    int changingMagazinePos;
-
     /// <summary>
     /// Holds the opposite of the isMaga argument to ChangeMagazine. It is true for
     /// one-round-at-a-time reloads.
     /// </summary>
     bool isInfinitMaga;
-
-    public bool isDownShootAmmoChange;
 
     /// <summary>
     /// The number of rounds already taken from storage but not yet added to the weapon. It is set
@@ -205,8 +195,6 @@ public class MyBagControl : ManagerBase<MyBagControl> {
         }
 
     }
-
-    bool kaka;
 
     /// <summary>
     /// Clears kaka, waits waitTim seconds, then plays the finishing sound.

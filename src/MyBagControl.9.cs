@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public partial class MyBagControl : ManagerBase<MyBagControl>
 {
-	private void SwitchTheClickMenu(bool isOp, int area, int pos)
+	private void SwitchTheClickMenu(bool isOp = false, int area = 0, int pos = 0)
 	{
 		// Area 0 can still open while trading. Other areas close at once when isShopping or isSell
 		// is set. The menu also stays shut while a magazine change is in progress.

@@ -32,11 +32,13 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
     // ========================================
     // 表现
     // ========================================
+    //鼠标选定
     private GameObject nowTouchImage;
 
     // ========================================
     // 点击菜单
     // ========================================
+    //右键菜单的根
     private GameObject clickMenu;
     private bool isMenuOpen;
     private int menuArea;
@@ -106,24 +108,25 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
     // ========================================
     // 武装拆卸
     // ========================================
+    //组装工坊窗口的根
     private GameObject refitWindow;
     public bool isRefitting;
+    //展示当前品牌零件以及配方的主框
     private GameObject refitMainFrame;
+    //展示技能描述以及配方的描述的框框
     private GameObject refitMessageFrame;
+    //展示武器零部件的框框
     private GameObject refitPartsFrameWeapon;
+    //展示装备零部件的框框
     private GameObject refitPartsFrameEquipment;
     private int refitArea;
     private int refitPos;
     private int fillArea;
     private int fillPos;
-    private int reloadingArea;
-    private int reloadingPos;
     public int changingMagazineTime;
     private int changingMagazinePos;
     private int changingMagazineTargetPos;
-    private bool isInfinitMaga;
     public bool isDownShootAmmoChange;
-    private int reloadAmmoCount;
 
     private int unpackArea;
     private int unpackPos;
@@ -131,18 +134,23 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
     // ========================================
     // 仓库背包
     // ========================================
+    //媒体包仓库的根
     private GameObject depotWindow;
 
+    //出售按钮
     private Button sell_BT;
     private int sellPriceTotal;
+    //玩家拥有的金钱
     private Text myGP_TXT;
 
+    //商店购买窗口的根
     private GameObject buyWindow;
     private int buyPriceTotal;
     private int buyPos;
 
     private Button refreshBT;
 
+    //媒体包仓库购买窗口的根
     private GameObject depotBuyWindow;
     private int depotPriceTotal;
     private int depotBuyPos;
@@ -157,6 +165,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
     private GameObject splitWindow;
     private InputField split_Input;
 
+    //快捷按键
     private Button autoTidy_Bag;
     private Button autoTidy_TargetBag;
 
@@ -167,6 +176,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
     // ========================================
     // 笔记面板
     // ========================================
+    //编辑记事本
     private GameObject notesWindow;
     private Text inputGray_TXT;
     private Text hint_TXT;
@@ -174,6 +184,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
     // ========================================
     // 商店等级栏
     // ========================================
+    //商店
     private GameObject shopLevelBar;
 
 

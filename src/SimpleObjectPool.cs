@@ -1,3 +1,5 @@
+// The pool's older name, still used by the mini game's spawns, reaches the same pool.
+global using SimpleObjectPool = ObjectPoolManager;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,7 +8,7 @@ using UnityEngine;
 /// 作用：避免频繁Instantiate/Destroy，大幅降低GC压力，优化卡顿
 /// 适用场景：弹药、碰撞箱、特效、掉落物等临时游戏物体
 /// </summary>
-public class SimpleObjectPool : ManagerBase<SimpleObjectPool>
+public class ObjectPoolManager : ManagerBase<ObjectPoolManager>
 {
     // 核心数据结构：以预制体InstanceID作为key，存储对应物体的闲置列表
     private readonly Dictionary<int, Stack<GameObject>> _poolDict = new Dictionary<int, Stack<GameObject>>();
@@ -119,6 +121,22 @@ public class SimpleObjectPool : ManagerBase<SimpleObjectPool>
         // Idle objects live under the pool object and share its lifetime across scene loads.
         obj.transform.SetParent(transform); // 集中整理，避免场景杂乱
         _poolDict[targetPrefabId].Push(obj);
+    }
+
+    /// <summary>
+    /// The name the game's callers use for Get.
+    /// </summary>
+    public GameObject InstantiateGameObject(GameObject prefab)
+    {
+        return Get(prefab);
+    }
+
+    /// <summary>
+    /// The name the game's callers use for Recycle.
+    /// </summary>
+    public void RecycleGameObject(GameObject obj)
+    {
+        Recycle(obj);
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using JetBrains.Annotations;
 using LitJson;
 using UnityEngine;
-using Script.Game;
 using UnityEngine.Tilemaps;
 
 /// <summary>

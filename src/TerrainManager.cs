@@ -4,9 +4,287 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Linq;
+using UnityEngine.Tilemaps;
+using Priority_Queue;
 
 public partial class TerrainManager : ManagerBase<TerrainManager>
 {
+    #region   数据
+    /// <summary>
+    /// Difficulty of the sortie, 0 to 5. LevelStageControl sets it to the chosen stage just before
+    /// BattleStart; it is not the save's hardCoreDic.
+    /// </summary>
+    public int hardCode;
+
+    public GameObject helicopter;                       //escape vehicle on the map, null if none
+    private Vector3 helicopterPos;                      //landing spot of the escape vehicle
+    private Vector3 startPosition;                      //player spawn of the field map
+
+    private int worldMaxX = 300;                        //map size in cells
+    private int worldMaxY = 300;
+    [SerializeField] private int mySightX = 8;          //tile streaming range around the camera
+    [SerializeField] private int mySightY = 5;
+    [SerializeField] private bool isAll;                //true lays the whole map at once
+
+    private Tilemap floorBase_TLMP;
+    private Tilemap floorAdd_TLMP;
+
+    private bool isCombat;
+    public bool isEscaping;
+    public int escapeTime;                              //steps left at the escape point
+    public int escapeCallTime;
+    private int assaultTime;                            //steps left of the assault, -1 when none
+    public int assaultWait;                             //steps before the next assault may come
+    public int waitHeliTime;                            //steps until the vehicle arrives
+    public bool waitHeliTimeFake;
+    public int heliStandbyTime;                         //steps the vehicle waits before it leaves
+    public bool heliDash;
+    private int weatherCountDown;                       //steps until the next weather roll
+    private int freshEnemyTime;                         //steps until the next wave, 0 stops waves
+    private int MaxFreshEnemyTime;
+    private int stageTime;                              //stage time left, shown as steps / 50
+    private int stageTimeCurrent;                       //stage time spent each second
+    private int halfStageTime;
+    private int CombatTime;                             //steps since the battle started
+    private int oneTimeCountDown;
+    private int efGameTime;                             //minutes of this sortie
+
+    public int isFriendlyFire;
+    public int bagBodyID;
+    public int touchBagBodyID;
+    public int signTouchID;
+    public Vector3 signPos;
+    public bool signDown1;
+    public bool signDown2;
+    public int finalShow;
+    public bool assFire;
+    private bool echoShow;
+    public bool bossRun;
+    public bool cooboWork;
+    public bool zeHpDown;
+    public bool everyBodyGather;
+    public bool CampRefresh;
+    public int questEnemyFreshCount;
+    public int polickEnemyCount;
+    public int gunShopEnemyCount;
+    private int bdFreshRateUp;
+
+    //weather time left in seconds
+    private float rainTime;
+    private float radiRainTime;
+    private float snowTime;
+    private float dustTime;
+    private float poisonTime;
+
+    public List<Vector3Int> mapObsDic = new List<Vector3Int>();            //blocked cells of buildings
+    private List<Vector3Int> mapBuildingDic = new List<Vector3Int>();      //cells under buildings
+    private Dictionary<Vector3Int, Node> nodeDic = new Dictionary<Vector3Int, Node>();     //path grid
+
+    private Dictionary<Vector3Int, TileData> terrainDataDic_Base = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_Floor = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_FloorTile = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_FloorAdd = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_AddFloor = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_FloorObs = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_FloorObsTop = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_IndoorTile = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_IndoorAdd = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_IndoorObs = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_IndoorObsTop = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_WallTop = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_WallDown = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_WallDeco = new Dictionary<Vector3Int, TileData>();
+    private Dictionary<Vector3Int, TileData> terrainDataDic_Mask = new Dictionary<Vector3Int, TileData>();
+    #endregion
+
+    protected override void Awake()
+    {
+        base.Awake();
+        // Child 0 holds the world tilemaps: 0 base, 1 floor, 2 floor decoration.
+        floorBase_TLMP = transform.GetChild(0).GetChild(0).GetComponent<Tilemap>();
+        floorAdd_TLMP = transform.GetChild(0).GetChild(2).GetComponent<Tilemap>();
+    }
+
+    private void Update()
+    {
+        // Streams the field tiles around the camera; in whole-map mode CreateWorld laid them all.
+        if (isCombat && !isAll)
+        {
+            RefreshTile();
+        }
+    }
+
+    private void FixedUpdate()
+    {
+        // The assault runs down to -1, where CheckAssaultTime reads as no assault.
+        if (assaultTime >= 0)
+        {
+            assaultTime--;
+        }
+
+        if (isCombat)
+        {
+            CombatTime++;
+
+            // One minute of play is 3000 steps.
+            if (CombatTime % 3000 == 0)
+            {
+                efGameTime++;
+            }
+
+            // From half the stage time on, an assault comes whenever the wait has run out.
+            if (assaultWait > 0)
+            {
+                assaultWait--;
+            }
+            else if (stageTime <= halfStageTime && !isEscaping)
+            {
+                assaultWait = 15000;
+                ZombieAssaultEvent();
+            }
+
+            // A wave comes to the vehicle while it waits, or to the player during an assault.
+            if (freshEnemyTime > 0)
+            {
+                freshEnemyTime--;
+                if (freshEnemyTime <= 0)
+                {
+                    freshEnemyTime = MaxFreshEnemyTime + ManagerBase<DataHub>.Instance.GetZombieWaveByHard();
+                    if (isEscaping && helicopter != null)
+                    {
+                        CreateEnemyToFly(3);
+                    }
+                    else if (CheckAssaultTime() >= 0)
+                    {
+                        CreateEnemy(3);
+                    }
+                }
+            }
+
+            if (waitHeliTime > 0)
+            {
+                waitHeliTime--;
+            }
+
+            // The vehicle leaves when its standby time is over, and the escape has failed.
+            if (isEscaping && helicopter != null)
+            {
+                if (heliStandbyTime > 0)
+                {
+                    heliStandbyTime--;
+                }
+                else
+                {
+                    BattleLost();
+                }
+            }
+
+            // Staying at the escape point until escapeTime is used up ends the sortie.
+            if (escapeTime <= 0)
+            {
+                EscapeBattleOver();
+            }
+        }
+
+        // Checked again, as the sortie may have just ended above.
+        if (isCombat)
+        {
+            // A new weather is rolled when the count runs out; the weather level shifts the odds.
+            if (weatherCountDown > 0)
+            {
+                weatherCountDown--;
+            }
+            else if (ToolManager.Lottery(20 + ManagerBase<DataHub>.Instance.GetWeatherLevelByHard()))
+            {
+                GetWeather(UnityEngine.Random.Range(0, 5));
+            }
+            else
+            {
+                weatherCountDown = 3000;
+            }
+
+            //一秒
+            if (oneTimeCountDown < 50)
+            {
+                oneTimeCountDown++;
+            }
+            else
+            {
+                oneTimeCountDown = 0;
+
+                if (stageTime > 0)
+                {
+                    stageTime -= stageTimeCurrent;
+                }
+
+                // Each weather runs out by itself; its effect closes once the time is gone.
+                if (rainTime > 0)
+                {
+                    rainTime--;
+                }
+                else
+                {
+                    Camera.main.transform.GetComponent<CameraFollow>().CloseRain();
+                }
+                if (radiRainTime > 0)
+                {
+                    radiRainTime--;
+                }
+                else
+                {
+                    Camera.main.transform.GetComponent<CameraFollow>().CloseRadiationRain();
+                }
+                if (snowTime > 0)
+                {
+                    snowTime--;
+                }
+                else
+                {
+                    Camera.main.transform.GetComponent<CameraFollow>().CloseSnow();
+                }
+                if (dustTime > 0)
+                {
+                    dustTime--;
+                }
+                else
+                {
+                    Camera.main.transform.GetComponent<CameraFollow>().CloseDust();
+                }
+                if (poisonTime > 0)
+                {
+                    poisonTime--;
+                }
+                else
+                {
+                    Camera.main.transform.GetComponent<CameraFollow>().ClosePoison();
+                }
+            }
+        }
+    }
+
+    public bool GetCombatState()
+    {
+        return isCombat;
+    }
+
+    public int GetCombatTime()
+    {
+        return CombatTime;
+    }
+
+    public int GetStageTime()
+    {
+        return stageTime;
+    }
+
+    /// <summary>
+    /// Steps left of the assault: 0 or more while it lasts, -1 otherwise.
+    /// </summary>
+    public int CheckAssaultTime()
+    {
+        return assaultTime;
+    }
+
     #region   全新世界的生成事件
 
     /// <summary>
@@ -159,6 +437,18 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
             CreateEnemy(ct);
         }
     }
+
+    /// <summary>
+    /// Puts a wave point on a 15-unit ring around the character. It sends ct enemies at the
+    /// player for as long as the assault lasts.
+    /// </summary>
+    private void CreateEnemy(int ct)
+    {
+        Vector3 up = new Vector3(0f, 1f, 0f);
+
+        GameObject wave = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_wavePoint);
+        wave.GetComponent<ZombieWavePoint>().WaveStart(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 15f, ct);
+    }
     #endregion
     
     #region   召唤尸吼
@@ -293,6 +583,90 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                 weatherCountDown = 20000;
                 break;
         }
+    }
+
+    /// <summary>
+    /// Seconds of rain left; the rain acts on characters while this is above 5.
+    /// </summary>
+    public float CheckRainTime()
+    {
+        return rainTime;
+    }
+
+    public float CheckRadiRainTime()
+    {
+        return radiRainTime;
+    }
+
+    public float CheckSnowTime()
+    {
+        return snowTime;
+    }
+
+    public float CheckDustTime()
+    {
+        return dustTime;
+    }
+
+    public float CheckPoisonTime()
+    {
+        return poisonTime;
+    }
+
+    /// <summary>
+    /// Starts the rain for tim seconds with its screen effect and sound. The sound fades by itself
+    /// once the time is down to 5.
+    /// </summary>
+    private void SetRainTime(float tim)
+    {
+        rainTime = tim;
+        Camera.main.transform.GetComponent<CameraFollow>().OpenRain();
+        ManagerBase<AudioManager>.Instance.PlayUIAudio(9244);
+    }
+
+    private void SetRadiRainTime(float tim)
+    {
+        radiRainTime = tim;
+        Camera.main.transform.GetComponent<CameraFollow>().OpenRadiationRain();
+        ManagerBase<AudioManager>.Instance.PlayUIAudio(9244);
+    }
+
+    private void SetSnowTime(float tim)
+    {
+        snowTime = tim;
+        Camera.main.transform.GetComponent<CameraFollow>().OpenSnow();
+        ManagerBase<AudioManager>.Instance.PlayUIAudio(9294);
+    }
+
+    private void SetDustTime(float tim)
+    {
+        dustTime = tim;
+        Camera.main.transform.GetComponent<CameraFollow>().OpenDust();
+        ManagerBase<AudioManager>.Instance.PlayUIAudio(9295);
+    }
+
+    private void SetPoisonTime(float tim)
+    {
+        poisonTime = tim;
+        Camera.main.transform.GetComponent<CameraFollow>().OpenPoison();
+        ManagerBase<AudioManager>.Instance.PlayUIAudio(9295);
+    }
+
+    /// <summary>
+    /// Ends every weather at once and closes its screen effects.
+    /// </summary>
+    public void ClearWeather()
+    {
+        rainTime = 0;
+        radiRainTime = 0;
+        snowTime = 0;
+        dustTime = 0;
+        poisonTime = 0;
+        Camera.main.transform.GetComponent<CameraFollow>().CloseRain();
+        Camera.main.transform.GetComponent<CameraFollow>().CloseRadiationRain();
+        Camera.main.transform.GetComponent<CameraFollow>().CloseSnow();
+        Camera.main.transform.GetComponent<CameraFollow>().CloseDust();
+        Camera.main.transform.GetComponent<CameraFollow>().ClosePoison();
     }
     #endregion
 
@@ -745,6 +1119,150 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
     
 
 
+
+    #region   地图尺寸
+    public int GetWorldMaxX()
+    {
+        return worldMaxX;
+    }
+
+    public int GetWorldMaxY()
+    {
+        return worldMaxY;
+    }
+
+    /// <summary>
+    /// Sets the world back to the field map's 300 by 300 cells, the size CreateCity lays out.
+    /// </summary>
+    private void ResetMapSize()
+    {
+        worldMaxX = 300;
+        worldMaxY = 300;
+    }
+    #endregion
+
+    #region   寻路
+    /// <summary>
+    /// Empties the path grid. FindWay builds it again from the current map on its next call.
+    /// </summary>
+    private void ResetAllNodeDic()
+    {
+        nodeDic.Clear();
+    }
+
+    /// <summary>
+    /// A* path from the cell of startPos to the cell of endPos over the world cells, in 8
+    /// directions. Cells in mapObsDic are blocked, and a diagonal step needs both side cells free.
+    /// At most maxCount cells are searched. Returns a new list from the first step to the end
+    /// cell, or null when the end cell is blocked or outside the world or no path was found.
+    /// </summary>
+    public List<Node> FindWay(Vector3 startPos, Vector3 endPos, int maxCount)
+    {
+        if (nodeDic.Count == 0)
+        {
+            HashSet<Vector3Int> obsSet = new HashSet<Vector3Int>(mapObsDic);
+            for (int x = 0; x < worldMaxX; x++)
+            {
+                for (int y = 0; y < worldMaxY; y++)
+                {
+                    nodeDic.Add(new Vector3Int(x, y, 0), new Node(obsSet.Contains(new Vector3Int(x, y, 0)), new Vector3(x, y, 0), x, y));
+                }
+            }
+        }
+
+        Vector3Int startCell = ManagerBase<ToolManager>.Instance.WorldToTilePos(startPos);
+        Vector3Int endCell = ManagerBase<ToolManager>.Instance.WorldToTilePos(endPos);
+        if (!nodeDic.ContainsKey(startCell) || !nodeDic.ContainsKey(endCell) || nodeDic[endCell].isObstacle)
+        {
+            return null;
+        }
+
+        Node startNode = nodeDic[startCell];
+        Node endNode = nodeDic[endCell];
+        SimplePriorityQueue<Node, int> openSet = new SimplePriorityQueue<Node, int>();
+        HashSet<Node> closeSet = new HashSet<Node>();
+
+        startNode.gCost = 0;
+        startNode.hCost = GetNodeDistance(startNode, endNode);
+        startNode.parentNode = null;
+        openSet.Enqueue(startNode, startNode.fCost);
+
+        while (openSet.Count > 0 && closeSet.Count < maxCount)
+        {
+            Node nowNode = openSet.Dequeue();
+
+            if (nowNode == endNode)
+            {
+                List<Node> way = new List<Node>();
+                while (nowNode != startNode)
+                {
+                    way.Add(nowNode);
+                    nowNode = nowNode.parentNode;
+                }
+                way.Reverse();
+                return way;
+            }
+
+            closeSet.Add(nowNode);
+
+            for (int i = -1; i <= 1; i++)
+            {
+                for (int j = -1; j <= 1; j++)
+                {
+                    if (i == 0 && j == 0)
+                    {
+                        continue;
+                    }
+
+                    Vector3Int nextCell = new Vector3Int(nowNode.x + i, nowNode.y + j, 0);
+                    if (!nodeDic.ContainsKey(nextCell) || nodeDic[nextCell].isObstacle || closeSet.Contains(nodeDic[nextCell]))
+                    {
+                        continue;
+                    }
+                    // No corner cutting past a blocked cell.
+                    if (i != 0 && j != 0 && (nodeDic[new Vector3Int(nowNode.x + i, nowNode.y, 0)].isObstacle || nodeDic[new Vector3Int(nowNode.x, nowNode.y + j, 0)].isObstacle))
+                    {
+                        continue;
+                    }
+
+                    Node nextNode = nodeDic[nextCell];
+                    int newCost = nowNode.gCost + GetNodeDistance(nowNode, nextNode);
+                    // A node first reached in this search gets all its costs set here, so values
+                    // left from an earlier search are never read.
+                    if (!openSet.Contains(nextNode))
+                    {
+                        nextNode.gCost = newCost;
+                        nextNode.hCost = GetNodeDistance(nextNode, endNode);
+                        nextNode.parentNode = nowNode;
+                        openSet.Enqueue(nextNode, nextNode.fCost);
+                    }
+                    else if (newCost < nextNode.gCost)
+                    {
+                        nextNode.gCost = newCost;
+                        nextNode.parentNode = nowNode;
+                        openSet.UpdatePriority(nextNode, nextNode.fCost);
+                    }
+                }
+            }
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Cost between two cells: 10 a straight step, 14 a diagonal one.
+    /// </summary>
+    private int GetNodeDistance(Node a, Node b)
+    {
+        int disX = Mathf.Abs(a.x - b.x);
+        int disY = Mathf.Abs(a.y - b.y);
+        if (disX > disY)
+        {
+            return 14 * disY + 10 * (disX - disY);
+        }
+        return 14 * disX + 10 * (disY - disX);
+    }
+    #endregion
 
     /// <summary>
     /// Resets the run: it leaves combat and escape, clears the world, rebuilds it after 1.1

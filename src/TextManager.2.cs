@@ -6,21 +6,74 @@ using System.Collections.Generic;
 /// </summary>
 public partial class TextManager : ManagerBase<TextManager>
 {
-    //通用
-    private Dictionary<int, string> systemTextDic_CN;
-    private Dictionary<int, string> systemTextDic_EN;
-    private Dictionary<int, string> systemTextDic_JP;
+    /// <summary>
+    /// 数据获取
+    /// </summary>
+    public void GetDataByCN()
+    {
+        // All three Chinese tables are rebuilt here, so calling this again discards any earlier
+        // Chinese entries.
+        systemTextDic_CN = new Dictionary<int, string>();
+        itemsTextDic_CN = new Dictionary<int, string>();
+        talkTextDic_CN = new Dictionary<int, string>();
 
-    //物品
-    private Dictionary<int, string> itemsTextDic_CN;
-    private Dictionary<int, string> itemsTextDic_EN;
-    private Dictionary<int, string> itemsTextDic_JP;
 
-    //对话
-    private Dictionary<int, string> talkTextDic_CN;
-    private Dictionary<int, string> talkTextDic_EN;
-    private Dictionary<int, string> talkTextDic_JP;
+        #region UI
 
+        string[] itempp = new string[] {};
+
+        // Item IDs are the array index plus 1000, as in the Japanese tables.
+        for (int i = 0; i < itempp.Length; i++)
+            itemsTextDic_CN.Add(1000 + i, itempp[i]);
+
+        #endregion
+
+        #region Skin/Weapon/Parts/Big
+
+        string[] adedf = new string[] { };
+
+        // Skin, weapon and part names start at 5000.
+        for (int i = 0; i < adedf.Length; i++)
+            itemsTextDic_CN.Add(5000 + i, adedf[i]);
+
+        #endregion
+
+    }
+
+
+    /// <summary>
+    /// 数据获取
+    /// </summary>
+    public void GetDataByEN()
+    {
+        // All three English tables are rebuilt here, so calling this again discards any earlier
+        // English entries.
+        systemTextDic_EN = new Dictionary<int, string>();
+        itemsTextDic_EN = new Dictionary<int, string>();
+        talkTextDic_EN = new Dictionary<int, string>();
+
+
+        #region UI
+
+        string[] itempp = new string[] {};
+
+        // Item IDs are the array index plus 1000, as in the Japanese tables.
+        for (int i = 0; i < itempp.Length; i++)
+            itemsTextDic_EN.Add(1000 + i, itempp[i]);
+
+        #endregion
+
+        #region Skin/Weapon/Parts/Big
+
+        string[] adedf = new string[] { };
+
+        // Skin, weapon and part names start at 5000.
+        for (int i = 0; i < adedf.Length; i++)
+            itemsTextDic_EN.Add(5000 + i, adedf[i]);
+
+        #endregion
+
+    }
 
 
     /// <summary>

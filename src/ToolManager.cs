@@ -71,7 +71,7 @@ public class ToolManager : ManagerBase<ToolManager>
     /// <summary>
     /// The array must hold at least one element; an empty array throws on index 0.
     /// </summary>
-    public static string StringSplicing(string[] stringN)
+    public static string StringSplicing(params string[] stringN)
     {
         string stringMid = stringN[0];
         for(int i = 1; i < stringN.Length;i++)
@@ -436,7 +436,7 @@ public class ToolManager : ManagerBase<ToolManager>
     /// </summary>
     /// <param name="lst"></param>
     /// <returns></returns>
-    public static int GetSingleRandomCount(int[] lst)
+    public static int GetSingleRandomCount(params int[] lst)
     {
         // An empty array throws: Range(0, 0) returns 0 and index 0 is out of bounds.
         return lst[UnityEngine.Random.Range(0, lst.Length)];
@@ -2201,4 +2201,25 @@ public class ToolManager : ManagerBase<ToolManager>
 
 
     #endregion
+}
+
+/// <summary>
+/// Extension forms of ToolManager's static helpers; an extension method needs a static class.
+/// </summary>
+public static class ToolManagerExtension
+{
+    public static int GetNumberInt(this string str)
+    {
+        return ToolManager.GetNumberInt(str);
+    }
+
+    public static int GetSingleRandomCount(this int[] lst)
+    {
+        return ToolManager.GetSingleRandomCount(lst);
+    }
+
+    public static int GetSingleRandomCount(this List<int> lst)
+    {
+        return ToolManager.GetSingleRandomCount(lst);
+    }
 }
