@@ -1171,13 +1171,13 @@ public partial class DataHub : ManagerBase<DataHub>
             case 2:
                 return 0.8f; // 天气实际数值*0.8f
             case 3:
-                return 0f;
+                return 1f;
             case 4:
                 return 1.2f;  // 天气实际数值*1.2f
             case 5:
                 return 1.4f;  // 天气实际数值*1.4f
             default:
-                return 0f;
+                return 1f;
         }
     }
 

@@ -25,6 +25,33 @@ public abstract class SceneTest : IDisposable
         return gm;
     }
 
+    /// <summary>
+    /// The first three steps of GameManager.InitializeData for save slot <paramref name="slot"/>, as
+    /// the menu's EnterGame starts them (its next steps need the bag window and the map). The first
+    /// open of a slot saves it and shows the save notice, so the notice is built.
+    /// </summary>
+    protected CurrentDataHub OpenSlot(int slot)
+    {
+        GameManager.Instance.archiveFileID = slot;
+        var notice = new GameObject("GameSaveShow");
+        notice.SetActive(false);
+        notice.AddComponent<CanvasGroup>();
+        new GameObject("Text").AddComponent<UnityEngine.UI.Text>().transform.SetParent(notice.transform);
+        notice.AddComponent<GameSaveShow>();
+        notice.SetActive(true);
+        JsonManager.Instance.LoadAllTXT();
+        DataHub.Instance.GetFileData();
+        CurrentDataHub.Instance.InitializedData();
+        return CurrentDataHub.Instance;
+    }
+
+    /// <summary>The game quit and started again on the same save folder.</summary>
+    protected GameManager Restart()
+    {
+        EngineLoop.Reset();
+        return Start();
+    }
+
     public void Dispose()
     {
         EngineLoop.Reset();

@@ -1,0 +1,209 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Bags, stacks, crafting and building stock, on the bags a loaded save builds.</summary>
+public class BagTests : SceneTest
+{
+    /// <summary>The start, then save slot 0 opened.</summary>
+    private CurrentDataHub LoadSave()
+    {
+        Start();
+        return OpenSlot(0);
+    }
+
+    private static BuildingControl Building(int myType, int myID, int lootCount = 0, int bagX = 0, int bagY = 0)
+    {
+        var go = new GameObject("building" + myID);
+        go.SetActive(false);
+        go.AddComponent<BoxCollider2D>();
+        go.AddComponent<CapsuleCollider2D>();
+        go.AddComponent<SpriteRenderer>();
+        var building = go.AddComponent<BuildingControl>();
+        building.myType = myType;
+        building.myID = myID;
+        building.lootCount = lootCount;
+        building.myBagX = bagX;
+        building.myBagY = bagY;
+        go.SetActive(true);
+        return building;
+    }
+
+    [Fact]
+    public void NewGoodsTakeTheirGridCellsAndStackUpToMaxStack()
+    {
+        CurrentDataHub hub = LoadSave();
+
+        Assert.True(hub.GetNewBagGoods(hub.myBag, 4057, 25)); // maxStack 10, 1x1
+        Assert.True(hub.GetNewBagGoods(hub.myBag, 5004));     // backpack, 2x2
+        Assert.True(hub.GetNewBagGoods(hub.myBag, 1008));     // pistol, 2x1
+
+        Assert.Equal(4057, hub.myBag[0].modelID);
+        Assert.Equal(10, hub.myBag[0].nowStack);
+        // The backpack is held at its top-left cell; the three others point back to it.
+        Assert.Equal(5004, hub.myBag[1].modelID);
+        foreach (int cell in new[] { 2, 10, 11 })
+        {
+            Assert.Equal(1, hub.myBag[cell].modelID);
+            Assert.Equal(1, hub.myBag[cell].id);
+        }
+        Assert.Equal(1008, hub.myBag[3].modelID);
+        Assert.Equal(1, hub.myBag[4].modelID);
+        Assert.Equal(3, hub.myBag[4].id);
+        Assert.Equal(0, hub.myBag[5].modelID);
+        Assert.Equal(0, hub.myBag[9].modelID);
+    }
+
+    [Fact]
+    public void GoodsThatDoNotFitInABagAreRefused()
+    {
+        CurrentDataHub hub = LoadSave();
+        // A 3x3 box: the cells of the 9x13 grid outside it are closed (-1).
+        Dictionary<int, CurrentItemData> box = hub.CreateNewItem(4624).exBagDic;
+
+        Assert.True(hub.GetNewBagGoods(box, 5004));
+        Assert.False(hub.GetNewBagGoods(box, 5004));
+        Assert.True(hub.GetNewBagGoods(box, 1008));
+
+        Assert.Equal(5004, box[0].modelID);
+        Assert.Equal(1008, box[18].modelID);
+        Assert.Equal(1, box[19].modelID);
+        Assert.Equal(-1, box[3].modelID);
+        Assert.Equal(0, box[2].modelID);
+        Assert.Single(box.Values, d => d.modelID == 5004);
+    }
+
+    [Fact]
+    public void MovingGoodsFreesTheOldCellsAndCoversTheNewOnes()
+    {
+        CurrentDataHub hub = LoadSave();
+        hub.GetNewBagGoods(hub.myBag, 1008);
+        CurrentItemData pistol = hub.myBag[0];
+
+        // As MyBagControl drops a dragged item, here turned upright into depot A.
+        hub.TransBagGoods(hub.myBag, 0, hub.depotA_Bag, 20, hub.myBag[0], false, true);
+
+        Assert.Equal(0, hub.myBag[0].modelID);
+        Assert.Equal(0, hub.myBag[1].modelID);
+        Assert.Same(pistol, hub.depotA_Bag[20]);
+        Assert.True(pistol.isRotate);
+        Assert.Equal(1, hub.depotA_Bag[29].modelID);
+        Assert.Equal(20, hub.depotA_Bag[29].id);
+        Assert.Equal(0, hub.depotA_Bag[21].modelID);
+    }
+
+    [Theory]
+    [InlineData(8, 5, 10, 3)]
+    [InlineData(2, 3, 5, 0)]
+    public void StackingOntoAStackFillsItAndLeavesTheRestBehind(int onTarget, int dragged, int targetAfter, int rest)
+    {
+        CurrentDataHub hub = LoadSave();
+        hub.GetNewBagGoods(hub.myBag, 4057, onTarget);
+        hub.GetNewBagGoods(hub.depotA_Bag, 4057, dragged);
+
+        // As MyBagControl merges a dragged stack: a positive return is written back to the source.
+        int left = hub.TransBagGoods(hub.depotA_Bag, 0, hub.myBag, 0, hub.depotA_Bag[0], true);
+        if (left > 0)
+        {
+            hub.depotA_Bag[0].nowStack = left;
+        }
+
+        Assert.Equal(rest, left);
+        Assert.Equal(targetAfter, hub.myBag[0].nowStack);
+        Assert.Equal(rest, hub.CheckBagItemCount(hub.depotA_Bag, 4057));
+    }
+
+    [Fact]
+    public void CraftingTakesTheMaterialsFromEveryBagAndAddsTheProduct()
+    {
+        CurrentDataHub hub = LoadSave();
+        hub.GetNewBagGoods(hub.myBag, 4057, 1);
+        hub.GetNewBagGoods(hub.myBag, 5004);
+        hub.GetNewBagGoods(hub.myBag[1].exBagDic, 4057, 1);
+        hub.GetNewBagGoods(hub.depotA_Bag, 4057, 4);
+
+        // NPCControl.Exchange: check the three material slots across the depots, push a full
+        // stack of the product into the bag, then take each material.
+        Dictionary<int, int[]> recipe = ManagerBase<DataHub>.Instance.GetCraftItemMet(4624);
+        Assert.Equal(new[] { 4057, 3 }, recipe[0]);
+        Assert.Equal(new[] { 0, 0 }, recipe[1]);
+        for (int i = 0; i < 3; i++)
+        {
+            Assert.True(hub.CheckAllDepotHaveSomeThing(recipe[i][0]) >= recipe[i][1]);
+        }
+        CurrentItemData product = hub.CreateNewItem(4624, ManagerBase<DataHub>.Instance.itemDataDic[4624].maxStack);
+        int pos = hub.DataPushToBagOutPos(hub.myBag, product);
+        for (int i = 0; i < 3; i++)
+        {
+            if (recipe[i][0] > 0)
+            {
+                hub.DeleteAllDepotSomeThing(recipe[i][0], recipe[i][1]);
+            }
+        }
+
+        Assert.Equal(4624, hub.myBag[pos].modelID);
+        Assert.Equal(0, hub.CheckBagItemCount(hub.myBag, 4057));
+        Assert.Equal(0, hub.CheckBagItemCount(hub.myBag[1].exBagDic, 4057));
+        Assert.Equal(3, hub.CheckBagItemCount(hub.depotA_Bag, 4057));
+        Assert.Equal(3, hub.CheckAllDepotHaveSomeThing(4057));
+    }
+
+    [Fact]
+    public void ShopIsStockedFreshOnEveryReset()
+    {
+        LoadSave();
+        BuildingControl shop = Building(18, -15, 0, 3, 3);
+
+        shop.ReSetData();
+        shop.ReSetData();
+
+        var stock = new[] { (0, 3066, 1), (1, 3067, 1), (2, 3067, 5), (9, 3068, 1), (10, 3068, 5), (11, 3069, 1), (18, 3069, 5) };
+        foreach (var (cell, model, count) in stock)
+        {
+            Assert.Equal(model, shop.myBag[cell].modelID);
+            Assert.Equal(count, shop.myBag[cell].nowStack);
+        }
+        Assert.Equal(0, shop.myBag[19].modelID);
+        Assert.Equal(-1, shop.myBag[3].modelID);
+        Assert.Equal(7, shop.myBag.Values.Count(d => d.modelID > 1));
+    }
+
+    [Fact]
+    public void SearchedContainerMustBeSearchedAgainAfterReset()
+    {
+        LoadSave();
+        BuildingControl chest = Building(2, 399, 1);
+        chest.ReSetData();
+
+        // What GameManager does when a search finishes.
+        chest.lootCount = 0;
+        chest.GetBagContent();
+        Assert.Equal(117, chest.myBag.Count);
+
+        chest.ReSetData();
+
+        Assert.Equal(1, chest.lootCount);
+        Assert.Empty(chest.myBag);
+    }
+
+    [Fact]
+    public void OpenedDoorIsLockedAndClosedAgainAfterReset()
+    {
+        LoadSave();
+        BuildingControl door = Building(1, 7004);
+        Assert.Equal(1, door.lootCount);
+
+        // What Interplay and OpenDoor leave: unlocked, both colliders off.
+        door.lootCount = 0;
+        door.GetComponent<BoxCollider2D>().enabled = false;
+        door.GetComponent<CapsuleCollider2D>().enabled = false;
+
+        door.ReSetData();
+
+        Assert.Equal(1, door.lootCount);
+        Assert.True(door.GetComponent<BoxCollider2D>().enabled);
+        Assert.True(door.GetComponent<CapsuleCollider2D>().enabled);
+        Assert.Same(ManagerBase<ResourcesHub>.Instance.imageDic[7004], door.GetComponent<SpriteRenderer>().sprite);
+    }
+}
