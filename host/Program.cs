@@ -52,13 +52,13 @@ public static class Program
         GameManager gm = CreateGameManager();
         Console.WriteLine("GameManager awake");
         EngineLoop.Frame();
-        var created = new[] { typeof(JsonManager), typeof(ResourcesHub), typeof(DataHub), typeof(CurrentDataHub), typeof(AudioManager), typeof(MonsterManager), typeof(TextManager), typeof(FXManager) }
-            .Where(t => gm.GM.GetComponent(t) != null).Select(t => t.Name);
-        Console.WriteLine("first frame (Start) ran; managers on GM: " + string.Join(", ", created));
+        Console.WriteLine("first frame (Start) ran; CreateManager " + (gm.GM.GetComponent<FXManager>() != null ? "ran to its end" : "stopped"));
+        if (DataHub.Instance.itemDataDic != null)
+            Console.WriteLine($"fixed tables: {DataHub.Instance.itemDataDic.Count} items, {DataHub.Instance.monsterDataDic.Count} monsters");
         EngineLoop.Run(frames - 1);
         Console.WriteLine($"{EngineLoop.FrameCount} frames run; time scale {Time.timeScale}");
         foreach (var (where, error) in EngineLoop.Errors.Take(5))
-            Console.WriteLine($"stopped in {where}: {error.GetType().Name}: {error.Message}");
+            Console.WriteLine($"script error in {where}: {error.GetType().Name}: {error.Message}");
         Console.WriteLine(EngineLoop.Errors.Count == 0 ? "no script errors" : $"{EngineLoop.Errors.Count} script errors");
         return 0;
     }

@@ -146,7 +146,6 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         internal Vector2 velocity;
-        public void AddForce(Vector2 force) => velocity += force;
         public void AddForce(Vector2 force, ForceMode2D mode) => velocity += force;
     }
 }

@@ -71,7 +71,7 @@ namespace UnityEngine
         }
 
         public bool activeSelf => activeSelfValue;
-        public bool activeInHierarchy => !isAsset && activeSelfValue && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
+        internal bool activeInHierarchy => !isAsset && activeSelfValue && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {
@@ -83,7 +83,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-        public Component AddComponent(Type type)
+        internal Component AddComponent(Type type)
         {
             var c = (Component)Activator.CreateInstance(type, true);
             c.Attach(this);
@@ -93,7 +93,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-        public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+        internal Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
 
         internal override void DestroyNow()
         {

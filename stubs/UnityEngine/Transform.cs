@@ -11,7 +11,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         private Transform parentValue;
         public Vector3 localPosition { get; set; }
-        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        internal Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
         internal void CopyFrom(Transform t)
@@ -39,7 +39,7 @@ namespace UnityEngine
 
         public void SetParent(Transform p) => SetParent(p, true);
 
-        public void SetParent(Transform p, bool worldPositionStays)
+        internal void SetParent(Transform p, bool worldPositionStays)
         {
             if (ReferenceEquals(p, parentValue)) return;
             bool was = gameObject.activeInHierarchy;
@@ -99,7 +99,7 @@ namespace UnityEngine
             set => rotation = Quaternion.FromToRotation(Vector3.up, value);
         }
 
-        public Vector3 TransformPoint(Vector3 p) => position + TransformVector(p);
+        internal Vector3 TransformPoint(Vector3 p) => position + TransformVector(p);
         public Vector3 TransformVector(Vector3 v) => rotation * Vector3.Scale(lossyScale, v);
 
         public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler.x, euler.y, euler.z);

@@ -121,7 +121,6 @@ namespace UnityEngine.Tilemaps
         }
 
         public TileBase GetTile(Vector3Int cell) => tiles.TryGetValue(cell, out var t) ? t : null;
-        public T GetTile<T>(Vector3Int cell) where T : TileBase => GetTile(cell) as T;
 
         public void ClearAllTiles()
         {
