@@ -72,12 +72,12 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        internal string state, lastTrigger;
         public bool GetBool(string n) => bools.TryGetValue(n, out var v) && v;
         public void SetBool(string n, bool v) => bools[n] = v;
-        public void SetTrigger(string n) => lastTrigger = n;
-        public void Play(string stateName) => state = stateName;
-        public void Play(string stateName, int layer, float normalizedTime) => state = stateName;
+        // Nothing is animated here: a trigger or a state played has no effect.
+        public void SetTrigger(string n) { }
+        public void Play(string stateName) { }
+        public void Play(string stateName, int layer, float normalizedTime) { }
     }
 
     public class AudioSource : Behaviour
@@ -145,8 +145,8 @@ namespace UnityEngine
 
     public class Rigidbody2D : Component
     {
-        internal Vector2 velocity;
-        public void AddForce(Vector2 force, ForceMode2D mode) => velocity += force;
+        // No physics runs here, so a force moves nothing.
+        public void AddForce(Vector2 force, ForceMode2D mode) { }
     }
 }
 

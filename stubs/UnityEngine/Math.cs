@@ -152,13 +152,11 @@ namespace UnityEngine
         public override int GetHashCode() => HashCode.Combine(x, y, z, w);
     }
 
-    // Kept as its translation, rotation and scale, which is all that src/ builds and reads.
+    // Kept as its rotation, the one part of it that src/ reads back.
     public struct Matrix4x4
     {
-        private Vector3 t;
         private Quaternion r;
-        private Vector3 s;
-        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 scale) => new Matrix4x4 { t = pos, r = q, s = scale };
+        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 scale) => new Matrix4x4 { r = q };
         public Quaternion rotation => r.w == 0 && r.x == 0 && r.y == 0 && r.z == 0 ? Quaternion.identity : r;
     }
 

@@ -54,8 +54,8 @@ namespace UnityEngine
         public static string dataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "GameData");
         public static string persistentDataPath => dataPath;
         public static bool runInBackground { get; set; }
-        internal static bool quitRequested;
-        public static void Quit() => quitRequested = true;
+        // There is no window to close; the run ends when its frames are done.
+        public static void Quit() { }
     }
 
     public struct Resolution
@@ -68,13 +68,11 @@ namespace UnityEngine
         public static Resolution currentResolution { get; set; } = new Resolution { width = 1920, height = 1080 };
         public static int width { get; private set; } = 1920;
         public static int height { get; private set; } = 1080;
-        internal static bool fullScreen;
 
         public static void SetResolution(int w, int h, bool full)
         {
             width = w;
             height = h;
-            fullScreen = full;
         }
     }
 
@@ -83,8 +81,7 @@ namespace UnityEngine
     public static class Cursor
     {
         public static bool visible { get; set; } = true;
-        internal static Texture2D current;
-        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) => current = texture;
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) { }
     }
 
     public static class Debug
