@@ -100,12 +100,31 @@ namespace UnityEngine
     /// <summary>
     /// Resources read from the Resources folder beside the program (Root): a file there is a
     /// TextAsset. The game's art is not shipped: a path under Image/, Prefabs/, Audio/ or Material/
-    /// gives a blank placeholder of the kind asked for (a sheet of SheetSize blank sprites for
-    /// LoadAll), the same object each time. Anything else is null.
+    /// gives a blank placeholder of the kind asked for (for LoadAll a sheet of blank sprites, as
+    /// many as SheetSizes gives for the path, else SheetSize), the same object each time. Anything
+    /// else is null. Blank sprites stay blank: a sheet's size is the art's count, not art.
     /// </summary>
     public static class Resources
     {
         public const int SheetSize = 40;
+        // Sheets whose imageDic keys (ResourcesHub.LoadImageData: sprite 1 at the base, chained
+        // sheets after it) must reach further than SheetSize, and no further than the next base.
+        // A key ending in "_*" stands for every sheet whose name goes on from there.
+        private static readonly Dictionary<string, int> SheetSizes = new Dictionary<string, int>
+        {
+            ["Image/Item/DieEnemey"] = 49,             // 599..647: monsters 600-647
+            ["Image/Item/partsIcon"] = 242,            // with partsIcon2 2000..2279
+            ["Image/Item/itemIconA"] = 177,            // 3000..3175
+            ["Image/Item/itemIconB"] = 572,            // with itemIconC..G 4000..4765
+            ["Image/Item/weaponParts"] = 131,          // with weaponParts2, 3 40000..40207
+            ["Image/Terrain/door"] = 51,               // 7000..7049, and 7051, 7052
+            ["Image/Item/weaponSkin_*"] = 113,         // base..base+111: backs 1000..1111
+            ["Image/Item/weaponPartsSkin_*"] = 115,    // base..base+113: backs 2000..2113
+            ["Image/Chara/charaSkin_Cap01"] = 83,      // with Cap02, 03 920000..920159
+            ["Image/Chara/charaSkin_Face01"] = 66,     // with Face02 940000..940103
+            ["Image/Chara/charaSkin_Body01"] = 157,    // with Body02..04 960000..960272
+            ["Image/Chara/charaSkin_foot"] = 59,       // 970000..970057
+        };
         public static string Root { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
         private static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
         private static readonly Dictionary<string, Object[]> sheets = new Dictionary<string, Object[]>();
@@ -128,7 +147,9 @@ namespace UnityEngine
         public static Object[] LoadAll(string path)
         {
             if (sheets.TryGetValue(path, out var s)) return s;
-            s = path.StartsWith("Image/") ? Enumerable.Range(0, SheetSize).Select(i => (Object)new Sprite { name = Path.GetFileName(path) + "_" + i }).ToArray() : new Object[0];
+            int size = SheetSizes.TryGetValue(path, out int n) || SheetSizes.TryGetValue(path.Substring(0, path.LastIndexOf('_') + 1) + "*", out n)
+                ? n : SheetSize;
+            s = path.StartsWith("Image/") ? Enumerable.Range(0, size).Select(i => (Object)new Sprite { name = Path.GetFileName(path) + "_" + i }).ToArray() : new Object[0];
             return sheets[path] = s;
         }
 
