@@ -31,9 +31,6 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
         // The field map is built 1.1 s later, after the synchronous clears above, so the new map
         // never lands on leftover tiles or buildings.
         StartCoroutine(CreateWorldWait(1, 1.1f)); ;    //延迟一秒生成
-        // Runs immediately while CreateWorld runs later, so the node reset happens before the new
-        // map exists.
-        ResetAllNodeDic();                          //地图格子清空
 
         ManagerBase<CurrentDataHub>.Instance.ChangeIndoor(false);                          //切换室内
         ManagerBase<AudioManager>.Instance.PlayUIAudio(9092);       //播放战斗开始音效

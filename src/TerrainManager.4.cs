@@ -3451,6 +3451,8 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
 		}
 		// Floor decoration runs after every lot has its final ground tile.
 		this.DecorateFloor();
+		// The map is built: the path grid is emptied here, so FindWay builds it from this map.
+		this.ResetAllNodeDic();
 		// Exactly 50 regular enemies are placed. A higher hardCode lowers each tier's keep chance:
 		// at hardCode 3, 95 − 15 = 80 for the low tier.
 		int zombieCount = 50;

@@ -107,8 +107,9 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
 
     private void Update()
     {
-        // Streams the field tiles around the camera; in whole-map mode CreateWorld laid them all.
-        if (isCombat && !isAll)
+        // Streams the field tiles around the camera once CreateWorld has built them (BattleStart
+        // empties the tables 1.1 s before); in whole-map mode CreateWorld laid them all.
+        if (isCombat && !isAll && terrainDataDic_Base.Count > 0)
         {
             RefreshTile();
         }

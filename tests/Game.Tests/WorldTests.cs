@@ -112,7 +112,10 @@ public class WorldTests : SceneTest
     public void BattleStartBuildsTheFieldMapAndLaysTilesAroundTheCamera()
     {
         TerrainManager terrain = StartSortie(2);
+        // With the camp's character still there, no tiles are streamed before the map is built.
+        ManagerBase<CurrentDataHub>.Instance.nowChara = new GameObject("Player");
         EngineLoop.Run(WorldFrames);
+        Assert.DoesNotContain(EngineLoop.Errors, e => e.where == "TerrainManager.Update");
 
         Assert.True(terrain.GetCombatState());
         Assert.True(terrain.transform.GetChild(0).gameObject.activeSelf);
@@ -126,10 +129,24 @@ public class WorldTests : SceneTest
         foreach (var b in buildings.Where(b => b.myID != 703 && b.myID != 708))
             for (int x = 1; x < 9; x++) Assert.Contains(Cell(b) + new Vector3Int(x, 5, 0), terrain.mapObsDic);
 
+        // Opened, the minimap puts a building sign on its panel for each group and one for the
+        // sign, the 300 by 300 world scaled to the panel's 600 by 300 about its centre; closed, it
+        // takes them back.
+        MiniMapNew map = ManagerBase<MiniMapNew>.Instance;
+        var panel = new GameObject("Panel");
+        panel.transform.SetParent(map.transform);
+        panel.GetComponent<RectTransform>().sizeDelta = new Vector2(600, 300);
+        map.SignPos(new Vector3(60, 240, 0));
+        map.BeOpened();
+        static string Sign(string name, Vector3 p) => name + " " + Mathf.RoundToInt(p.x) + "," + Mathf.RoundToInt(p.y);
+        Assert.Equal(map.mapDataDic.Keys.Select(p => Sign("buildingSigh_Pooled", new Vector3(p.x * 2 - 300, p.y - 150))).Append("sign_Pooled -180,90").OrderBy(n => n),
+            Enumerable.Range(0, panel.transform.childCount).Select(i => panel.transform.GetChild(i)).Select(t => Sign(t.name, t.localPosition)).OrderBy(n => n));
+        map.BeClosed();
+        Assert.Equal(0, panel.transform.childCount);
+
         // With a character on the map, each frame lays the tiles in sight of the camera, 8 cells
         // to the left and 5 down (the far column and row are cleared again by the same call, as
         // its comments say); the crossing at (150,150) is road on the floor layer.
-        ManagerBase<CurrentDataHub>.Instance.nowChara = new GameObject("Player");
         camera.transform.position = new Vector3(150.5f, 150.5f, -10);
         EngineLoop.Run(1);
         for (int x = 142; x < 158; x++)
@@ -148,6 +165,8 @@ public class WorldTests : SceneTest
     public void FindWayLeadsAroundABuildingWall()
     {
         TerrainManager terrain = StartSortie(2);
+        // A way asked for in the wait before the map is built (as the pet's) builds no lasting grid.
+        terrain.FindWay(Vector3.zero, Vector3.zero, 1);
         EngineLoop.Run(WorldFrames);
         var obstacles = new HashSet<Vector3Int>(terrain.mapObsDic);
         Vector3Int corner = ClearBuilding(terrain, obstacles);
