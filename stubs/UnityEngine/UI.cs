@@ -72,14 +72,17 @@ namespace UnityEngine.UI
     public class Button : Selectable
     {
         public class ButtonClickedEvent : UnityEvent { }
-        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get; private set; } = new ButtonClickedEvent();
+        // A copy made by Instantiate keeps none of the listeners added at run time.
+        internal override void ResetClone() { base.ResetClone(); onClick = new ButtonClickedEvent(); }
     }
 
     public class Toggle : Selectable
     {
         public class ToggleEvent : UnityEvent<bool> { }
         private bool on;
-        public ToggleEvent onValueChanged { get; } = new ToggleEvent();
+        public ToggleEvent onValueChanged { get; private set; } = new ToggleEvent();
+        internal override void ResetClone() { base.ResetClone(); onValueChanged = new ToggleEvent(); }
         public bool isOn
         {
             get => on;
@@ -91,7 +94,8 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         private float current;
-        public SliderEvent onValueChanged { get; } = new SliderEvent();
+        public SliderEvent onValueChanged { get; private set; } = new SliderEvent();
+        internal override void ResetClone() { base.ResetClone(); onValueChanged = new SliderEvent(); }
         public float value
         {
             get => current;

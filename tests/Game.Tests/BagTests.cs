@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Bags, stacks, crafting and building stock, on the bags a loaded save builds.</summary>
@@ -37,7 +38,7 @@ public class BagTests : SceneTest
 
         Assert.True(hub.GetNewBagGoods(hub.myBag, 4057, 25)); // maxStack 10, 1x1
         Assert.True(hub.GetNewBagGoods(hub.myBag, 5004));     // backpack, 2x2
-        Assert.True(hub.GetNewBagGoods(hub.myBag, 1008));     // pistol, 2x1
+        Assert.True(hub.GetNewBagGoods(hub.myBag, 1000));     // pistol, 2x1
 
         Assert.Equal(4057, hub.myBag[0].modelID);
         Assert.Equal(10, hub.myBag[0].nowStack);
@@ -48,7 +49,7 @@ public class BagTests : SceneTest
             Assert.Equal(1, hub.myBag[cell].modelID);
             Assert.Equal(1, hub.myBag[cell].id);
         }
-        Assert.Equal(1008, hub.myBag[3].modelID);
+        Assert.Equal(1000, hub.myBag[3].modelID);
         Assert.Equal(1, hub.myBag[4].modelID);
         Assert.Equal(3, hub.myBag[4].id);
         Assert.Equal(0, hub.myBag[5].modelID);
@@ -64,10 +65,10 @@ public class BagTests : SceneTest
 
         Assert.True(hub.GetNewBagGoods(box, 5004));
         Assert.False(hub.GetNewBagGoods(box, 5004));
-        Assert.True(hub.GetNewBagGoods(box, 1008));
+        Assert.True(hub.GetNewBagGoods(box, 1000));
 
         Assert.Equal(5004, box[0].modelID);
-        Assert.Equal(1008, box[18].modelID);
+        Assert.Equal(1000, box[18].modelID);
         Assert.Equal(1, box[19].modelID);
         Assert.Equal(-1, box[3].modelID);
         Assert.Equal(0, box[2].modelID);
@@ -78,7 +79,7 @@ public class BagTests : SceneTest
     public void MovingGoodsFreesTheOldCellsAndCoversTheNewOnes()
     {
         CurrentDataHub hub = LoadSave();
-        hub.GetNewBagGoods(hub.myBag, 1008);
+        hub.GetNewBagGoods(hub.myBag, 1000);
         CurrentItemData pistol = hub.myBag[0];
 
         // As MyBagControl drops a dragged item, here turned upright into depot A.
@@ -115,38 +116,37 @@ public class BagTests : SceneTest
     }
 
     [Fact]
-    public void CraftingTakesTheMaterialsFromEveryBagAndAddsTheProduct()
+    public void ABagCraftedFromABagTakesOverItsContentsAndTheMaterialsComeFromEveryDepot()
     {
         CurrentDataHub hub = LoadSave();
+        hub.GetNewBagGoods(hub.myBag, 4624);
+        hub.GetNewBagGoods(hub.myBag[0].exBagDic, 3005, 2);
         hub.GetNewBagGoods(hub.myBag, 4057, 1);
-        hub.GetNewBagGoods(hub.myBag, 5004);
-        hub.GetNewBagGoods(hub.myBag[1].exBagDic, 4057, 1);
         hub.GetNewBagGoods(hub.depotA_Bag, 4057, 4);
 
-        // NPCControl.Exchange: check the three material slots across the depots, push a full
-        // stack of the product into the bag, then take each material.
-        Dictionary<int, int[]> recipe = ManagerBase<DataHub>.Instance.GetCraftItemMet(4624);
-        Assert.Equal(new[] { 4057, 3 }, recipe[0]);
-        Assert.Equal(new[] { 0, 0 }, recipe[1]);
-        for (int i = 0; i < 3; i++)
+        // The crafting window lists a tile per craftable item; choosing the 4625 bag's (4624 and
+        // four 4057) opens the confirm window, whose button crafts it.
+        SoundPrefab();
+        GameObject tilePrefab = ManagerBase<ResourcesHub>.Instance.prefabs_obj;
+        tilePrefab.AddComponent<Button>();
+        static Transform Tile(NPCControl n, int id)
         {
-            Assert.True(hub.CheckAllDepotHaveSomeThing(recipe[i][0]) >= recipe[i][1]);
+            Transform list = n.transform.GetChild(0).GetChild(0).GetChild(1).GetChild(0).GetChild(0);
+            return Enumerable.Range(0, list.childCount).Select(list.GetChild).Single(t => t.GetChild(0).GetComponent<EXMessageShow>().myID == id);
         }
-        CurrentItemData product = hub.CreateNewItem(4624, ManagerBase<DataHub>.Instance.itemDataDic[4624].maxStack);
-        int pos = hub.DataPushToBagOutPos(hub.myBag, product);
-        for (int i = 0; i < 3; i++)
+        NPCControl npc = Grow<NPCControl>(n =>
         {
-            if (recipe[i][0] > 0)
-            {
-                hub.DeleteAllDepotSomeThing(recipe[i][0], recipe[i][1]);
-            }
-        }
+            n.BeOpened_Collect();
+            Tile(n, 4625).GetComponent<Button>().onClick.Invoke();
+        }, tilePrefab);
+        Transform confirm = npc.transform.GetChild(0).GetChild(0).GetChild(2);
+        Assert.True(confirm.gameObject.activeSelf);
+        confirm.GetChild(0).GetChild(2).GetComponent<Button>().onClick.Invoke();
 
-        Assert.Equal(4624, hub.myBag[pos].modelID);
-        Assert.Equal(0, hub.CheckBagItemCount(hub.myBag, 4057));
-        Assert.Equal(0, hub.CheckBagItemCount(hub.myBag[1].exBagDic, 4057));
-        Assert.Equal(3, hub.CheckBagItemCount(hub.depotA_Bag, 4057));
-        Assert.Equal(3, hub.CheckAllDepotHaveSomeThing(4057));
+        CurrentItemData bag = hub.myBag.Values.Single(d => d.modelID == 4625);
+        Assert.Equal(0, hub.CheckAllDepotHaveSomeThing(4624));
+        Assert.Equal(2, hub.CheckBagItemCount(bag.exBagDic, 3005));
+        Assert.Equal(1, hub.CheckAllDepotHaveSomeThing(4057));
     }
 
     [Fact]

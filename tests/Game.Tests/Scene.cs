@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -45,12 +48,97 @@ public abstract class SceneTest : IDisposable
         return CurrentDataHub.Instance;
     }
 
+    /// <summary>The sound prefab that PlayUIAudio and PlayGameSound take from the pool.</summary>
+    protected static void SoundPrefab()
+    {
+        var sound = new GameObject("SoundFX");
+        sound.SetActive(false);
+        sound.AddComponent<AudioSource>();
+        sound.AddComponent<AudioFXControl>();
+        ManagerBase<AudioManager>.Instance.audioPlauer_FX_PFB = sound;
+    }
+
     /// <summary>The game quit and started again on the same save folder.</summary>
     protected GameManager Restart()
     {
         EngineLoop.Reset();
         return Start();
     }
+
+    /// <summary>
+    /// A window whose scene objects are not written, grown as its job asks (with the prefabs it
+    /// lays out): the manager is added to a new object and the job run on it, again on a new
+    /// manager each time the trees are grown. Then the job runs once more, on a copy of the grown
+    /// scene, so that its buttons call one manager only.
+    /// </summary>
+    protected static T Grow<T>(Action<T> job, params GameObject[] prefabs) where T : Component
+    {
+        var root = new GameObject(typeof(T).Name + "Scene");
+        T manager = null;
+        Grow(() =>
+        {
+            if (manager != null) UnityEngine.Object.Destroy(manager);
+            job(manager = root.AddComponent<T>());
+        }, prefabs.Append(root).ToArray());
+        UnityEngine.Object.Destroy(manager);
+        Unpool(root.transform);
+        GameObject scene = UnityEngine.Object.Instantiate(root);
+        UnityEngine.Object.Destroy(root);
+        job(manager = scene.AddComponent<T>());
+        return manager;
+    }
+
+    protected static void Grow(GameObject tree, Action job) => Grow(job, tree);
+
+    /// <summary>
+    /// Runs a job on trees of scene or prefab objects that are not written, growing them as the
+    /// job asks: each child the job asks for (of a tree or of a pooled copy of it) and the tree
+    /// lacks is added, with the image, text, button, hover, sprite, line, light and tile parts a
+    /// window's or a body's nodes carry, and the job runs again, until it runs through.
+    /// </summary>
+    protected static void Grow(Action job, params GameObject[] trees)
+    {
+        while (true)
+        {
+            int seen = EngineLoop.Errors.Count;
+            Exception thrown = null;
+            try { job(); } catch (Exception e) { thrown = e; }
+            var parents = EngineLoop.Errors.Skip(seen).Select(e => e.error).Append(thrown)
+                .Select(e => Regex.Match(e?.Message ?? "", "out of bounds: (.+?)(_Pooled)? has \\d+ children, index (\\d+)"))
+                .Where(m => m.Success).Select(m => (node: trees.Select(t => Find(t.transform, m.Groups[1].Value)).FirstOrDefault(n => n != null), index: int.Parse(m.Groups[3].Value)));
+            var (parent, index) = parents.FirstOrDefault(p => p.node != null);
+            if (parent == null || parent.childCount > index)
+            {
+                if (thrown != null || parent != null) throw new Exception("The job failed", thrown);
+                return;
+            }
+            foreach (GameObject t in trees) Unpool(t.transform);
+            while (parent.childCount <= index)
+            {
+                var node = new GameObject(parent.name + "." + parent.childCount);
+                node.AddComponent<Image>();
+                node.AddComponent<Text>();
+                node.AddComponent<Button>();
+                node.AddComponent<EXMessageShow>();
+                node.AddComponent<SpriteRenderer>();
+                node.AddComponent<LineRenderer>();
+                node.AddComponent<UnityEngine.Rendering.Universal.Light2D>();
+                node.AddComponent<UnityEngine.Tilemaps.Tilemap>();
+                node.transform.SetParent(parent);
+            }
+        }
+    }
+
+    // Pooled copies the job put into a tree are taken out again before it runs anew.
+    private static void Unpool(Transform t)
+    {
+        for (int i = t.childCount - 1; i >= 0; i--)
+            if (t.GetChild(i).name.EndsWith("_Pooled")) UnityEngine.Object.Destroy(t.GetChild(i).gameObject);
+            else Unpool(t.GetChild(i));
+    }
+
+    private static Transform Find(Transform t, string name) =>
+        t.name == name ? t : Enumerable.Range(0, t.childCount).Select(i => Find(t.GetChild(i), name)).FirstOrDefault(c => c != null);
 
     public void Dispose()
     {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Tilemaps;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -63,32 +64,33 @@ public class WorldTests : SceneTest
 
     /// <summary>
     /// Starts the game with a save loaded (as GameManager.InitializeData loads it before its UI
-    /// windows), builds what a sortie touches, then sets hardCode and calls BattleStart as
-    /// LevelStageControl.GotoBattle does. No frame has run since.
+    /// windows), builds what a sortie touches (with <paramref name="peopled"/>, the bodies and
+    /// props it spawns too), then opens the stage window with the stage's key in the bag and
+    /// chooses stage <paramref name="hardCode"/>, whose GotoBattle calls BattleStart. No frame has
+    /// run since.
     /// </summary>
-    private TerrainManager StartSortie(int hardCode)
+    private TerrainManager StartSortie(int hardCode, bool peopled = false)
     {
         GameManager gm = Start();
         OpenSlot(0);
 
         // The pool's slots (1 enemies, 4 cleared at each start), the camera with its five weather
-        // effects as children 1 to 5, and a sound prefab for PlayUIAudio.
+        // effects as children 1 to 5, and the sound prefab.
         for (int i = 0; i < 6; i++) new GameObject("Pool" + i).transform.SetParent(gm.pool.transform);
         camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
         for (int i = 0; i < 6; i++) new GameObject("Effect" + i).transform.SetParent(camera.transform);
         camera.AddComponent<CameraFollow>();
-        var sound = new GameObject("SoundFX");
-        sound.SetActive(false);
-        sound.AddComponent<AudioSource>();
-        sound.AddComponent<AudioFXControl>();
-        ManagerBase<AudioManager>.Instance.audioPlauer_FX_PFB = sound;
+        SoundPrefab();
         var buildings = ManagerBase<ResourcesHub>.Instance.prefabsDic_Building;
         foreach (int id in buildings.Keys.Where(k => k >= 700 && k < 800).ToList()) buildings[id] = BuildingPrefab(id);
 
         TerrainManager terrain = CreateTerrain();
-        terrain.hardCode = hardCode;
-        terrain.BattleStart();
+        if (peopled) Populate();
+        if (hardCode > 0) CurrentDataHub.Instance.GetNewBagGoods(CurrentDataHub.Instance.myBag, hardCode < 5 ? 4553 + hardCode : 4679);
+        Button stage = Grow<LevelStageControl>(s => s.BeOpened()).transform.GetChild(0).GetChild(0).GetChild(hardCode).GetComponent<Button>();
+        Assert.True(stage.interactable);
+        stage.onClick.Invoke();
         return terrain;
     }
 
@@ -314,5 +316,97 @@ public class WorldTests : SceneTest
         slot.OnPointerExit(null);
         Assert.Equal(-1, bag.endArea);
         Assert.Equal(-1, bag.endTouchPos);
+    }
+
+    /// <summary>
+    /// A body as its prefab holds it: child 0 animated, then for the player the bone, sight,
+    /// weapon light and night vision, and last the weapon (a human enemy's too).
+    /// </summary>
+    private static GameObject Body(string name, bool player, bool armed)
+    {
+        var root = new GameObject(name) { tag = player ? "Player" : "Enemy" };
+        root.SetActive(false);
+        new GameObject(name + ".body").AddComponent<Animator>().transform.SetParent(root.transform);
+        for (int i = 0; player && i < 4; i++)
+            new GameObject(name + ".part" + i).AddComponent<UnityEngine.Rendering.Universal.Light2D>().transform.SetParent(root.transform);
+        if (player || armed)
+        {
+            var weapon = new GameObject(name + ".weapon") { tag = "Weapon" };
+            weapon.transform.SetParent(root.transform);
+            if (player) weapon.AddComponent<WeaponControl>().gameObject.AddComponent<LineRenderer>();
+        }
+        root.AddComponent<CharaState>();
+        root.AddComponent<CharaControl>();
+        return root;
+    }
+
+    private static GameObject Prefab<T>(string name, int children = 0) where T : Component
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        go.AddComponent<T>();
+        for (int i = 0; i < children; i++) new GameObject(name + "." + i).AddComponent<SpriteRenderer>().transform.SetParent(go.transform);
+        return go;
+    }
+
+    /// <summary>
+    /// The prefabs a sortie spawns, built as far as they are used: a body for every enemy and the
+    /// player, the markers and auras that buildings and enemies set, and the ammo and battle HUD
+    /// the player's weapon draws on. Each building group, enemy and the player is then spawned
+    /// at every hardCode, as CreateCity does, and grown until it spawns.
+    /// </summary>
+    private void Populate()
+    {
+        var res = ManagerBase<ResourcesHub>.Instance;
+        foreach (int id in res.prefabsDic_Enemy.Keys.ToList()) res.prefabsDic_Enemy[id] = Body(id.ToString(), false, ManagerBase<DataHub>.Instance.humanEnemyList.Contains(id));
+        res.prefabs_Chara = Body("PMC", true, true);
+        for (int c = 100; c < 105; c++)
+        {
+            res.prefabsDic_Building[c] = Prefab<FootPoint>("cris" + c, 3);
+            res.prefabsDic_Building[c].transform.GetChild(2).gameObject.AddComponent<BuildingControl>();
+        }
+        foreach (int fx in new[] { 8078, 8079, 8086, 8087, 8089 }) res.prefabsDic_FX[fx] = Prefab<FXControl>(fx.ToString());
+        Grow<AmmoManager>(a => a.CloseAmmoChange());
+        Grow<BattleMessage>(b => b.ShowAmmo());
+        GameObject[] trees = res.prefabsDic_Building.Values.ToArray();
+        void AtEveryHardCode(int times, Action spawn)
+        {
+            for (int h = 0; h < 6; h++)
+                for (int k = 0; k < times; k++)
+                {
+                    ManagerBase<TerrainManager>.Instance.hardCode = h;
+                    spawn();
+                }
+        }
+        foreach (var b in res.prefabsDic_Building.Where(p => p.Key >= 700 && p.Key < 800).Select(p => p.Value))
+            Grow(() => AtEveryHardCode(8, () => ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(b).GetComponent<BuildingGroupControl>().ResetData()), trees);
+        foreach (int id in ManagerBase<DataHub>.Instance.monsterDataDic.Keys)
+            Grow(res.prefabsDic_Enemy[id], () => AtEveryHardCode(1, () => ManagerBase<MonsterManager>.Instance.CreateEnemey(1, id)));
+        Grow(res.prefabs_Chara, () =>
+        {
+            ManagerBase<CurrentDataHub>.Instance.nowChara = null;
+            ManagerBase<CurrentDataHub>.Instance.CreatePlayer(Vector3.zero);
+        });
+        ManagerBase<CurrentDataHub>.Instance.nowChara = null;
+    }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    [InlineData(4)]
+    [InlineData(5)]
+    public void EachStageChosenWithItsKeyIsPeopledAndPlacesThePlayer(int hardCode)
+    {
+        TerrainManager terrain = StartSortie(hardCode, true);
+        EngineLoop.Run(WorldFrames);
+
+        Assert.Equal(hardCode, terrain.hardCode);
+        Assert.DoesNotContain(CurrentDataHub.Instance.myBag.Values, d => d.modelID >= 4554 && d.modelID <= 4557 || d.modelID == 4679);
+        Assert.True(ManagerBase<GameManager>.Instance.pool.transform.GetChild(1).childCount >= 50);
+        GameObject player = ManagerBase<CurrentDataHub>.Instance.nowChara;
+        Assert.NotNull(player);
+        Assert.Contains(player.transform.position, new[] { new Vector3(50, 150), new Vector3(250, 150), new Vector3(150, 50), new Vector3(150, 250) });
     }
 }
