@@ -4,7 +4,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Bags, stacks, crafting and building stock, on the bags a loaded save builds.</summary>
+/// <summary>
+/// Bags, stacks, crafting, building and computer shops, the express box and quest rewards, on the
+/// bags a loaded save builds.
+/// </summary>
 public class BagTests : SceneTest
 {
     /// <summary>The start, then save slot 0 opened.</summary>
@@ -169,6 +172,82 @@ public class BagTests : SceneTest
         Assert.Equal(7, shop.myBag.Values.Count(d => d.modelID > 1));
     }
 
+    [Theory]
+    [InlineData(-3, 2, 4554)] // the black market at level 2 sells the key of stage 1
+    [InlineData(-4, 0, 4004)]
+    [InlineData(-5, 0, 3042)]
+    public void TradersStockTheirGoods(int shop, int blackShopLevel, int goods)
+    {
+        CurrentDataHub hub = LoadSave();
+        hub.blackShopID = blackShopLevel;
+        BuildingControl trader = Building(18, shop, 0, 9, 13);
+
+        trader.ReSetData();
+
+        Assert.Contains(trader.myBag.Values, d => d.modelID == goods);
+    }
+
+    [Fact]
+    public void TheComputerListsItsShopGoodsAndPets()
+    {
+        LoadSave();
+        SoundPrefab();
+        var miniGame = new GameObject("MiniGameMain");
+        Grow<MiniGameControl>(m => m.mainControl = miniGame, m => m.Close(), miniGame);
+        static Button App(PCManager pc, int i) => pc.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetComponent<Button>();
+        PCManager pc = Grow<PCManager>(p =>
+        {
+            p.OpenPC();
+            App(p, 3).onClick.Invoke();
+            App(p, 4).onClick.Invoke();
+        });
+
+        Transform windows = pc.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(1);
+        Transform Slot(int window, int i) => windows.GetChild(window).GetChild(3).GetChild(i).GetChild(0).GetChild(0);
+        Assert.Equal(new[] { 5020, 5028, 1092, 1093, 1103, 1097, 1098, 1108 }, Enumerable.Range(0, 8).Select(i => Slot(3, i).GetComponent<EXMessageShow>().myID));
+        for (int i = 0; i < 3; i++) Assert.Same(ManagerBase<ResourcesHub>.Instance.imageDic[915 + i], Slot(4, i).GetComponent<Image>().sprite);
+        Assert.False(Slot(4, 3).gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheExpressBoxFirstOpenedHoldsTheGoldCardAndTakeAllMovesItToTheBag()
+    {
+        CurrentDataHub hub = LoadSave();
+        SoundPrefab();
+        Transform box = Grow<NPCControl>(n => n.BeOpened_ExpressBox()).transform.GetChild(7).GetChild(0);
+
+        Assert.Equal(4056, box.GetChild(1).GetChild(0).GetComponent<EXMessageShow>().myID);
+        Assert.Equal("1/100", box.GetChild(2).GetComponent<Text>().text);
+        box.GetChild(4).GetComponent<Button>().onClick.Invoke();
+
+        Assert.Equal(1, hub.CheckBagItemCount(hub.myBag, 4056));
+        Assert.Equal("0/100", box.GetChild(2).GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void TheFirstMainQuestDoneAndFinishedPaysItsGoodsAndGP()
+    {
+        CurrentDataHub hub = LoadSave();
+        SoundPrefab();
+        hub.GetNewQuest(60000);
+        foreach (Terms term in hub.allMissionDic[60000].qstTermsList) term.nowCount = term.maxCount;
+        int gp = ManagerBase<DataHub>.Instance.recordDataDic[0];
+        GameObject bar = ManagerBase<ResourcesHub>.Instance.prefabs_questBar;
+        bar.AddComponent<Image>();
+        bar.AddComponent<QuestControl>();
+
+        // The quest window chooses the main quest; its finish button pays one full stack of each
+        // reward into the bag.
+        MissionControl window = Grow<MissionControl>(m => m.BeOpened(), bar);
+        Button finish = window.transform.GetChild(0).GetChild(0).GetChild(5).GetComponent<Button>();
+        Assert.True(finish.interactable);
+        finish.onClick.Invoke();
+
+        foreach (int goods in new[] { 5000, 5004, 5008, 5012 }) Assert.Equal(1, hub.CheckBagItemCount(hub.myBag, goods));
+        Assert.Equal(gp + 5000, ManagerBase<DataHub>.Instance.recordDataDic[0]);
+        Assert.Equal(2, hub.allMissionDic[60000].qstState);
+    }
+
     [Fact]
     public void SearchedContainerMustBeSearchedAgainAfterReset()
     {
@@ -185,6 +264,31 @@ public class BagTests : SceneTest
 
         Assert.Equal(1, chest.lootCount);
         Assert.Empty(chest.myBag);
+    }
+
+    [Fact]
+    public void EveryContainerFillsAtTheLowestAndHighestLevel()
+    {
+        LoadSave();
+        // A container sits in a building group's item list (GetBagContent reads the group's name).
+        var items = new GameObject("Items");
+        items.transform.SetParent(new GameObject("700").transform);
+        foreach (int level in new[] { 0, 5 })
+        {
+            ManagerBase<TerrainManager>.Instance.hardCode = level;
+            foreach (int id in Enumerable.Range(400, 130).Where(id => id != 519 && id != 520))
+            {
+                BuildingControl chest = Building(2, id, 1, 9, 13);
+                chest.transform.SetParent(items.transform);
+                // A search can roll nothing; within twenty searches every container yields goods.
+                for (int search = 0; search == 0 || search < 20 && !chest.myBag.Values.Any(d => d.modelID > 1); search++)
+                {
+                    chest.ReSetData();
+                    chest.GetBagContent();
+                }
+                Assert.Contains(chest.myBag.Values, d => d.modelID > 1);
+            }
+        }
     }
 
     [Fact]

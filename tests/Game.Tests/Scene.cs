@@ -67,24 +67,29 @@ public abstract class SceneTest : IDisposable
 
     /// <summary>
     /// A window whose scene objects are not written, grown as its job asks (with the prefabs it
-    /// lays out): the manager is added to a new object and the job run on it, again on a new
-    /// manager each time the trees are grown. Then the job runs once more, on a copy of the grown
-    /// scene, so that its buttons call one manager only.
+    /// lays out): each time, the manager is added to a new copy of the scene grown so far and the
+    /// job run on it, so that the scene's buttons call that manager only.
     /// </summary>
-    protected static T Grow<T>(Action<T> job, params GameObject[] prefabs) where T : Component
+    protected static T Grow<T>(Action<T> job, params GameObject[] prefabs) where T : Component => Grow(null, job, prefabs);
+
+    /// <summary>The same, with the manager's inspector fields set (by wire) before its Awake.</summary>
+    protected static T Grow<T>(Action<T> wire, Action<T> job, params GameObject[] prefabs) where T : Component
     {
-        var root = new GameObject(typeof(T).Name + "Scene");
+        var grown = new GameObject(typeof(T).Name + "Scene");
+        grown.SetActive(false);
+        GameObject scene = null;
         T manager = null;
         Grow(() =>
         {
-            if (manager != null) UnityEngine.Object.Destroy(manager);
-            job(manager = root.AddComponent<T>());
-        }, prefabs.Append(root).ToArray());
-        UnityEngine.Object.Destroy(manager);
-        Unpool(root.transform);
-        GameObject scene = UnityEngine.Object.Instantiate(root);
-        UnityEngine.Object.Destroy(root);
-        job(manager = scene.AddComponent<T>());
+            if (scene != null) UnityEngine.Object.Destroy(scene);
+            scene = UnityEngine.Object.Instantiate(grown);
+            scene.name = grown.name;
+            manager = scene.AddComponent<T>();
+            wire?.Invoke(manager);
+            scene.SetActive(true);
+            job(manager);
+        }, prefabs.Append(grown).ToArray());
+        UnityEngine.Object.Destroy(grown);
         return manager;
     }
 

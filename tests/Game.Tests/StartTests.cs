@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,8 @@ public class StartTests : SceneTest
         Assert.NotEmpty(DataHub.Instance.itemDataDic);
         Assert.NotEmpty(DataHub.Instance.monsterDataDic);
         Assert.True(System.IO.File.Exists(saves + "/C1201/set.txt"));
-        Assert.NotNull(ResourcesHub.Instance.imageDic);
+        // Every sheet loads, and every item and every enemy has its image.
+        Assert.DoesNotContain(EngineLoop.Errors, e => e.where.StartsWith("ResourcesHub"));
+        Assert.All(DataHub.Instance.itemDataDic.Keys.Concat(DataHub.Instance.monsterDataDic.Keys), id => Assert.True(ResourcesHub.Instance.imageDic.ContainsKey(id), id.ToString()));
     }
 }
