@@ -93,8 +93,6 @@ public abstract class SceneTest : IDisposable
         return manager;
     }
 
-    protected static void Grow(GameObject tree, Action job) => Grow(job, tree);
-
     /// <summary>
     /// Runs a job on trees of scene or prefab objects that are not written, growing them as the
     /// job asks: each child the job asks for (of a tree or of a pooled copy of it) and the tree
@@ -117,7 +115,6 @@ public abstract class SceneTest : IDisposable
                 if (thrown != null || parent != null) throw new Exception("The job failed", thrown);
                 return;
             }
-            foreach (GameObject t in trees) Unpool(t.transform);
             while (parent.childCount <= index)
             {
                 var node = new GameObject(parent.name + "." + parent.childCount);
@@ -132,14 +129,6 @@ public abstract class SceneTest : IDisposable
                 node.transform.SetParent(parent);
             }
         }
-    }
-
-    // Pooled copies the job put into a tree are taken out again before it runs anew.
-    private static void Unpool(Transform t)
-    {
-        for (int i = t.childCount - 1; i >= 0; i--)
-            if (t.GetChild(i).name.EndsWith("_Pooled")) UnityEngine.Object.Destroy(t.GetChild(i).gameObject);
-            else Unpool(t.GetChild(i));
     }
 
     private static Transform Find(Transform t, string name) =>

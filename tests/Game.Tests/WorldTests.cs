@@ -381,12 +381,12 @@ public class WorldTests : SceneTest
         foreach (var b in res.prefabsDic_Building.Where(p => p.Key >= 700 && p.Key < 800).Select(p => p.Value))
             Grow(() => AtEveryHardCode(8, () => ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(b).GetComponent<BuildingGroupControl>().ResetData()), trees);
         foreach (int id in ManagerBase<DataHub>.Instance.monsterDataDic.Keys)
-            Grow(res.prefabsDic_Enemy[id], () => AtEveryHardCode(1, () => ManagerBase<MonsterManager>.Instance.CreateEnemey(1, id)));
-        Grow(res.prefabs_Chara, () =>
+            Grow(() => AtEveryHardCode(1, () => ManagerBase<MonsterManager>.Instance.CreateEnemey(1, id)), res.prefabsDic_Enemy[id]);
+        Grow(() =>
         {
             ManagerBase<CurrentDataHub>.Instance.nowChara = null;
             ManagerBase<CurrentDataHub>.Instance.CreatePlayer(Vector3.zero);
-        });
+        }, res.prefabs_Chara);
         ManagerBase<CurrentDataHub>.Instance.nowChara = null;
     }
 
