@@ -10,30 +10,6 @@ using Xunit;
 /// </summary>
 public class BagTests : SceneTest
 {
-    /// <summary>The start, then save slot 0 opened.</summary>
-    private CurrentDataHub LoadSave()
-    {
-        Start();
-        return OpenSlot(0);
-    }
-
-    private static BuildingControl Building(int myType, int myID, int lootCount = 0, int bagX = 0, int bagY = 0)
-    {
-        var go = new GameObject("building" + myID);
-        go.SetActive(false);
-        go.AddComponent<BoxCollider2D>();
-        go.AddComponent<CapsuleCollider2D>();
-        go.AddComponent<SpriteRenderer>();
-        var building = go.AddComponent<BuildingControl>();
-        building.myType = myType;
-        building.myID = myID;
-        building.lootCount = lootCount;
-        building.myBagX = bagX;
-        building.myBagY = bagY;
-        go.SetActive(true);
-        return building;
-    }
-
     [Fact]
     public void NewGoodsTakeTheirGridCellsAndStackUpToMaxStack()
     {

@@ -48,6 +48,30 @@ public abstract class SceneTest : IDisposable
         return CurrentDataHub.Instance;
     }
 
+    /// <summary>The start, then save slot 0 opened.</summary>
+    protected CurrentDataHub LoadSave()
+    {
+        Start();
+        return OpenSlot(0);
+    }
+
+    protected static BuildingControl Building(int myType, int myID, int lootCount = 0, int bagX = 0, int bagY = 0)
+    {
+        var go = new GameObject("building" + myID);
+        go.SetActive(false);
+        go.AddComponent<BoxCollider2D>();
+        go.AddComponent<CapsuleCollider2D>();
+        go.AddComponent<SpriteRenderer>();
+        var building = go.AddComponent<BuildingControl>();
+        building.myType = myType;
+        building.myID = myID;
+        building.lootCount = lootCount;
+        building.myBagX = bagX;
+        building.myBagY = bagY;
+        go.SetActive(true);
+        return building;
+    }
+
     /// <summary>The sound prefab that PlayUIAudio and PlayGameSound take from the pool.</summary>
     protected static void SoundPrefab()
     {
