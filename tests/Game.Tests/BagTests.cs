@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Bags, stacks, crafting, building and computer shops, the express box and quest rewards, on the
-/// bags a loaded save builds.
+/// Bags, stacks, crafting, building and computer shops, buying and selling at traders, the
+/// computer's apps, the express box and quest rewards, on the bags a loaded save builds.
 /// </summary>
 public class BagTests : SceneTest
 {
@@ -95,7 +95,7 @@ public class BagTests : SceneTest
     }
 
     [Fact]
-    public void ABagCraftedFromABagTakesOverItsContentsAndTheMaterialsComeFromEveryDepot()
+    public void ABagCraftedFromABagTakesOverItsContentsAndTheMaterialsComeFromEveryDepotAndOneShortIsRefused()
     {
         CurrentDataHub hub = LoadSave();
         hub.GetNewBagGoods(hub.myBag, 4624);
@@ -125,6 +125,13 @@ public class BagTests : SceneTest
         CurrentItemData bag = hub.myBag.Values.Single(d => d.modelID == 4625);
         Assert.Equal(0, hub.CheckAllDepotHaveSomeThing(4624));
         Assert.Equal(2, hub.CheckBagItemCount(bag.exBagDic, 3005));
+        Assert.Equal(1, hub.CheckAllDepotHaveSomeThing(4057));
+
+        // Another 4624, but one 4057 of four: choosing the bag again opens no confirm window.
+        hub.GetNewBagGoods(hub.depotA_Bag, 4624);
+        Press(Tile(npc, 4625));
+        Assert.False(confirm.gameObject.activeSelf);
+        Assert.Equal(1, hub.CheckAllDepotHaveSomeThing(4624));
         Assert.Equal(1, hub.CheckAllDepotHaveSomeThing(4057));
     }
 
@@ -164,25 +171,117 @@ public class BagTests : SceneTest
     }
 
     [Fact]
-    public void TheComputerListsItsShopGoodsAndPets()
+    public void ATraderSellsForGPAndRefusesTooLittleAndASellerPaysGP()
     {
-        LoadSave();
+        CurrentDataHub hub = LoadSave();
         SoundPrefab();
-        var miniGame = new GameObject("MiniGameMain");
-        Grow<MiniGameControl>(m => m.mainControl = miniGame, m => m.Close(), miniGame);
-        static Button App(PCManager pc, int i) => pc.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetComponent<Button>();
-        PCManager pc = Grow<PCManager>(p =>
+        Notice();
+        Grow<BattleMessage>(b => b.ShowAmmo());
+        BuildingControl trader = Building(8, -5, 0, 9, 13), seller = Building(5, -2, 0, 9, 13);
+        trader.ReSetData();
+        seller.ReSetData();
+        DataHub data = ManagerBase<DataHub>.Instance;
+        data.ChangeMyGP(149 - data.CheckMyGP()); // the trader's first goods, a 3042, cost 5 x 30
+
+        // At the trader a goods' cell opens the buy window, whose button buys; at the seller a cell
+        // of the bag puts its goods on the counter and the sell button pays half their price.
+        static Transform Node(MyBagControl b, params int[] path) => path.Aggregate(b.transform.GetChild(0), (t, i) => t.GetChild(i));
+        void Buy(MyBagControl b)
         {
-            p.OpenPC();
-            App(p, 3).onClick.Invoke();
-            App(p, 4).onClick.Invoke();
+            trader.Interplay();
+            Press(Node(b, 2, 0));
+            Press(Node(b, 12, 0, 2));
+            b.BeClosed();
+        }
+        void Sell(MyBagControl b)
+        {
+            seller.Interplay();
+            Press(Node(b, 1, 0));
+            Press(Node(b, 10));
+            b.BeClosed();
+        }
+        // The equipment's weapon slots are its last child, child 9, which the bag finds by its
+        // count; each slot of the bag carries a MouseTouch.
+        static void Touch(Transform t)
+        {
+            if (!t.GetComponent<MouseTouch>()) t.gameObject.AddComponent<MouseTouch>();
+            for (int i = 0; i < t.childCount; i++) Touch(t.GetChild(i));
+        }
+        MyBagControl bag = Grow<MyBagControl>(b => { Node(b, 0, 9); Touch(b.transform); }, b =>
+        {
+            Buy(b);
+            Sell(b);
+        });
+        Assert.Equal(149, data.CheckMyGP());
+        Assert.Equal(0, hub.CheckBagItemCount(hub.myBag, 3042));
+        Assert.Equal(3042, trader.myBag[0].modelID);
+
+        data.ChangeMyGP(1);
+        Buy(bag);
+        Assert.Equal(0, data.CheckMyGP());
+        Assert.Equal(1, hub.CheckBagItemCount(hub.myBag, 3042));
+        Sell(bag);
+        Assert.Equal(15, data.CheckMyGP());
+        Assert.Equal(0, hub.CheckBagItemCount(hub.myBag, 3042));
+    }
+
+    [Fact]
+    public void TheComputerListsItsShopGoodsAndPetsAndItsShopSellsIntoTheExpressBox()
+    {
+        CurrentDataHub hub = LoadSave();
+        SoundPrefab();
+        Notice();
+        hub.AddBP(860 + 26 - 1); // the first goods, 5020, cost 860 BP and 26 for the delivery
+        Transform windows = OpenPC(desk =>
+        {
+            Press(desk.GetChild(0).GetChild(3));
+            Press(desk.GetChild(0).GetChild(4));
+            Press(desk.GetChild(1).GetChild(3).GetChild(3).GetChild(0).GetChild(7)); // one BP short
         });
 
-        Transform windows = pc.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(1);
         Transform Slot(int window, int i) => windows.GetChild(window).GetChild(3).GetChild(i).GetChild(0).GetChild(0);
         Assert.Equal(new[] { 5020, 5028, 1092, 1093, 1103, 1097, 1098, 1108 }, Enumerable.Range(0, 8).Select(i => Slot(3, i).GetComponent<EXMessageShow>().myID));
         for (int i = 0; i < 3; i++) Assert.Same(ManagerBase<ResourcesHub>.Instance.imageDic[915 + i], Slot(4, i).GetComponent<Image>().sprite);
         Assert.False(Slot(4, 3).gameObject.activeSelf);
+
+        Assert.Equal(885, hub.CheckPC(102));
+        Assert.Equal(0, hub.CheckPC(200));
+        hub.AddBP(1);
+        Press(windows.GetChild(3).GetChild(3).GetChild(0).GetChild(7));
+        Assert.Equal(0, hub.CheckPC(102));
+        Assert.Equal(5020, hub.CheckPC(200));
+    }
+
+    [Fact]
+    public void TheComputersAniPayTurnsAGoldCardIntoBPThatABlindBoxRollSpendsOnTheExpressBox()
+    {
+        CurrentDataHub hub = LoadSave();
+        SoundPrefab();
+        Notice();
+        // AniPay: project 1 (68 BP) paid in mode 1 (one gold card); the blind box rolls ten goods
+        // for 20 BP. Both are refused first, with no card and no BP.
+        Transform pay = null, box = null;
+        OpenPC(desk =>
+        {
+            Press(desk.GetChild(0).GetChild(1));
+            pay = desk.GetChild(1).GetChild(1).GetChild(3);
+            Press(pay.GetChild(0).GetChild(0));
+            Press(pay.GetChild(1).GetChild(1).GetChild(1));
+            Press(pay.GetChild(3));
+            Press(desk.GetChild(0).GetChild(2));
+            box = desk.GetChild(1).GetChild(2).GetChild(3);
+            Press(box.GetChild(1));
+        });
+        Assert.Equal(0, hub.CheckPC(102));
+        Assert.EndsWith(" 0/100", box.GetChild(5).GetComponent<Text>().text);
+
+        hub.GetNewBagGoods(hub.myBag, 4056);
+        Press(pay.GetChild(3));
+        Assert.Equal(68, hub.CheckPC(102));
+        Assert.Equal(0, hub.CheckAllDepotHaveSomeThing(4056));
+        Press(box.GetChild(1));
+        Assert.Equal(48, hub.CheckPC(102));
+        Assert.EndsWith(" 10/100", box.GetChild(5).GetComponent<Text>().text);
     }
 
     [Fact]
@@ -201,21 +300,27 @@ public class BagTests : SceneTest
     }
 
     [Fact]
-    public void TheFirstMainQuestDoneAndFinishedPaysItsGoodsAndGP()
+    public void TheFirstMainQuestFinishesOnlyWhenDoneAndPaysItsGoodsAndGP()
     {
         CurrentDataHub hub = LoadSave();
         SoundPrefab();
         hub.GetNewQuest(60000);
-        foreach (Terms term in hub.allMissionDic[60000].qstTermsList) term.nowCount = term.maxCount;
+        List<Terms> terms = hub.allMissionDic[60000].qstTermsList;
+        foreach (Terms term in terms) term.nowCount = term.maxCount;
+        terms[^1].nowCount--;
         int gp = ManagerBase<DataHub>.Instance.recordDataDic[0];
         GameObject bar = ManagerBase<ResourcesHub>.Instance.prefabs_questBar;
         bar.AddComponent<Image>();
         bar.AddComponent<QuestControl>();
 
         // The quest window chooses the main quest; its finish button pays one full stack of each
-        // reward into the bag.
+        // reward into the bag. While a term is short by one it is off.
         MissionControl window = Grow<MissionControl>(m => m.BeOpened(), bar);
         Button finish = window.transform.GetChild(0).GetChild(0).GetChild(5).GetComponent<Button>();
+        Assert.False(finish.interactable);
+        terms[^1].nowCount++;
+        window.BeClosed();
+        window.BeOpened();
         Assert.True(finish.interactable);
         finish.onClick.Invoke();
 
@@ -285,5 +390,31 @@ public class BagTests : SceneTest
         Assert.True(door.GetComponent<BoxCollider2D>().enabled);
         Assert.True(door.GetComponent<CapsuleCollider2D>().enabled);
         Assert.Same(ManagerBase<ResourcesHub>.Instance.imageDic[7004], door.GetComponent<SpriteRenderer>().sprite);
+    }
+
+    private static void Press(Transform button) => button.GetComponent<Button>().onClick.Invoke();
+
+    /// <summary>The line a refusal's message is written to.</summary>
+    private static void Notice()
+    {
+        var notice = new GameObject("SystemMessageShow");
+        notice.AddComponent<Text>();
+        notice.AddComponent<SystemMessageShow>();
+    }
+
+    /// <summary>
+    /// The base computer grown as far as opening it and running <paramref name="job"/> on its
+    /// desk (child 0 the app buttons, child 1 their windows); returns the windows.
+    /// </summary>
+    private static Transform OpenPC(System.Action<Transform> job)
+    {
+        var miniGame = new GameObject("MiniGameMain");
+        Grow<MiniGameControl>(m => m.mainControl = miniGame, m => m.Close(), miniGame);
+        static Transform Desk(PCManager p) => p.transform.GetChild(0).GetChild(0).GetChild(0);
+        return Desk(Grow<PCManager>(p =>
+        {
+            p.OpenPC();
+            job(Desk(p));
+        })).GetChild(1);
     }
 }
