@@ -27,6 +27,7 @@ public class ShootingTests : SortieTest
         return fx;
     }
 
+    /// <summary>The pool's objects in use (what the pool hands out is found nowhere else).</summary>
     private static HashSet<GameObject> InUse() => (HashSet<GameObject>)typeof(ObjectPoolManager)
         .GetField("_inUseObjects", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ObjectPoolManager.Instance);
 
@@ -35,7 +36,7 @@ public class ShootingTests : SortieTest
 
     /// <summary>
     /// A sortie with the player placed: the windows the player's keys look at, closed; the FX,
-    /// sound, look and drop prefabs a shot, a throw and a death take; and the battle on, as
+    /// sound, look, drop and corpse prefabs a shot, a throw and a death take; and the battle on, as
     /// entering the save turns it on (a step StartSortie's OpenSlot leaves out), and the start's
     /// black screen passed.
     /// </summary>
@@ -51,9 +52,13 @@ public class ShootingTests : SortieTest
         Grow<EXMessageControl>(e => e.BeClosed());
         // The bag's cells carry a MouseTouch each.
         Grow<MyBagControl>(b => Touch(b.transform), b => b.BeClosed());
-        foreach (Action grow in new Action[] { () => Grow<SettingManager>(Hide), () => Grow<HandBook>(Hide), () => Grow<PCManager>(Hide),
-            () => Grow<RefitControl>(Hide), () => Grow<SkinControl>(Hide), () => Grow<MissionControl>(Hide), () => Grow<ScopeControl>(s => s.BeClosed()) })
-            grow();
+        Grow<SettingManager>(Hide);
+        Grow<HandBook>(Hide);
+        Grow<PCManager>(Hide);
+        Grow<RefitControl>(Hide);
+        Grow<SkinControl>(Hide);
+        Grow<MissionControl>(Hide);
+        Grow<ScopeControl>(s => s.BeClosed());
         Grow<NPCControl>(n => n.CheckOpen());
         Grow<TalkSystem>(t => t.Close());
         Grow<CrisSystem>(c => { });
@@ -67,6 +72,7 @@ public class ShootingTests : SortieTest
         res.prefabs_sound = Prefab<SoundArea>("sound");
         res.prefabs_look = Prefab<LokEnemy>("lokEnemy");
         res.prefabs_DropItem = Prefab<DropItem>("dropitem", 1);
+        res.prefabs_deadBody = Prefab<SpriteRenderer>("deadBody");
         EngineLoop.Run(WorldFrames);
         GameManager.Instance.ChangeBattle(true);
         while (GameManager.Instance.blackTime > 0) EngineLoop.Frame();
@@ -74,8 +80,9 @@ public class ShootingTests : SortieTest
     }
 
     /// <summary>
-    /// Runs a job of the player's on a new body from the player's prefab, given the kit first,
-    /// where the sortie placed the player, once its first 20 frames have run, growing the prefabs it takes (and the sound groups under the GameManager).
+    /// Runs a job of the player's on a new body from the player's prefab (given the kit first)
+    /// where the sortie placed the player, once its first 20 frames have run, growing the prefabs
+    /// it takes and the sound groups under the GameManager.
     /// </summary>
     private static void AsPlayer(Action kit, Action job)
     {
@@ -90,8 +97,17 @@ public class ShootingTests : SortieTest
             hub.CreatePlayer(at);
             // A new body's weapon change passes.
             EngineLoop.Run(20);
-            job();
+            try { job(); }
+            finally { Input.Release(KeyCode.Mouse0); }
         }, res.prefabsDic_FX.Values.Concat(new[] { res.prefabs_sound, res.prefabs_DropItem, res.prefabs_Chara, GameManager.Instance.gameObject }).ToArray());
+    }
+
+    /// <summary>The engine's message when two colliders meet: each side's is sent the other's.</summary>
+    private static void Meet(MonoBehaviour a, MonoBehaviour b)
+    {
+        foreach (var (to, other) in new[] { (a, b), (b, a) })
+            try { to.GetType().GetMethod("OnTriggerEnter2D", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(to, new object[] { other.GetComponent<Collider2D>() }); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
     }
 
     private static void Key(KeyCode key, int frames)
@@ -207,5 +223,50 @@ public class ShootingTests : SortieTest
         // The 20 rounds of the first kind went back to the bag, 20 of the second came from it.
         Assert.Equal(inBag + 20, hub.CheckBagItemCount(hub.myBag, 4000));
         Assert.Equal(second - 20, hub.CheckBagItemCount(hub.myBag, 4001));
+    }
+
+    [Fact]
+    public void AnArmedHumanEnemyShotToDeathCountsTheKillAndDropsItsWeapon()
+    {
+        CurrentDataHub hub = Sortie();
+        var records = DataHub.Instance.recordDataDic;
+        int kills = 0, gunKills = 0;
+        CharaState enemy = null;
+        CurrentItemData weapon = null;
+        AsPlayer(() =>
+        {
+            hub.equipmentBag[6] = hub.CreateNewItem(1008);
+            hub.GetNewBagGoods(hub.myBag, 4000, 60);
+        }, () =>
+        {
+            // A human enemy of 700 HP, armed at its spawn, 2 to the right; its body's collider
+            // meets each bullet the player fires.
+            enemy = MonsterManager.Instance.CreateEnemey(1, 623).GetComponent<CharaState>();
+            enemy.gameObject.AddComponent<CapsuleCollider2D>();
+            enemy.transform.position = hub.nowChara.transform.position + new Vector3(2, 0, 0);
+            weapon = enemy.GetComponent<CharaControl>().GetEnemyWeapon();
+            (kills, gunKills) = (records[14], records[7]);
+            Input.mousePosition = camera.GetComponent<Camera>().WorldToScreenPoint(enemy.transform.position);
+            for (int magazine = 0; magazine < 3 && enemy.IsAlive(); magazine++)
+            {
+                Key(KeyCode.R, 150);
+                Input.Press(KeyCode.Mouse0);
+                for (int f = 0; f < 120 && enemy.IsAlive(); f++)
+                {
+                    var flying = InUse().ToList();
+                    EngineLoop.Frame();
+                    foreach (GameObject bullet in InUse().Except(flying).Where(g => g.GetComponent<FXControl>()?.myID == 8000).ToList())
+                        Meet(bullet.GetComponent<FXControl>(), enemy.GetComponent<CharaControl>());
+                }
+                Input.Release(KeyCode.Mouse0);
+            }
+        });
+
+        Assert.False(enemy.IsAlive());
+        Assert.Equal(kills + 1, records[14]);
+        Assert.Equal(gunKills + 1, records[7]);
+        Assert.NotNull(weapon);
+        // The weapon it carried lies on the ground.
+        Assert.True(InUse().Single(g => g.GetComponent<DropItem>()?.myDT == weapon).activeSelf);
     }
 }
