@@ -1,8 +1,5 @@
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -12,61 +9,38 @@ using Object = UnityEngine.Object;
 /// </summary>
 public class DroneTests : SortieTest
 {
-    /// <summary>A window the player's frames ask about, grown with its panel (child 0) closed, as the scene starts it.</summary>
-    private static T Closed<T>() where T : ManagerBase<T>
-    {
-        Object.Destroy(ManagerBase<T>.Instance.gameObject);
-        return Grow<T>(w => w.transform.GetChild(0).gameObject.SetActive(false));
-    }
-
-    private static void Key(KeyCode key, int frames = 1)
-    {
-        Input.Press(key);
-        EngineLoop.Run(frames);
-        Input.Release(key);
-        EngineLoop.Run(1);
-    }
-
     [Fact]
     public void ADroneFromAQuickSlotIsSteeredAndSignsTheMinimap()
     {
-        TerrainManager terrain = StartSortie(2, peopled: true);
-        CurrentDataHub hub = ManagerBase<CurrentDataHub>.Instance;
-        ResourcesHub res = ManagerBase<ResourcesHub>.Instance;
-        // The drone's prefab: its body as child 0, its sound, its id as the inspector sets it.
-        GameObject drone = res.prefabsDic_Enemy[3158] = Prefab<UAVControl>("3158", 1);
-        drone.AddComponent<AudioSource>();
-        drone.GetComponent<UAVControl>().myID = 3158;
-        hub.equipmentBag[9] = hub.CreateNewItem(3158); // quick slot 4
-        // As the menu's EnterGame and GameReStart leave the game: the menu hidden, in battle, the
-        // windows closed, the order menu (a Text) off, the HUD built as far as the quick bar.
-        ManagerBase<MenuMessage>.Instance.gameObject.SetActive(false);
-        ManagerBase<GameManager>.Instance.ChangeBattle(true);
-        Object.Destroy(ManagerBase<OrderControl>.Instance.gameObject);
-        Grow<OrderControl>(o => o.gameObject.AddComponent<Text>().enabled = false, _ => { });
-        Object.Destroy(ManagerBase<BattleMessage>.Instance.gameObject);
-        Grow<BattleMessage>(b => { b.ShowAmmo(); b.RefreshShotCut(); });
-        Closed<OverShowControl>(); Closed<SettingManager>(); Closed<HandBook>(); Closed<PCManager>();
-        Closed<RefitControl>(); Closed<SkinControl>(); Closed<MissionControl>(); Closed<TalkSystem>();
-        MiniMapNew map = Closed<MiniMapNew>();
+        MiniMapNew map = null;
+        CurrentDataHub hub = InPlay(2, () =>
+        {
+            ResourcesHub res = ManagerBase<ResourcesHub>.Instance;
+            // The drone's prefab: its body as child 0, its sound, its id as the inspector sets it.
+            GameObject drone = res.prefabsDic_Enemy[3158] = Prefab<UAVControl>("3158", 1);
+            drone.AddComponent<AudioSource>();
+            drone.GetComponent<UAVControl>().myID = 3158;
+            ManagerBase<CurrentDataHub>.Instance.equipmentBag[9] = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(3158); // quick slot 4
+            Hud();
+            // The map's window, closed, its panel 600 by 300.
+            Object.Destroy(ManagerBase<MiniMapNew>.Instance.gameObject);
+            map = Grow<MiniMapNew>(w => w.transform.GetChild(0).gameObject.SetActive(false));
+            map.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(600, 300);
+        });
+        TerrainManager terrain = ManagerBase<TerrainManager>.Instance;
         Transform panel = map.transform.GetChild(0);
-        panel.GetComponent<RectTransform>().sizeDelta = new Vector2(600, 300);
-        EngineLoop.Run(WorldFrames);
         GameObject player = hub.nowChara;
-        // Populate's spawns each left a player behind; only the sortie's one stays, its body grown
-        // as its frames ask.
-        var objects = (List<GameObject>)typeof(EngineLoop).GetField("objects", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        foreach (var left in objects.Where(o => o.name == player.name && o != player).ToList()) left.SetActive(false);
+        // The player's body grown as its frames ask.
         Grow(() => EngineLoop.Run(1), player);
-        // BattleStart's black screen passes.
-        EngineLoop.Run(ManagerBase<GameManager>.Instance.blackTime + 1);
         Vector3 standing = player.transform.position;
         int seen = EngineLoop.Errors.Count;
 
         // Key 4 takes quick slot 4 (0.25 s, then the weapon change time); a click there sets the
         // drone down where the player stands.
-        Key(KeyCode.Alpha4, 20);
-        Key(KeyCode.Mouse0);
+        Input.Press(KeyCode.Alpha4);
+        EngineLoop.Run(20);
+        Input.Release(KeyCode.Alpha4);
+        Key(KeyCode.Mouse0, 1);
         Assert.Equal(4, hub.nowChoice);
         Assert.NotNull(hub.nowUAV);
         Assert.Equal(3158, hub.nowUAV.GetComponent<UAVControl>().myID);
@@ -74,9 +48,11 @@ public class DroneTests : SortieTest
         Assert.NotEqual(3158, hub.equipmentBag[9].modelID);
 
         // X hands the keys to the drone: W flies it up while the player stays.
-        Key(KeyCode.X);
+        Key(KeyCode.X, 1);
         Assert.True(hub.isUAVControl);
-        Key(KeyCode.W, 50);
+        Input.Press(KeyCode.W);
+        EngineLoop.Run(50);
+        Input.Release(KeyCode.W);
         Vector3 flown = hub.nowUAV.transform.position;
         Assert.Equal(standing.x, flown.x);
         Assert.True(flown.y > standing.y + 1);
@@ -84,9 +60,9 @@ public class DroneTests : SortieTest
 
         // A right click signs the map where the drone is; M opens the map with a sign for each
         // building group and the drone's sign, the 300 by 300 world scaled to the 600 by 300 panel.
-        Key(KeyCode.Mouse1);
+        Key(KeyCode.Mouse1, 1);
         Assert.Equal(flown, terrain.signPos);
-        Key(KeyCode.M);
+        Key(KeyCode.M, 1);
         Assert.True(map.CheckOpen());
         static string Sign(string name, Vector3 p) => name + " " + Mathf.RoundToInt(p.x) + "," + Mathf.RoundToInt(p.y);
         Assert.Equal(map.mapDataDic.Keys.Select(p => Sign("buildingSigh_Pooled", new Vector3(p.x * 2 - 300, p.y - 150)))

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,38 +11,11 @@ using Xunit;
 public class InteractTests : SortieTest
 {
     /// <summary>
-    /// The windows the use key and Interplay check, grown as far as their Awake and check ask and
-    /// left closed as the scene holds them (panel 0 hidden), the menu hidden as EnterGame leaves it.
+    /// A sortie on stage 1 played, <paramref name="inCamp"/> done before the field is built; the
+    /// player's body gets the collider it touches with.
     /// </summary>
-    private static void WindowsClosed()
-    {
-        SoundPrefab();
-        ManagerBase<MenuMessage>.Instance.gameObject.SetActive(false);
-        Grow<NPCControl>(n => n.CheckOpen());
-        Component[] windows =
-        {
-            Grow<SettingManager>(w => w.CheckSettingOpen()), Grow<HandBook>(w => w.CheckOpen()), Grow<PCManager>(w => w.CheckOpen()),
-            Grow<RefitControl>(w => w.CheckOpen()), Grow<SkinControl>(w => w.CheckOpen()), Grow<MissionControl>(w => w.CheckOpen()),
-            Grow<TalkSystem>(w => w.CheckOpen()), Grow<LevelStageControl>(w => w.CheckOpen()),
-        };
-        foreach (Component w in windows) w.transform.GetChild(0).gameObject.SetActive(false);
-        Assert.False(ManagerBase<GameManager>.Instance.CheckWindowOpen());
-    }
-
-    /// <summary>
-    /// A sortie on stage 1 with the windows closed, <paramref name="inCamp"/> done before the field
-    /// is built, then the world built; the player's body gets the collider it touches with.
-    /// </summary>
-    private Collider2D InSortie(Action inCamp = null)
-    {
-        StartSortie(1, true);
-        WindowsClosed();
-        // Out of the menu, the new player's quick bar is drawn on the HUD too.
-        Grow<BattleMessage>(b => { b.ShowAmmo(); b.RefreshShotCut(); });
-        inCamp?.Invoke();
-        EngineLoop.Run(WorldFrames);
-        return ManagerBase<CurrentDataHub>.Instance.nowChara.AddComponent<CapsuleCollider2D>();
-    }
+    private Collider2D InSortie(Action inCamp = null) =>
+        InPlay(1, inCamp).nowChara.AddComponent<CapsuleCollider2D>();
 
     /// <summary>A message line of the HUD: its Text, shown by the manager T.</summary>
     private static UnityEngine.UI.Text Message<T>() where T : Component
@@ -53,18 +25,12 @@ public class InteractTests : SortieTest
         return text;
     }
 
-    /// <summary>The engine's trigger message: <paramref name="other"/> is in the trigger of <paramref name="to"/>.</summary>
-    private static void Send(MonoBehaviour to, string message, Collider2D other) =>
-        to.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(to, new object[] { other });
-
     /// <summary>The player stands in the building's trigger and presses the use key.</summary>
     private static void Use(BuildingControl building, Collider2D player)
     {
         Send(building, "OnTriggerStay2D", player);
         int seen = EngineLoop.Errors.Count;
-        Input.Press(ManagerBase<KeyCustomizationManager>.Instance.GetKeyCode("FIN"));
-        EngineLoop.Frame();
-        Input.Release(ManagerBase<KeyCustomizationManager>.Instance.GetKeyCode("FIN"));
+        Key(ManagerBase<KeyCustomizationManager>.Instance.GetKeyCode("FIN"));
         Assert.DoesNotContain(EngineLoop.Errors.Skip(seen), e => e.where == "GameManager.Update");
     }
 
@@ -103,11 +69,6 @@ public class InteractTests : SortieTest
         Assert.Same(ManagerBase<ResourcesHub>.Instance.imageDic[7005], door.GetComponent<SpriteRenderer>().sprite);
     }
 
-    /// <summary>The pool's objects in use that carry a T.</summary>
-    private static IEnumerable<T> InUse<T>() =>
-        ((HashSet<GameObject>)typeof(ObjectPoolManager).GetField("_inUseObjects", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ManagerBase<ObjectPoolManager>.Instance))
-            .Select(g => g.GetComponent<T>()).Where(c => c != null);
-
     /// <summary>The goods of the drops the pool has out.</summary>
     private static int[] Drops() => InUse<DropItem>().Select(d => d.myDT.modelID).OrderBy(id => id).ToArray();
 
@@ -135,14 +96,6 @@ public class InteractTests : SortieTest
             npc.Interplay();
             Assert.Equal(dropped.Count, Drops().Length);
         }
-    }
-
-    /// <summary>A key pressed for one frame.</summary>
-    private static void Press(KeyCode key)
-    {
-        Input.Press(key);
-        EngineLoop.Frame();
-        Input.Release(key);
     }
 
     [Fact]
@@ -196,9 +149,8 @@ public class InteractTests : SortieTest
 
         // The order menu (Z) then 4 sets search mode; the next pulse passes a searched chest by
         // and hands the pet the unsearched one, which the pet goes to and loots.
-        Message<OrderControl>().enabled = false;
-        Press(ManagerBase<KeyCustomizationManager>.Instance.GetKeyCode("ZCOM"));
-        Press(KeyCode.Alpha4);
+        Key(ManagerBase<KeyCustomizationManager>.Instance.GetKeyCode("ZCOM"));
+        Key(KeyCode.Alpha4);
         Assert.Equal(3, pet.actionMode);
         BuildingControl searched = Building(2, 399, 0), chest = Building(2, 399, 1);
         foreach (BuildingControl c in new[] { searched, chest }) c.ReSetData(); // as their building group spawns them

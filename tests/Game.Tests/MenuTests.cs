@@ -32,14 +32,6 @@ public class MenuTests : SceneTest
 
     private static string Caption(Transform rows, int row) => Row(rows, row).transform.GetChild(0).GetComponent<Text>().text;
 
-    /// <summary>A key held for one frame.</summary>
-    private static void Press(KeyCode key)
-    {
-        Input.Press(key);
-        EngineLoop.Frame();
-        Input.Release(key);
-    }
-
     [Fact]
     public void AReboundKeyIsSavedAndReadBackAfterARestart()
     {
@@ -48,7 +40,7 @@ public class MenuTests : SceneTest
         Transform rows = KeyRows();
 
         Row(rows, 8).onClick.Invoke(); // FIN, the pick-up key
-        Press(KeyCode.G);
+        Key(KeyCode.G);
 
         Assert.Equal("G", Caption(rows, 8));
         Restart();
@@ -63,13 +55,13 @@ public class MenuTests : SceneTest
         SoundPrefab();
         Transform rows = KeyRows();
         Row(rows, 8).onClick.Invoke();
-        Press(KeyCode.G);
+        Key(KeyCode.G);
 
         // While a row waits for its key, its caption is blank and every row is locked.
         Row(rows, 9).onClick.Invoke(); // RELO
         Assert.Equal(" ", Caption(rows, 9));
         Assert.False(Row(rows, 29).interactable);
-        Press(KeyCode.G);
+        Key(KeyCode.G);
 
         KeyCustomizationManager keys = KeyCustomizationManager.Instance;
         Assert.Equal(KeyCode.R, keys.GetKeyCode("RELO"));
@@ -127,7 +119,7 @@ public class MenuTests : SceneTest
         // The bestiary: its second page (604-607) turned with the right arrow; the camera's box
         // shows the known monster's figure alone.
         Tab(book, 6).onClick.Invoke();
-        Press(KeyCode.RightArrow);
+        Key(KeyCode.RightArrow);
         Transform monsters = book.transform.GetChild(0).GetChild(1).GetChild(3);
         Assert.Equal("2 / 17", Line(monsters, 2, 0));
         Assert.Contains(": " + DataHub.Instance.monsterDataDic[604].maxHP, Line(monsters.GetChild(0).GetChild(0), 1, 0));

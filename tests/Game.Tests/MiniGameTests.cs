@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -38,7 +37,7 @@ public class MiniGameTests : SceneTest
         foreach (T c in Live.All.ToList().Select(l => l.GetComponent<T>()).Where(c => c != null))
             if (c.gameObject.activeSelf && other.gameObject.activeSelf
                 && Vector2.Distance(c.transform.position, other.transform.position) < c.GetComponent<CircleCollider2D>().radius + cld.radius)
-                c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { cld });
+                Send(c, message, cld);
     }
 
     [Fact]

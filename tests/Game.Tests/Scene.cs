@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -81,6 +84,69 @@ public abstract class SceneTest : IDisposable
         sound.AddComponent<AudioFXControl>();
         ManagerBase<AudioManager>.Instance.audioPlauer_FX_PFB = sound;
     }
+
+    /// <summary>
+    /// The game as the menu's EnterGame leaves it: the menu hidden; the windows that the player's
+    /// keys and Interplay check grown as far as their Awake and check ask, and closed as the scene
+    /// holds them (the bag's cells each with their MouseTouch); the pet orders a hidden text; the
+    /// battle HUD grown for the ammo and the quick slots.
+    /// </summary>
+    protected static void WindowsClosed()
+    {
+        SoundPrefab();
+        ManagerBase<MenuMessage>.Instance.gameObject.SetActive(false);
+        static void Hide(Component w) => w.transform.GetChild(0).gameObject.SetActive(false);
+        static void Touch(Transform t)
+        {
+            if (t.GetComponent<MouseTouch>() == null) t.gameObject.AddComponent<MouseTouch>();
+            for (int i = 0; i < t.childCount; i++) Touch(t.GetChild(i));
+        }
+        Hud();
+        Grow<NPCControl>(n => n.CheckOpen());
+        Grow<SettingManager>(Hide);
+        Grow<HandBook>(Hide);
+        Grow<PCManager>(Hide);
+        Grow<RefitControl>(Hide);
+        Grow<SkinControl>(Hide);
+        Grow<MissionControl>(Hide);
+        Grow<LevelStageControl>(Hide);
+        Grow<OverShowControl>(Hide);
+        Grow<TalkSystem>(t => t.Close());
+        Grow<ScopeControl>(s => s.BeClosed());
+        Grow<EXMessageControl>(e => e.BeClosed());
+        Grow<CrisSystem>(c => { });
+        Grow<MyBagControl>(b => Touch(b.transform), b => b.BeClosed());
+        var orders = new GameObject("OrderControl");
+        orders.AddComponent<Text>().enabled = false;
+        orders.AddComponent<OrderControl>();
+        Assert.False(ManagerBase<GameManager>.Instance.CheckWindowOpen());
+    }
+
+    /// <summary>The battle HUD, grown for the ammo and the quick slots' goods as they are.</summary>
+    protected static void Hud() => Grow<BattleMessage>(b => { b.ShowAmmo(); b.RefreshShotCut(); });
+
+    /// <summary>A key pressed for one frame, then <paramref name="frames"/> frames more.</summary>
+    protected static void Key(KeyCode key, int frames = 0)
+    {
+        Input.Press(key);
+        EngineLoop.Frame();
+        Input.Release(key);
+        EngineLoop.Run(frames);
+    }
+
+    /// <summary>The engine's trigger message to <paramref name="to"/>: <paramref name="other"/>'s collider is in its trigger.</summary>
+    protected static void Send(Component to, string message, Component other)
+    {
+        try { to.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(to, new object[] { other as Collider2D ?? other.GetComponent<Collider2D>() }); }
+        catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+    }
+
+    /// <summary>The objects the pool has handed out and not taken back (what it hands out is found nowhere else).</summary>
+    protected static HashSet<GameObject> InUse() => (HashSet<GameObject>)typeof(ObjectPoolManager)
+        .GetField("_inUseObjects", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ManagerBase<ObjectPoolManager>.Instance);
+
+    /// <summary>The pool's objects in use that carry a T.</summary>
+    protected static IEnumerable<T> InUse<T>() => InUse().Select(g => g.GetComponent<T>()).Where(c => c != null);
 
     /// <summary>The game quit and started again on the same save folder.</summary>
     protected GameManager Restart()

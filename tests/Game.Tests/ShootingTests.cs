@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -11,14 +10,6 @@ using Xunit;
 /// </summary>
 public class ShootingTests : SortieTest
 {
-    private static void Hide(Component window) => window.transform.GetChild(0).gameObject.SetActive(false);
-
-    private static void Touch(Transform t)
-    {
-        if (t.GetComponent<MouseTouch>() == null) t.gameObject.AddComponent<MouseTouch>();
-        for (int i = 0; i < t.childCount; i++) Touch(t.GetChild(i));
-    }
-
     private static GameObject FX(int id)
     {
         GameObject fx = Prefab<FXControl>(id.ToString());
@@ -27,57 +18,16 @@ public class ShootingTests : SortieTest
         return fx;
     }
 
-    /// <summary>The pool's objects in use (what the pool hands out is found nowhere else).</summary>
-    private static HashSet<GameObject> InUse() => (HashSet<GameObject>)typeof(ObjectPoolManager)
-        .GetField("_inUseObjects", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ObjectPoolManager.Instance);
-
-    /// <summary>The battle HUD, grown for the ammo and the quick slots' goods as they are.</summary>
-    private static void Hud() => Grow<BattleMessage>(b => { b.ShowAmmo(); b.RefreshShotCut(); });
-
-    /// <summary>
-    /// A sortie with the player placed: the windows the player's keys look at, closed; the FX,
-    /// sound, look, drop and corpse prefabs a shot, a throw and a death take; and the battle on, as
-    /// entering the save turns it on (a step StartSortie's OpenSlot leaves out), and the start's
-    /// black screen passed.
-    /// </summary>
-    private CurrentDataHub Sortie()
+    /// <summary>A sortie played, with the FX, sound, look, drop and corpse prefabs a shot, a throw and a death take.</summary>
+    private CurrentDataHub Sortie() => InPlay(2, () =>
     {
-        StartSortie(2, peopled: true);
-        // Populate grows the player's prefab by placing a body at each try and clears nowChara
-        // after; those bodies stay in use, each answering the keys. They are taken away.
-        foreach (GameObject body in InUse().Where(g => g.tag == "Player")) UnityEngine.Object.Destroy(body);
-        MenuMessage.Instance.gameObject.SetActive(false);
-        Grow<OverShowControl>(Hide);
-        Hud();
-        Grow<EXMessageControl>(e => e.BeClosed());
-        // The bag's cells carry a MouseTouch each.
-        Grow<MyBagControl>(b => Touch(b.transform), b => b.BeClosed());
-        Grow<SettingManager>(Hide);
-        Grow<HandBook>(Hide);
-        Grow<PCManager>(Hide);
-        Grow<RefitControl>(Hide);
-        Grow<SkinControl>(Hide);
-        Grow<MissionControl>(Hide);
-        Grow<ScopeControl>(s => s.BeClosed());
-        Grow<NPCControl>(n => n.CheckOpen());
-        Grow<TalkSystem>(t => t.Close());
-        Grow<CrisSystem>(c => { });
-        // The pet orders are a hidden text.
-        var orders = new GameObject("OrderControl");
-        orders.AddComponent<UnityEngine.UI.Text>().enabled = false;
-        orders.AddComponent<OrderControl>();
-
         var res = ResourcesHub.Instance;
         foreach (int fx in new[] { 8000, 8007, 8008, 8009, 8010, 8011, 8012, 8044 }) res.prefabsDic_FX[fx] = FX(fx);
         res.prefabs_sound = Prefab<SoundArea>("sound");
         res.prefabs_look = Prefab<LokEnemy>("lokEnemy");
         res.prefabs_DropItem = Prefab<DropItem>("dropitem", 1);
         res.prefabs_deadBody = Prefab<SpriteRenderer>("deadBody");
-        EngineLoop.Run(WorldFrames);
-        GameManager.Instance.ChangeBattle(true);
-        while (GameManager.Instance.blackTime > 0) EngineLoop.Frame();
-        return CurrentDataHub.Instance;
-    }
+    });
 
     /// <summary>
     /// Runs a job of the player's on a new body from the player's prefab (given the kit first)
@@ -100,22 +50,6 @@ public class ShootingTests : SortieTest
             try { job(); }
             finally { Input.Release(KeyCode.Mouse0); }
         }, res.prefabsDic_FX.Values.Concat(new[] { res.prefabs_sound, res.prefabs_DropItem, res.prefabs_Chara, GameManager.Instance.gameObject }).ToArray());
-    }
-
-    /// <summary>The engine's message when two colliders meet: each side's is sent the other's.</summary>
-    private static void Meet(MonoBehaviour a, MonoBehaviour b)
-    {
-        foreach (var (to, other) in new[] { (a, b), (b, a) })
-            try { to.GetType().GetMethod("OnTriggerEnter2D", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(to, new object[] { other.GetComponent<Collider2D>() }); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-    }
-
-    private static void Key(KeyCode key, int frames)
-    {
-        Input.Press(key);
-        EngineLoop.Frame();
-        Input.Release(key);
-        EngineLoop.Run(frames);
     }
 
     [Fact]
@@ -256,7 +190,10 @@ public class ShootingTests : SortieTest
                     var flying = InUse().ToList();
                     EngineLoop.Frame();
                     foreach (GameObject bullet in InUse().Except(flying).Where(g => g.GetComponent<FXControl>()?.myID == 8000).ToList())
-                        Meet(bullet.GetComponent<FXControl>(), enemy.GetComponent<CharaControl>());
+                        {
+                        Send(bullet.GetComponent<FXControl>(), "OnTriggerEnter2D", enemy);
+                        Send(enemy.GetComponent<CharaControl>(), "OnTriggerEnter2D", bullet.transform);
+                    }
                 }
                 Input.Release(KeyCode.Mouse0);
             }
@@ -267,6 +204,6 @@ public class ShootingTests : SortieTest
         Assert.Equal(gunKills + 1, records[7]);
         Assert.NotNull(weapon);
         // The weapon it carried lies on the ground.
-        Assert.True(InUse().Single(g => g.GetComponent<DropItem>()?.myDT == weapon).activeSelf);
+        Assert.True(InUse<DropItem>().Single(d => d.myDT == weapon).gameObject.activeSelf);
     }
 }

@@ -156,11 +156,33 @@ public abstract class SortieTest : SceneTest
             Grow(() => AtEveryHardCode(8, () => ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(b).GetComponent<BuildingGroupControl>().ResetData()), trees);
         foreach (int id in ManagerBase<DataHub>.Instance.monsterDataDic.Keys)
             Grow(() => AtEveryHardCode(1, () => ManagerBase<MonsterManager>.Instance.CreateEnemey(1, id)), res.prefabsDic_Enemy[id]);
+        // Each try's player is taken away again: the sortie places its own.
         Grow(() =>
         {
-            ManagerBase<CurrentDataHub>.Instance.nowChara = null;
-            ManagerBase<CurrentDataHub>.Instance.CreatePlayer(Vector3.zero);
+            CurrentDataHub hub = ManagerBase<CurrentDataHub>.Instance;
+            try { hub.CreatePlayer(Vector3.zero); }
+            finally
+            {
+                if (hub.nowChara != null) UnityEngine.Object.Destroy(hub.nowChara);
+                hub.nowChara = null;
+            }
         }, res.prefabs_Chara);
-        ManagerBase<CurrentDataHub>.Instance.nowChara = null;
+    }
+
+    /// <summary>
+    /// A peopled sortie on stage <paramref name="hardCode"/> as the player plays it: the windows
+    /// closed, <paramref name="inCamp"/> done before the field is built, the field built, the
+    /// battle on as entering the save turns it on (GameReStart, a step OpenSlot leaves out), and
+    /// the start's black screen passed.
+    /// </summary>
+    protected CurrentDataHub InPlay(int hardCode, Action inCamp = null)
+    {
+        StartSortie(hardCode, true);
+        WindowsClosed();
+        inCamp?.Invoke();
+        EngineLoop.Run(WorldFrames);
+        ManagerBase<GameManager>.Instance.ChangeBattle(true);
+        while (ManagerBase<GameManager>.Instance.blackTime > 0) EngineLoop.Frame();
+        return ManagerBase<CurrentDataHub>.Instance;
     }
 }
