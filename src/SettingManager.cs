@@ -557,11 +557,11 @@ public class SettingManager : ManagerBase<SettingManager>
 
     private void OpenHandBook()
     {
-
+        handbookWindow.SetActive(true);
     }
     public void CloseHandBook()
     {
-
+        handbookWindow.SetActive(false);
     }
 
   /// <summary>

@@ -77,6 +77,26 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
+    public void TheSettingsHandbookButtonOpensItsLayerWhichClosesBeforeTheWindow()
+    {
+        Start();
+        SoundPrefab();
+        KeyRows();
+        SettingManager settings = ManagerBase<SettingManager>.Instance;
+        Transform panel = settings.transform.GetChild(0);
+        // The control guide, the handbook layer and the key window closed, as the scene holds them.
+        panel.GetChild(6).gameObject.SetActive(false);
+        panel.GetChild(7).gameObject.SetActive(false);
+        panel.GetChild(10).gameObject.SetActive(false);
+
+        panel.GetChild(5).GetComponent<Button>().onClick.Invoke();
+        Assert.True(panel.GetChild(7).gameObject.activeSelf);
+        settings.BeClosed();
+        Assert.False(panel.GetChild(7).gameObject.activeSelf);
+        Assert.True(panel.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void TheHandbookPagesThroughItemsAndMonstersShowingOnlyKnownEntries()
     {
         CurrentDataHub hub = LoadSave();
