@@ -175,7 +175,7 @@ public class BagTests : SceneTest
     {
         CurrentDataHub hub = LoadSave();
         SoundPrefab();
-        Notice();
+        Message<SystemMessageShow>(); // the line a refusal is written to
         Grow<BattleMessage>(b => b.ShowAmmo());
         BuildingControl trader = Building(8, -5, 0, 9, 13), seller = Building(5, -2, 0, 9, 13);
         trader.ReSetData();
@@ -202,12 +202,7 @@ public class BagTests : SceneTest
         }
         // The equipment's weapon slots are its last child, child 9, which the bag finds by its
         // count; each slot of the bag carries a MouseTouch.
-        static void Touch(Transform t)
-        {
-            if (!t.GetComponent<MouseTouch>()) t.gameObject.AddComponent<MouseTouch>();
-            for (int i = 0; i < t.childCount; i++) Touch(t.GetChild(i));
-        }
-        MyBagControl bag = Grow<MyBagControl>(b => { Node(b, 0, 9); Touch(b.transform); }, b =>
+        MyBagControl bag = Grow<MyBagControl>(b => { Node(b, 0, 9); AddToAll<MouseTouch>(b.transform); }, b =>
         {
             Buy(b);
             Sell(b);
@@ -230,7 +225,7 @@ public class BagTests : SceneTest
     {
         CurrentDataHub hub = LoadSave();
         SoundPrefab();
-        Notice();
+        Message<SystemMessageShow>(); // the line a refusal is written to
         hub.AddBP(860 + 26 - 1); // the first goods, 5020, cost 860 BP and 26 for the delivery
         Transform windows = OpenPC(desk =>
         {
@@ -257,7 +252,7 @@ public class BagTests : SceneTest
     {
         CurrentDataHub hub = LoadSave();
         SoundPrefab();
-        Notice();
+        Message<SystemMessageShow>(); // the line a refusal is written to
         // AniPay: project 1 (68 BP) paid in mode 1 (one gold card); the blind box rolls ten goods
         // for 20 BP. Both are refused first, with no card and no BP.
         Transform pay = null, box = null;
@@ -393,28 +388,4 @@ public class BagTests : SceneTest
     }
 
     private static void Press(Transform button) => button.GetComponent<Button>().onClick.Invoke();
-
-    /// <summary>The line a refusal's message is written to.</summary>
-    private static void Notice()
-    {
-        var notice = new GameObject("SystemMessageShow");
-        notice.AddComponent<Text>();
-        notice.AddComponent<SystemMessageShow>();
-    }
-
-    /// <summary>
-    /// The base computer grown as far as opening it and running <paramref name="job"/> on its
-    /// desk (child 0 the app buttons, child 1 their windows); returns the windows.
-    /// </summary>
-    private static Transform OpenPC(System.Action<Transform> job)
-    {
-        var miniGame = new GameObject("MiniGameMain");
-        Grow<MiniGameControl>(m => m.mainControl = miniGame, m => m.Close(), miniGame);
-        static Transform Desk(PCManager p) => p.transform.GetChild(0).GetChild(0).GetChild(0);
-        return Desk(Grow<PCManager>(p =>
-        {
-            p.OpenPC();
-            job(Desk(p));
-        })).GetChild(1);
-    }
 }

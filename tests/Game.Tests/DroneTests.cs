@@ -37,9 +37,7 @@ public class DroneTests : SortieTest
 
         // Key 4 takes quick slot 4 (0.25 s, then the weapon change time); a click there sets the
         // drone down where the player stands.
-        Input.Press(KeyCode.Alpha4);
-        EngineLoop.Run(20);
-        Input.Release(KeyCode.Alpha4);
+        Key(KeyCode.Alpha4, 20);
         Key(KeyCode.Mouse0, 1);
         Assert.Equal(4, hub.nowChoice);
         Assert.NotNull(hub.nowUAV);

@@ -17,14 +17,6 @@ public class InteractTests : SortieTest
     private Collider2D InSortie(Action inCamp = null) =>
         InPlay(1, inCamp).nowChara.AddComponent<CapsuleCollider2D>();
 
-    /// <summary>A message line of the HUD: its Text, shown by the manager T.</summary>
-    private static UnityEngine.UI.Text Message<T>() where T : Component
-    {
-        var text = new GameObject(typeof(T).Name).AddComponent<UnityEngine.UI.Text>();
-        text.gameObject.AddComponent<T>();
-        return text;
-    }
-
     /// <summary>The player stands in the building's trigger and presses the use key.</summary>
     private static void Use(BuildingControl building, Collider2D player)
     {

@@ -14,18 +14,11 @@ public class MenuTests : SceneTest
     {
         SettingManager settings = Grow<SettingManager>(s =>
         {
-            Controls(s.transform);
+            AddToAll<Slider>(s.transform);
+            AddToAll<Toggle>(s.transform);
             _ = s.transform.GetChild(0).GetChild(10).GetChild(0).GetChild(30);
         }, s => s.transform.GetChild(0).GetChild(4).GetComponent<Button>().onClick.Invoke());
         return settings.transform.GetChild(0).GetChild(10).GetChild(0);
-    }
-
-    // The volume sliders and option toggles the settings window listens to, on every node.
-    private static void Controls(Transform t)
-    {
-        if (t.GetComponent<Slider>() == null) t.gameObject.AddComponent<Slider>();
-        if (t.GetComponent<Toggle>() == null) t.gameObject.AddComponent<Toggle>();
-        for (int i = 0; i < t.childCount; i++) Controls(t.GetChild(i));
     }
 
     private static Button Row(Transform rows, int row) => rows.GetChild(row).GetChild(0).GetComponent<Button>();

@@ -119,28 +119,25 @@ public class RefitTests : SceneTest
         player.AddComponent<CharaControl>();
         player.SetActive(true);
         hub.nowChara = player;
-        var miniGame = new GameObject("MiniGameMain");
-        Grow<MiniGameControl>(m => m.mainControl = miniGame, m => m.Close(), miniGame);
 
         // The desk's beauty app; each slot button opens the 28-cell list of its kind.
-        static Transform App(PCManager pc) => Child(pc, 0, 0, 0, 1, 6, 3);
-        PCManager pc = Grow<PCManager>(p =>
+        static Transform App(Transform desk) => Child(desk, 1, 6, 3);
+        Transform desk = OpenPC(d =>
         {
-            p.OpenPC();
-            Child(p, 0, 0, 0, 0, 6).GetComponent<Button>().onClick.Invoke();
-            foreach (int slot in new[] { 2, 4, 6 }) App(p).GetChild(slot).GetComponent<Button>().onClick.Invoke();
-            App(p).GetChild(9).GetComponent<Button>().onClick.Invoke();
-        }, player);
-        Transform cells = App(pc).GetChild(11).GetChild(0).GetChild(0);
-        Child(pc, 0, 0, 0, 0, 6).GetComponent<Button>().onClick.Invoke();
+            Child(d, 0, 6).GetComponent<Button>().onClick.Invoke();
+            foreach (int slot in new[] { 2, 4, 6 }) App(d).GetChild(slot).GetComponent<Button>().onClick.Invoke();
+            App(d).GetChild(9).GetComponent<Button>().onClick.Invoke();
+        }, player).parent;
+        Transform cells = App(desk).GetChild(11).GetChild(0).GetChild(0);
+        Child(desk, 0, 6).GetComponent<Button>().onClick.Invoke();
         foreach (var (slot, cell) in new[] { (2, 1), (4, 2), (6, 3) })
         {
-            App(pc).GetChild(slot).GetComponent<Button>().onClick.Invoke();
+            App(desk).GetChild(slot).GetComponent<Button>().onClick.Invoke();
             Assert.False(cells.GetChild(0).GetComponent<Button>().interactable); // not owned
             Assert.True(cells.GetChild(cell).GetComponent<Button>().interactable);
             cells.GetChild(cell).GetComponent<Button>().onClick.Invoke();
         }
-        App(pc).GetChild(9).GetComponent<Button>().onClick.Invoke();
+        App(desk).GetChild(9).GetComponent<Button>().onClick.Invoke();
 
         Restart();
         hub = OpenSlot(0);

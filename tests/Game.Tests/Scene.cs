@@ -96,11 +96,6 @@ public abstract class SceneTest : IDisposable
         SoundPrefab();
         ManagerBase<MenuMessage>.Instance.gameObject.SetActive(false);
         static void Hide(Component w) => w.transform.GetChild(0).gameObject.SetActive(false);
-        static void Touch(Transform t)
-        {
-            if (t.GetComponent<MouseTouch>() == null) t.gameObject.AddComponent<MouseTouch>();
-            for (int i = 0; i < t.childCount; i++) Touch(t.GetChild(i));
-        }
         Hud();
         Grow<NPCControl>(n => n.CheckOpen());
         Grow<SettingManager>(Hide);
@@ -115,11 +110,43 @@ public abstract class SceneTest : IDisposable
         Grow<ScopeControl>(s => s.BeClosed());
         Grow<EXMessageControl>(e => e.BeClosed());
         Grow<CrisSystem>(c => { });
-        Grow<MyBagControl>(b => Touch(b.transform), b => b.BeClosed());
+        Grow<MyBagControl>(b => AddToAll<MouseTouch>(b.transform), b => b.BeClosed());
         var orders = new GameObject("OrderControl");
         orders.AddComponent<Text>().enabled = false;
         orders.AddComponent<OrderControl>();
         Assert.False(ManagerBase<GameManager>.Instance.CheckWindowOpen());
+    }
+
+    /// <summary>A T on each node of the tree under <paramref name="t"/> that lacks one: a part Grow does not add.</summary>
+    protected static void AddToAll<T>(Transform t) where T : Component
+    {
+        if (t.GetComponent<T>() == null) t.gameObject.AddComponent<T>();
+        for (int i = 0; i < t.childCount; i++) AddToAll<T>(t.GetChild(i));
+    }
+
+    /// <summary>A message line of the HUD: its Text, shown by the manager T.</summary>
+    protected static Text Message<T>() where T : Component
+    {
+        var text = new GameObject(typeof(T).Name).AddComponent<Text>();
+        text.gameObject.AddComponent<T>();
+        return text;
+    }
+
+    /// <summary>
+    /// The base computer grown (with <paramref name="trees"/>) as far as opening it and running
+    /// <paramref name="job"/> on its desk (child 0 the app buttons, child 1 their windows); returns
+    /// the windows.
+    /// </summary>
+    protected static Transform OpenPC(Action<Transform> job, params GameObject[] trees)
+    {
+        var miniGame = new GameObject("MiniGameMain");
+        Grow<MiniGameControl>(m => m.mainControl = miniGame, m => m.Close(), miniGame);
+        static Transform Desk(PCManager p) => p.transform.GetChild(0).GetChild(0).GetChild(0);
+        return Desk(Grow<PCManager>(p =>
+        {
+            p.OpenPC();
+            job(Desk(p));
+        }, trees)).GetChild(1);
     }
 
     /// <summary>The battle HUD, grown for the ammo and the quick slots' goods as they are.</summary>
