@@ -718,13 +718,11 @@ public partial class CharaControl : MonoBehaviour
             {
                 if (allTargetList.Count > 0)
                 {
-                    tgtNow = allTargetList[0];
+                    tgtNow = null;
 
-                    float minDis = Vector2.Distance(tgtNow.transform.position, transform.position);
+                    float minDis = float.MaxValue;
 
-                    // Starts from entry 0 even if that one is dead, so a dead first entry can win
-                    // when every other target is farther away. The loop rechecks index 0, which is
-                    // harmless.
+                    // Only living targets can be chosen; if none is alive, no target is set.
                     for (int i = 0; i < allTargetList.Count; i++)
                     {
                         if (allTargetList[i].GetComponent<CharaState>().IsAlive())
