@@ -864,6 +864,7 @@ public class CharaState : MonoBehaviour
                 beHitCount++;
                 if (beHitCount >= 100)
                 {
+                    beHitCount = 0;
                     AmmoResBreak();
                 }
             }
