@@ -406,7 +406,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     public bool WeaponAddPartsCheck(int wpID, int pos, int ptsID)
     {
         bool canset = false;
-        if (GetItemModel(ptsID).partsWhiteList.Contains(ptsID))
+        if (GetItemModel(wpID).partsWhiteList.Contains(currentItemDic[ptsID].modelID))
         {
             // Item type 1: the part's itemPos must equal the requested slot number.
             if (GetItemModel(wpID).itemTyep == 1)
