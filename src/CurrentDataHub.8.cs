@@ -901,6 +901,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                 }
             }
         }
+        if (count <= 0)
+        {
+            outB = true;
+        }
         
         return outB;
     }

@@ -162,7 +162,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
             }
 
         }
-
+        if (missionIsOK <= 0)
+        {
+            isOK = true;
+        }
 
         return isOK;
     }
