@@ -652,10 +652,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
         }
 
         // The three copies are cleared at the end, so one snapshot can be restored only once; if
-        // CopyAllHave was never called these Clear calls throw on null.
-        copyBag.Clear();
-        copyEquipment.Clear();
-        copypet.Clear();
+        // CopyAllHave was never called there is nothing to clear.
+        copyBag?.Clear();
+        copyEquipment?.Clear();
+        copypet?.Clear();
     }
 
     /// <summary>
