@@ -407,6 +407,10 @@ public partial class DataHub : ManagerBase<DataHub>
             //HSR-158
             1109,
             1110,
+			//砍
+			1112,
+			1113,
+			1114,
 
 
         };
