@@ -205,8 +205,8 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
 
     /// <summary>
     /// This shows the stat panel. myData may be null for some callers, so only the branches that
-    /// check for null or skip myData are safe without it. The 3000-3999 branch reads myData.modelID
-    /// with no null check.
+    /// check for null or skip myData are safe without it. The 3000-3999 branch checks for null
+    /// before reading myData.modelID.
     /// </summary>
     public void BeOpened(int idd, CurrentItemData dt) {
         myID = idd;
@@ -284,8 +284,8 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
         // negative values already carry their "-" from ToString.
         if (idd is >= 3000 and < 4000) {
             proTitle.text = ManagerBase<TextManager>.Instance.GetTextByItems(myID);
-            // A modelID of 1 or less is shown as "unknown" with no stats.
-            if (myData.modelID > 1) {
+            // Missing data or a modelID of 1 or less is shown as "unknown" with no stats.
+            if (myData != null && myData.modelID > 1) {
                 proDes.text = "";
                 if (myData.GetData().maxHunger != 0) {
                     if (myData.GetData().maxHunger > 0) {
