@@ -740,10 +740,12 @@ public class FootPoint : MonoBehaviour
 				}
 				break;
 			}
-			// Any player touch sets oneTime, whatever the id. For the ids that start OchDie in
-			// FixedUpdate, a touch before the trigger condition keeps that coroutine from starting
-			// until the marker is re-enabled.
-			this.oneTime = true;
+			// A player touch sets oneTime, except for the ids that start OchDie in FixedUpdate,
+			// whose one-shot flag is left to that trigger condition.
+			if (600609 != this.myID && (this.myID < 60041515 || this.myID > 60041519))
+			{
+				this.oneTime = true;
+			}
 		}
 		// Enemy touches only count for objects carrying CharaState. Party 7 is ignored, and
 		// nothing happens while isEscaping is set.
