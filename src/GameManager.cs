@@ -435,11 +435,12 @@ public class GameManager : ManagerBase<GameManager>
         {
             // Aims from 0.3 units above the character pivot. z is set to 0 so the direction stays
             // in the 2D plane.
-            mouseVec = (Camera.main.ScreenToWorldPoint(Input.mousePosition) - (new Vector3(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position.x, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position.y + 0.3f, 0))).normalized;
+            mouseVec = (Camera.main.ScreenToWorldPoint(Input.mousePosition) - (new Vector3(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position.x, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position.y + 0.3f, 0)));
             if (mouseVec.z != 0)
             {
                 mouseVec.z = 0;
             }
+            mouseVec.Normalize();
             
             // ScreenToWorldPoint keeps a z taken from the camera, so it is zeroed for 2D distance
             // and placement.
@@ -994,12 +995,12 @@ public class GameManager : ManagerBase<GameManager>
     
     private void FixedUpdate()
     {
-        // Looting makes no progress while a magazine change is running or nothing is touched.
-        // lootTime is kept, though, so progress resumes rather than restarting.
-        if (lootTime > 0 && nowTouch != null && ManagerBase<MyBagControl>.Instance.changingMagazineTime <= 0)
+        // Looting makes no progress while a magazine change is running, nothing is touched or the
+        // touched object is not a building. lootTime is kept, though, so progress resumes rather than restarting.
+        if (lootTime > 0 && nowTouch != null && nowTouch.transform.GetComponent<BuildingControl>() != null && ManagerBase<MyBagControl>.Instance.changingMagazineTime <= 0)
         {
-            // While looting, nowTouch must carry a BuildingControl, since its lootMaxTime and
-            // lootCount are read with no null check. Progress starts at 1 from StartLoot. For
+            // Here nowTouch carries a BuildingControl, checked above, so its lootMaxTime and
+            // lootCount can be read. Progress starts at 1 from StartLoot. For
             // example, with lootMaxTime 100 it takes about 99 ticks, about half that with
             // totalUnlockSpeed above 0, and about 9 with debug mode.
             if (lootTime >= nowTouch.transform.GetComponent<BuildingControl>().lootMaxTime)

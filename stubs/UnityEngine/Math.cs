@@ -41,6 +41,7 @@ namespace UnityEngine
         internal static Vector3 forward => new Vector3(0, 0, 1);
         internal float magnitude => MathF.Sqrt(x * x + y * y + z * z);
         public Vector3 normalized => magnitude > 1e-5f ? this * (1f / magnitude) : zero;
+        public void Normalize() => this = normalized;
         public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDelta)
         {
             Vector3 d = target - current;
