@@ -62,6 +62,7 @@ public class JumpShow : MonoBehaviour
         //初始化
         transform.SetParent(ManagerBase<GameManager>.Instance.CanvasFX.transform);
         transform.localScale = new Vector3(1, 1, 1);
+        duration = 0;
         // The anchor is 0.2 world units above the target, converted to screen space, plus flySpeed
         // pixels per elapsed step.
         transform.position = Camera.main.WorldToScreenPoint(target.transform.position + new Vector3(0, 0.2f, 0))
