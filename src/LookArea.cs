@@ -31,7 +31,10 @@ public class LookArea:ManagerBase<LookArea>
                 cld.enabled=true;
             }
             // Raised 0.3 so the zone and its wall raycast start above the character's feet.
-            transform.position =ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position+new Vector3(0,0.3f,0);
+            if (ManagerBase<CurrentDataHub>.Instance.nowChara!=null)
+            {
+                transform.position =ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position+new Vector3(0,0.3f,0);
+            }
         }
         else
         {
