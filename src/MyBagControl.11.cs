@@ -586,18 +586,23 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
             {
                 if (ammoCount >= ManagerBase<DataHub>.Instance.itemDataDic[ammoType].maxStack)
                 {
-                    ManagerBase<CurrentDataHub>.Instance.GetNewBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, ammoType, ManagerBase<DataHub>.Instance.itemDataDic[ammoType].maxStack);
+                    if (!ManagerBase<CurrentDataHub>.Instance.GetNewBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, ammoType, ManagerBase<DataHub>.Instance.itemDataDic[ammoType].maxStack))
+                    {
+                        break;
+                    }
                     ammoCount -= ManagerBase<DataHub>.Instance.itemDataDic[ammoType].maxStack;
                 }
                 else
                 {
-                    ManagerBase<CurrentDataHub>.Instance.GetNewBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, ammoType, ammoCount);
+                    if (ManagerBase<CurrentDataHub>.Instance.GetNewBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, ammoType, ammoCount))
+                    {
+                        ammoCount = 0;
+                    }
                 }
             }
 
-            // The magazine is emptied after the loop, whatever GetNewBagGoods returned for each
-            // stack.
-            AreaIDTransToDic(menuArea)[menuPos].nowAmmoCount = 0;
+            // After the loop, the magazine keeps only the ammo that did not fit into the bag.
+            AreaIDTransToDic(menuArea)[menuPos].nowAmmoCount = ammoCount;
         }
         SwitchTheClickMenu(false, 0, 0);
         RefreshAll();
