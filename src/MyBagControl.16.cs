@@ -111,8 +111,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 
                         // This is the slot the current drag started from in this area. It is
                         // dimmed to 0.3 gray, along with the first child of every sub-image. All
-                        // other items are reset to white here, which replaces the durability tint
-                        // set earlier.
+                        // other items keep the durability tint set earlier.
                         if (isTouch && originPos == a && startArea == 0)//如果存在交换物体则让新生成的替代物变成黑色
                         {
                             prefab.transform.GetChild(0).GetComponent<Image>().color = new Color(0.3f, 0.3f, 0.3f, 1);
@@ -127,8 +126,8 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                         }
                         else
                         {
-                            prefab.transform.GetChild(0).GetComponent<Image>().color = new Color(1, 1, 1, 1);
-                            prefab.transform.GetChild(0).GetChild(2).GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                            prefab.transform.GetChild(0).GetComponent<Image>().color = CurrentDataHub.Instance.myBag[a].nowDurability > 0 ? Color.white : Color.red;
+                            prefab.transform.GetChild(0).GetChild(2).GetComponent<Image>().color = CurrentDataHub.Instance.myBag[a].nowDurability > 0 ? Color.white : Color.red;
                             for (int j = 0; j < prefab.transform.GetChild(0).childCount; j++)
                             {
                                 if (prefab.transform.GetChild(0).GetChild(j).childCount > 0)

@@ -135,9 +135,9 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                         // 触摸效果
                         if (isTouch && originPos == i && startArea == 1)
                         {
-                            // Runs after the durability tint and always replaces it. The slot
+                            // Runs after the durability tint. The slot
                             // being dragged (touch active, started from this slot, start area 1)
-                            // is dimmed to 0.3 grey; every other slot goes back to white.
+                            // is dimmed to 0.3 grey; every other slot keeps its durability tint.
                             item_GOBJ.transform.GetChild(0).GetComponent<Image>().color = new Color(0.3f, 0.3f, 0.3f, 1);
                             item_GOBJ.transform.GetChild(0).GetChild(2).GetComponent<Image>().color = new Color(0.3f, 0.3f, 0.3f, 1);
                             
@@ -154,8 +154,8 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                         }
                         else
                         {
-                            item_GOBJ.transform.GetChild(0).GetComponent<Image>().color = new Color(1, 1, 1, 1);
-                            item_GOBJ.transform.GetChild(0).GetChild(2).GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                            item_GOBJ.transform.GetChild(0).GetComponent<Image>().color = ManagerBase<CurrentDataHub>.Instance.targetBag[i].nowDurability > 0 ? Color.white : Color.red;
+                            item_GOBJ.transform.GetChild(0).GetChild(2).GetComponent<Image>().color = ManagerBase<CurrentDataHub>.Instance.targetBag[i].nowDurability > 0 ? Color.white : Color.red;
                             
                             for (int j = 0; j < item_GOBJ.transform.GetChild(0).childCount; j++)
                             {

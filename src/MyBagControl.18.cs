@@ -132,7 +132,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 
                                 // While the player is dragging from this equipment slot (area 2),
                                 // the slot and its parts are dimmed to 0.3 grey; otherwise they
-                                // are set back to full white.
+                                // keep their durability tint.
                                 if (isTouch && originPos == i && startArea == 2)
                                 {
                                     myEquipment_GOBJ.transform.GetChild(i).GetChild(1).GetChild(0).GetComponent<Image>().color = new Color(0.3f, 0.3f, 0.3f, 1);
@@ -148,8 +148,8 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                                 }
                                 else
                                 {
-                                    myEquipment_GOBJ.transform.GetChild(i).GetChild(1).GetChild(0).GetComponent<Image>().color = new Color(1, 1, 1, 1);
-                                    myEquipment_GOBJ.transform.GetChild(i).GetChild(1).GetChild(0).GetChild(2).GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                                    myEquipment_GOBJ.transform.GetChild(i).GetChild(1).GetChild(0).GetComponent<Image>().color = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].nowDurability > 0 ? Color.white : Color.red;
+                                    myEquipment_GOBJ.transform.GetChild(i).GetChild(1).GetChild(0).GetChild(2).GetComponent<Image>().color = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].nowDurability > 0 ? Color.white : Color.red;
 
                                     for (int j = 0; j < myEquipment_GOBJ.transform.GetChild(i).GetChild(1).GetChild(0).childCount; j++)
                                     {
@@ -165,7 +165,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                                 }
                                 else
                                 {
-                                    myEquipment_GOBJ.transform.GetChild(i).GetChild(1).GetChild(0).GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                                    myEquipment_GOBJ.transform.GetChild(i).GetChild(1).GetChild(0).GetComponent<Image>().color = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].nowDurability > 0 ? Color.white : Color.red;
                                 }
                             }
                             myEquipment_GOBJ.transform.GetChild(i).GetChild(3).gameObject.SetActive(true);
