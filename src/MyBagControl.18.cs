@@ -32,7 +32,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                         {
                             if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].modelID == 1)
                             {
-                                myEquipment_GOBJ.transform.GetChild(i).GetComponent<EXMessageShow>().ResetData(ManagerBase<CurrentDataHub>.Instance.equipmentBag[ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].id].modelID, 1, ManagerBase<CurrentDataHub>.Instance.equipmentBag[ManagerBase<CurrentDataHub>.Instance.myBag[i].id]);
+                                myEquipment_GOBJ.transform.GetChild(i).GetComponent<EXMessageShow>().ResetData(ManagerBase<CurrentDataHub>.Instance.equipmentBag[ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].id].modelID, 1, ManagerBase<CurrentDataHub>.Instance.equipmentBag[ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].id]);
                             }
                             else
                             {
@@ -56,7 +56,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                         {
                             if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].modelID == 1)
                             {
-                                myEquipment_GOBJ.transform.GetChild(9).GetChild(i - 9).GetComponent<EXMessageShow>().ResetData(ManagerBase<CurrentDataHub>.Instance.equipmentBag[ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].id].modelID, 1, ManagerBase<CurrentDataHub>.Instance.equipmentBag[ManagerBase<CurrentDataHub>.Instance.myBag[i].id]);
+                                myEquipment_GOBJ.transform.GetChild(9).GetChild(i - 9).GetComponent<EXMessageShow>().ResetData(ManagerBase<CurrentDataHub>.Instance.equipmentBag[ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].id].modelID, 1, ManagerBase<CurrentDataHub>.Instance.equipmentBag[ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].id]);
                             }
                             else
                             {
