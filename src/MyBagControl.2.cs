@@ -239,9 +239,10 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                                 // GetAmmoMax() 30 and 10 loaded, nxtCount is 20.
                                 int nxtCount = weapon.GetAmmoMax() - weapon.nowAmmoCount;
                                 bool getCanAdd = true;
-                                // Loading only proceeds when the ammo matches the type already
-                                // recorded in the weapon. Any other type shows message 5.
-                                if (weapon.nowAmmoType != AreaIDTransToDic(startArea)[originPos].modelID)
+                                // An empty weapon takes any allowed type. Otherwise loading only
+                                // proceeds when the ammo matches the type already recorded in the
+                                // weapon. Any other type shows message 5.
+                                if (weapon.nowAmmoCount > 0 && weapon.nowAmmoType != AreaIDTransToDic(startArea)[originPos].modelID)
                                 {
                                     getCanAdd = false;
                                 }
