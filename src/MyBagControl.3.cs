@@ -284,7 +284,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                         // A weapon that already holds a different ammo type refuses the new type
                         // and shows message 5 instead. A weapon whose current type matches takes
                         // the rounds.
-                        if(itemData.nowAmmoType!=AreaIDTransToDic( startArea )[originPos].modelID)
+                        if(itemData.nowAmmoCount>0&&itemData.nowAmmoType!=AreaIDTransToDic( startArea )[originPos].modelID)
                         {
                             useThisAmmo=false;
                         }
