@@ -187,10 +187,8 @@ public partial class MyBagControl : ManagerBase<MyBagControl> {
 						isShowMagazine = true;
 					}
 
-					// Because && binds tighter than ||, the noMagazineShow and itemPos check
-					// applies only to 2068. IDs 2069 and 2067 enter this block whatever the model
-					// or itemPos. Adding parentheses would change which magazines are drawn.
-					if (finalID == 2069 || finalID == 2067 || finalID == 2068 && (!ManagerBase<DataHub>.Instance.noMagazineShow.Contains(AreaIDTransToDic (refitArea) [refitPos].modelID) && AreaIDTransToDic (refitArea) [refitPos].GetData().itemPos != 1))
+					// The noMagazineShow and itemPos check applies to 2069, 2067 and 2068 alike.
+					if ((finalID == 2069 || finalID == 2067 || finalID == 2068) && (!ManagerBase<DataHub>.Instance.noMagazineShow.Contains(AreaIDTransToDic (refitArea) [refitPos].modelID) && AreaIDTransToDic (refitArea) [refitPos].GetData().itemPos != 1))
 					{
 						
 						// The models in spMagazineShow and the two models listed below each remap

@@ -458,7 +458,7 @@ public partial class MyBagControl: ManagerBase<MyBagControl>
                     {
                         isShow = true;
                     }
-                    if (partsE == 2069 || partsE == 2067 || partsE == 2068 && !DataHub.Instance.noMagazineShow.Contains(myDT.modelID) && myDT.GetData().itemPos != 1)
+                    if ((partsE == 2069 || partsE == 2067 || partsE == 2068) && !DataHub.Instance.noMagazineShow.Contains(myDT.modelID) && myDT.GetData().itemPos != 1)
                     {
                         // Models in spMagazineShow and models 1013 and 1071 swap parts 2067 to
                         // 2069 for their own image entries (29xx and 28xx). These new ids are also
