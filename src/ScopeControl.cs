@@ -116,11 +116,11 @@ public class ScopeControl : ManagerBase<ScopeControl>
                 {
                     Cursor.visible = false;
                 }
-                if (!scopeCore.activeSelf)
+                if (!scopeCore.activeSelf && GameManager.Instance.blackTime <= 0)
                 {
                     scopeCore.SetActive(true);
                 }
-                if (!scopeRecoil.activeSelf)
+                if (!scopeRecoil.activeSelf && GameManager.Instance.blackTime <= 0)
                 {
                     scopeRecoil.SetActive(true);
                 }
