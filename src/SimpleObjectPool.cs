@@ -16,6 +16,8 @@ public class ObjectPoolManager : ManagerBase<ObjectPoolManager>
     private readonly HashSet<GameObject> _inUseObjects = new HashSet<GameObject>();
     // 预制体InstanceID和预制体的映射缓存（回收时按名称匹配预制体）
     private readonly Dictionary<int, GameObject> _prefabMap = new Dictionary<int, GameObject>();
+    // 使用中对象与其预制体InstanceID的对应关系
+    private readonly Dictionary<GameObject, int> _objPrefabIds = new Dictionary<GameObject, int>();
 
     protected override void Awake()
     {
@@ -37,8 +39,7 @@ public class ObjectPoolManager : ManagerBase<ObjectPoolManager>
             return null;
         }
 
-        // Pools are keyed by the prefab's instance ID, but Recycle finds the pool by object name,
-        // so prefabs sharing a name resolve to whichever map entry is found first.
+        // Pools are keyed by the prefab's instance ID, and Recycle finds the pool by the ID recorded here.
         int prefabId = prefab.GetInstanceID();
 
         // 池中无该类型对象，创建新池
@@ -71,6 +72,7 @@ public class ObjectPoolManager : ManagerBase<ObjectPoolManager>
         }
 
         // 标记为使用中
+        _objPrefabIds[obj] = prefabId;
         _inUseObjects.Add(obj);
         obj.SetActive(true);
         return obj;
@@ -95,10 +97,15 @@ public class ObjectPoolManager : ManagerBase<ObjectPoolManager>
         string originalName = obj.name.Replace("_Pooled", "");
         // 匹配对应池子
         int targetPrefabId = -1;
-        // This is a linear scan over all registered prefabs, and the first name match wins.
+        if (_objPrefabIds.TryGetValue(obj, out int trackedId))
+        {
+            _objPrefabIds.Remove(obj);
+            if (_prefabMap.ContainsKey(trackedId)) targetPrefabId = trackedId;
+        }
+        // Without a recorded ID, this is a linear scan over all registered prefabs, and the first name match wins.
         foreach (var kv in _prefabMap)
         {
-            if (kv.Value.name == originalName)
+            if (targetPrefabId == -1 && kv.Value.name == originalName)
             {
                 targetPrefabId = kv.Key;
                 break;
@@ -156,7 +163,7 @@ public class ObjectPoolManager : ManagerBase<ObjectPoolManager>
                 _inUseObjects.Remove(obj);
                 Destroy(obj);
             }
-            _poolDict[prefabId].Clear();
+            _poolDict.Remove(prefabId);
             _prefabMap.Remove(prefabId);
         }
     }
@@ -178,6 +185,7 @@ public class ObjectPoolManager : ManagerBase<ObjectPoolManager>
         }
         _poolDict.Clear();
         _prefabMap.Clear();
+        _objPrefabIds.Clear();
         _inUseObjects.Clear();
     }
 }
