@@ -409,13 +409,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     }
                 }
 
-                // Clears a 10-column band just beyond the right edge of the sight box, mySightX to
+                // Clears a 10-column band just beyond the right edge of the sight box, mySightX+1 to
                 // mySightX+10, over rows -mySightY-5 to mySightY+5. As the camera moves, cells
                 // that leave the box fall in this band and are emptied. Movements of more than
-                // about ten cells per call can leave tiles behind. Starting at mySightX also
-                // clears the rightmost visible column, which the fill above puts back on the next
-                // call.
-                for (int x = mySightX; x < mySightX + 11; x++)
+                // about ten cells per call can leave tiles behind.
+                for (int x = mySightX + 1; x < mySightX + 11; x++)
                 {
                     for (int y = -mySightY - 5; y < mySightY + 6; y++)
                     {
@@ -433,7 +431,7 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                         }
                     }
                 }
-                // The matching left band covers offsets -mySightX-10 to -mySightX-1, so unlike the
+                // The matching left band covers offsets -mySightX-10 to -mySightX-1, so like the
                 // right band it does not touch the sight box.
                 for (int x = -mySightX - 10; x < -mySightX; x++)
                 {
@@ -454,11 +452,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     }
                 }
 
-                // Top band, mySightY to mySightY+10, over columns -mySightX-5 to mySightX+5. Like
-                // the right band it also clears the top visible row.
+                // Top band, mySightY+1 to mySightY+10, over columns -mySightX-5 to mySightX+5. Like
+                // the right band it does not touch the sight box.
                 for (int x = -mySightX - 5; x < mySightX + 6; x++)
                 {
-                    for (int y = mySightY; y < mySightY + 11; y++)
+                    for (int y = mySightY + 1; y < mySightY + 11; y++)
                     {
                         if (transform.GetChild(0).GetChild(0).GetComponent<Tilemap>().GetTile(playerNPos + new Vector3Int(x, y, 0)) != null)
                         {
