@@ -61,10 +61,9 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     }
                 }
 
-                // Clears a 10-column strip starting at column mySightX, which is also the last
-                // column the fill loop lays. With mySightX = 8 it clears columns 8..17, so the
-                // outermost filled column is removed again in the same call.
-                for (int rightI = mySightX; rightI < mySightX + 11; rightI++)
+                // Clears a 10-column strip starting just past column mySightX, the last
+                // column the fill loop lays. With mySightX = 8 it clears columns 9..18.
+                for (int rightI = mySightX + 1; rightI < mySightX + 11; rightI++)
                 {
                     // Each strip reaches 5 rows past the sight range on either side, so corner
                     // cells left over from diagonal movement are also cleared.
@@ -90,11 +89,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     }
                 }
 
-                // Top strip starts at row mySightY, the last filled row, so that row is cleared
-                // like the right-hand column.
+                // Top strip starts just past row mySightY, the last filled row, like the
+                // right-hand column.
                 for (int topI = -mySightX - 5; topI < mySightX + 6; topI++)
                 {
-                    for (int topJ = mySightY; topJ < mySightY + 11; topJ++)
+                    for (int topJ = mySightY + 1; topJ < mySightY + 11; topJ++)
                     {
                         if (floorBase_TLMP.GetTile(mywh + new Vector3Int(topI, topJ, 0)) != null)
                             floorBase_TLMP.SetTile(mywh + new Vector3Int(topI, topJ, 0), null);
