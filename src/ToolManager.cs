@@ -503,8 +503,8 @@ public class ToolManager : ManagerBase<ToolManager>
     public static List<int> GetSomeRandomCount(List<int> lst, int ct)
     {
         List<int> backCount = new List<int>();
-        // This is not a copy. The caller's list loses every drawn value.
-        List<int> createLst = lst;
+        // This copy protects the caller's list from the removals below.
+        List<int> createLst = new List<int>(lst);
 
 
 
