@@ -9,70 +9,70 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     {
         // Each new instance gets the lowest free key from 20000 up, so keys freed by removed items
         // are reused. The search is linear in the number of taken keys.
-        var ddd = new CurrentItemData();
-        ddd.GetNew(mdID);
-        int idv = 0;
-        ddd.id = 20000 + idv;
-        while (currentItemDic.ContainsKey(ddd.id))
+        var weapon = new CurrentItemData();
+        weapon.GetNew(mdID);
+        int idOffset = 0;
+        weapon.id = 20000 + idOffset;
+        while (currentItemDic.ContainsKey(weapon.id))
         {
-            idv += 1;
-            ddd.id = 20000 + idv;
+            idOffset += 1;
+            weapon.id = 20000 + idOffset;
         }
-        ddd.modelID = mdID;
-        ddd.nowStack = 1;
+        weapon.modelID = mdID;
+        weapon.nowStack = 1;
         // Throws KeyNotFoundException if mdID has no entry in itemDataDic. Every later itemDataDic
         // lookup in this method has the same precondition.
-        ddd.nowDurability = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].maxDurability;
-        ddd.nowAmmoCount = 0;
-        ddd.downAmmoType = 0;
-        ddd.downAmmoCount = 0;
-        ddd.nowShotMode = 0;
-        if (ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].singleShot)
+        weapon.nowDurability = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].maxDurability;
+        weapon.nowAmmoCount = 0;
+        weapon.downAmmoType = 0;
+        weapon.downAmmoCount = 0;
+        weapon.nowShotMode = 0;
+        if (ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].singleShot)
         {
-            ddd.nowShotMode = (int)Weapon.ShotMode.single;
+            weapon.nowShotMode = (int)Weapon.ShotMode.single;
         }
         else
         {
-            if (ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].barrageShot)
+            if (ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].barrageShot)
             {
-                ddd.nowShotMode = (int)Weapon.ShotMode.barrage;
+                weapon.nowShotMode = (int)Weapon.ShotMode.barrage;
             }
             else
             {
-                if (ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].TripleShot)
+                if (ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].TripleShot)
                 {
-                    ddd.nowShotMode = (int)Weapon.ShotMode.triple;
+                    weapon.nowShotMode = (int)Weapon.ShotMode.triple;
                 }
                 else
                 {
-                    ddd.nowShotMode = (int)Weapon.ShotMode.cycle;
+                    weapon.nowShotMode = (int)Weapon.ShotMode.cycle;
                 }
             }
         }
-        ddd.nowShotMode=0;
+        weapon.nowShotMode=0;
         // Slot encoding: 0 means the model allows this slot and it is empty, and 1 means the model
         // has no such slot. Any value above 1 is treated as a fitted part by the add, check and
         // remove methods below.
-        ddd.partsA = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsA ? 0 : 1;
-        ddd.partsB = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsB ? 0 : 1;
-        ddd.partsC = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsC ? 0 : 1;
-        ddd.partsD = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsD ? 0 : 1;
-        ddd.partsE = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsE ? 0 : 1;
-        ddd.partsF = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsF ? 0 : 1;
-        ddd.partsG = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsG ? 0 : 1;
+        weapon.partsA = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsA ? 0 : 1;
+        weapon.partsB = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsB ? 0 : 1;
+        weapon.partsC = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsC ? 0 : 1;
+        weapon.partsD = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsD ? 0 : 1;
+        weapon.partsE = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsE ? 0 : 1;
+        weapon.partsF = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsF ? 0 : 1;
+        weapon.partsG = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsG ? 0 : 1;
         // Some models start with a fixed value in slot G. This replaces the 0 or 1 set above, even
         // for a model whose data says it has no G slot. Models not listed here, including the bare
         // case labels, keep the value from the data.
-        switch (ddd.modelID)
+        switch (weapon.modelID)
         {
             case 1011:
-                ddd.partsG = 2079;
+                weapon.partsG = 2079;
                 break;
             case 1012:
-                ddd.partsG = 2083;
+                weapon.partsG = 2083;
                 break;
             case 1013:
-                ddd.partsG = 2098;
+                weapon.partsG = 2098;
                 break;
             case 1014:
             case 1015:
@@ -83,19 +83,19 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
             case 1020:
                 break;
             case 1021:
-                ddd.partsG = 2085;
+                weapon.partsG = 2085;
                 break;
             case 1022:
             case 1023:
                 break;
             case 1024:
             case 1039:
-                ddd.partsG = 2087;
+                weapon.partsG = 2087;
                 break;
             case 1025:
                 break;
             case 1026:
-                ddd.partsG = 2105;
+                weapon.partsG = 2105;
                 break;
             case 1027:
                 break;
@@ -104,10 +104,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
             case 1031:
             case 1034:
             case 1035:
-                ddd.partsG = 2089;
+                weapon.partsG = 2089;
                 break;
             case 1030:
-                ddd.partsG = 2085;
+                weapon.partsG = 2085;
                 break;
             case 1032:
             case 1033:
@@ -115,111 +115,111 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
             case 1036:
                 break;
             case 1037:
-                ddd.partsG = 2090;
+                weapon.partsG = 2090;
                 break;
             case 1038:
                 break;
             case 1040:
-                ddd.partsG = 2095;
+                weapon.partsG = 2095;
                 break;
             case 1041:
-                ddd.partsG = 2102;
+                weapon.partsG = 2102;
                 break;
             case 1042:
-                ddd.partsG = 2092;
+                weapon.partsG = 2092;
                 break;
             case 1043:
             case 1044:
             case 1045:
                 break;
             case 1046:
-                ddd.partsG = 2096;
+                weapon.partsG = 2096;
                 break;
             case 1047:
                 break;
             case 1048:
-                ddd.partsG = 2104;
+                weapon.partsG = 2104;
                 break;
             case 1049:
-                ddd.partsG = 2102;
+                weapon.partsG = 2102;
                 break;
             case 1063:
-                ddd.partsG = 2191;
+                weapon.partsG = 2191;
                 break;
             case 1064:
-                ddd.partsG = 2079;
+                weapon.partsG = 2079;
                 break;
             case 1065:
                 break;
             case 1066:
-                ddd.partsG = 2191;
+                weapon.partsG = 2191;
                 break;
             case 1067:
                 break;
             case 1068:
-                ddd.partsG = 2191;
+                weapon.partsG = 2191;
                 break;
             case 1069:
             case 1070:
                 break;
             case 1071:
-                ddd.partsG = 2191;
+                weapon.partsG = 2191;
                 break;
             case 1072:
-                ddd.partsG = 2191;
+                weapon.partsG = 2191;
                 break;
             case 1080:
-                ddd.partsG = 2085;
+                weapon.partsG = 2085;
                 break;
             case 1081:
             case 1082:
                 break;
             case 1083:
-                ddd.partsG = 2227;
+                weapon.partsG = 2227;
                 break;
             case 1084:
-                ddd.partsG = 2077;
+                weapon.partsG = 2077;
                 break;
             case 1085:
                 break;
             case 1086:
-                ddd.partsG = 2089;
+                weapon.partsG = 2089;
                 break;
             case 1087:
-                ddd.partsG = 2228;
+                weapon.partsG = 2228;
                 break;
             case 1088:
             case 1089:
-                ddd.partsG = 2090;
+                weapon.partsG = 2090;
                 break;
             case 1090:
-                ddd.partsG = 2191;
+                weapon.partsG = 2191;
                 break;
             case 1091:
             case 1092:
             case 1093:
                 break;
             case 1094:
-                ddd.partsG = 2231;
+                weapon.partsG = 2231;
                 break;
             case 1095:
                 break;
             case 1096:
-                ddd.partsG = 2233;
+                weapon.partsG = 2233;
                 break;
             case 1097:
-                ddd.partsG = 2232;
+                weapon.partsG = 2232;
                 break;
             case 1098:
             case 1099:
                 break;
             case 1100:
-                ddd.partsG = 2235;
+                weapon.partsG = 2235;
                 break;
             case 1101:
                 break;
             case 1102:
-                ddd.partsG = 2236;
+                weapon.partsG = 2236;
                 break;
             case 1103:
             case 1104:
@@ -227,178 +227,178 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                 break;
             case 1106:
             case 1107:
-                ddd.partsG = 2230;
+                weapon.partsG = 2230;
                 break;
             case 1108:
-                ddd.partsG = 2231;
+                weapon.partsG = 2231;
                 break;
         }
 
         // Add throws on a duplicate key. The loop above guarantees the key is free unless
         // something else inserts into currentItemDic between the search and this call.
-        currentItemDic.Add(ddd.id, ddd);
-        return ddd;
+        currentItemDic.Add(weapon.id, weapon);
+        return weapon;
     }
     //生成有配件武器
     public CurrentItemData CreateWeaponFullParts(int mdID, int level)
     {
-        var ddd = new CurrentItemData();
-        ddd.GetNew(mdID);
-        int idv = 0;
-        ddd.id = 20000 + idv;
-        while (currentItemDic.ContainsKey(ddd.id))
+        var weapon = new CurrentItemData();
+        weapon.GetNew(mdID);
+        int idOffset = 0;
+        weapon.id = 20000 + idOffset;
+        while (currentItemDic.ContainsKey(weapon.id))
         {
-            idv += 1;
-            ddd.id = 20000 + idv;
+            idOffset += 1;
+            weapon.id = 20000 + idOffset;
         }
-        ddd.modelID = mdID;
-        ddd.nowStack = 1;
-        ddd.nowDurability = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].maxDurability;
-        ddd.nowAmmoCount = 0;
-        ddd.downAmmoType = 0;
-        ddd.downAmmoCount = 0;
-        ddd.nowShotMode = 0;
-        ddd.nowShotMode = 0;
-        ddd.partsA = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsA ? 0 : 1;
-        ddd.partsB = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsB ? 0 : 1;
-        ddd.partsC = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsC ? 0 : 1;
-        ddd.partsD = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsD ? 0 : 1;
-        ddd.partsE = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsE ? 0 : 1;
-        ddd.partsF = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsF ? 0 : 1;
-        ddd.partsG = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].partsG ? 0 : 1;
+        weapon.modelID = mdID;
+        weapon.nowStack = 1;
+        weapon.nowDurability = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].maxDurability;
+        weapon.nowAmmoCount = 0;
+        weapon.downAmmoType = 0;
+        weapon.downAmmoCount = 0;
+        weapon.nowShotMode = 0;
+        weapon.nowShotMode = 0;
+        weapon.partsA = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsA ? 0 : 1;
+        weapon.partsB = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsB ? 0 : 1;
+        weapon.partsC = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsC ? 0 : 1;
+        weapon.partsD = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsD ? 0 : 1;
+        weapon.partsE = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsE ? 0 : 1;
+        weapon.partsF = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsF ? 0 : 1;
+        weapon.partsG = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsG ? 0 : 1;
         // A level of 0 or below leaves every available slot empty (0).
         if (level >= 1)
         {
             // Each slot gets up to two rolls from its own random table. A roll counts only if the
             // part is on this model's whitelist, so the slot can still stay 0 after both rolls. A
             // slot marked 1 (absent) is never rolled.
-            if (ddd.partsA == 0)
+            if (weapon.partsA == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.muzzleRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.muzzleRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsA = piid;
+                    weapon.partsA = partsID;
                 }
             }
             // Second roll, reached only when the first roll missed the whitelist.
-            if (ddd.partsA == 0)
+            if (weapon.partsA == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.muzzleRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.muzzleRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsA = piid;
+                    weapon.partsA = partsID;
                 }
             }
-            if (ddd.partsB == 0)
+            if (weapon.partsB == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.topPartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.topPartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsB = piid;
+                    weapon.partsB = partsID;
                 }
             }
-            if (ddd.partsB == 0)
+            if (weapon.partsB == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.topPartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.topPartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsB = piid;
+                    weapon.partsB = partsID;
                 }
             }
-            if (ddd.partsC == 0)
+            if (weapon.partsC == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.midPartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.midPartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsC = piid;
+                    weapon.partsC = partsID;
                 }
             }
-            if (ddd.partsC == 0)
+            if (weapon.partsC == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.midPartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.midPartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsC = piid;
+                    weapon.partsC = partsID;
                 }
             }
-            if (ddd.partsD == 0)
+            if (weapon.partsD == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.downPartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.downPartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsD = piid;
+                    weapon.partsD = partsID;
                 }
             }
-            if (ddd.partsD == 0)
+            if (weapon.partsD == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.downPartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.downPartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsD = piid;
+                    weapon.partsD = partsID;
                 }
             }
-            if (ddd.partsE == 0)
+            if (weapon.partsE == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.magazinePartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.magazinePartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsE = piid;
+                    weapon.partsE = partsID;
                 }
             }
-            if (ddd.partsE == 0)
+            if (weapon.partsE == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.magazinePartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.magazinePartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsE = piid;
+                    weapon.partsE = partsID;
                 }
             }
-            if (ddd.partsF == 0)
+            if (weapon.partsF == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.scopePartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.scopePartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsF = piid;
+                    weapon.partsF = partsID;
                 }
             }
-            if (ddd.partsF == 0)
+            if (weapon.partsF == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.scopePartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.scopePartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsF = piid;
+                    weapon.partsF = partsID;
                 }
             }
-            if (ddd.partsG == 0)
+            if (weapon.partsG == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.stockPartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.stockPartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsG = piid;
+                    weapon.partsG = partsID;
                 }
             }
-            if (ddd.partsG == 0)
+            if (weapon.partsG == 0)
             {
-                int piid = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.stockPartsRandom_Low);
-                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(ddd.modelID).Contains(piid))
+                int partsID = ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.stockPartsRandom_Low);
+                if (ManagerBase<DataHub>.Instance.GetPartsWhiteList(weapon.modelID).Contains(partsID))
                 {
-                    ddd.partsG = piid;
+                    weapon.partsG = partsID;
                 }
             }
         }
 
         // Applied after the random rolls, so model 1026 always ends with this slot-G value and any
         // rolled stock is discarded.
-        switch (ddd.modelID)
+        switch (weapon.modelID)
         {
             case 1026:
-                ddd.partsG = 2105;
+                weapon.partsG = 2105;
                 break;
             case 1031:
                 break;
         }
-        currentItemDic.Add(ddd.id, ddd);
-        return ddd;
+        currentItemDic.Add(weapon.id, weapon);
+        return weapon;
     }
 
 
@@ -680,42 +680,42 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     //创建新物品
     public CurrentItemData CreateNewItem(int mdID, int count = 1)
     {
-        var ddd = new CurrentItemData();
-        ddd.GetNew(mdID);
-        int idv = 0;
-        ddd.id = 20000 + idv;
-        while (currentItemDic.ContainsKey(ddd.id))
+        var item = new CurrentItemData();
+        item.GetNew(mdID);
+        int idOffset = 0;
+        item.id = 20000 + idOffset;
+        while (currentItemDic.ContainsKey(item.id))
         {
-            idv += 1;
-            ddd.id = 20000 + idv;
+            idOffset += 1;
+            item.id = 20000 + idOffset;
         }
 
-        ddd.nowStack = count;
+        item.nowStack = count;
 
         // Relies on GetNew having set modelID, since it is not assigned here. An unknown model
         // throws KeyNotFoundException.
-        if (ddd.nowStack > ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].maxStack)
+        if (item.nowStack > ManagerBase<DataHub>.Instance.itemDataDic[item.modelID].maxStack)
         {
-            ddd.nowStack = ManagerBase<DataHub>.Instance.itemDataDic[ddd.modelID].maxStack;
+            item.nowStack = ManagerBase<DataHub>.Instance.itemDataDic[item.modelID].maxStack;
         }
 
         // Ammo items record their own model as their ammo type.
-        if (ManagerBase<DataHub>.Instance.ammoList.Contains(ddd.modelID))
+        if (ManagerBase<DataHub>.Instance.ammoList.Contains(item.modelID))
         {
-            ddd.nowAmmoType = ddd.modelID;
+            item.nowAmmoType = item.modelID;
         }
 
-        currentItemDic.Add(ddd.id, ddd);
-        return ddd;
+        currentItemDic.Add(item.id, item);
+        return item;
     }
 
     /// <summary>
     /// Adds tm scaled by 50 and converted to an int by the helper. For example, tm 0.3 adds 15. The
-    /// compound assignment throws if iddd is not already a key in statesResDic.
+    /// compound assignment throws if stateID is not already a key in statesResDic.
     /// </summary>
-    public void GetRes(int iddd, float tm)
+    public void GetRes(int stateID, float tm)
     {
-        statesResDic[iddd] += ToolManager.FloatToInt_ByUp(tm * 50);
+        statesResDic[stateID] += ToolManager.FloatToInt_ByUp(tm * 50);
     }
 
     public void ClearRes()
@@ -728,10 +728,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
         }
     }
 
-    public void GetMedic(int iddd, float tm)
+    public void GetMedic(int medicID, float tm)
     {
-        // Same scaling as GetRes. iddd must already be a key in medicDic.
-        medicDic[iddd] += ToolManager.FloatToInt_ByUp(tm * 50);
+        // Same scaling as GetRes. medicID must already be a key in medicDic.
+        medicDic[medicID] += ToolManager.FloatToInt_ByUp(tm * 50);
     }
 
     public void ClearMedic()
