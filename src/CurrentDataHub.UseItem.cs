@@ -17,10 +17,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
         nowChara.GetComponent<CharaState>().ThirstChange(true, ManagerBase<DataHub>.Instance.itemDataDic[itemID].maxThirst * 10);
         nowChara.GetComponent<CharaState>().FatigueChange(true, ManagerBase<DataHub>.Instance.itemDataDic[itemID].maxFatigue * 10);
 
-        // For the repair items, nId holds the slot of the most worn piece, and -1 means nothing
-        // qualifies. num holds that piece's durability percentage.
-        int nId;
-        float num;
+        // For the repair items, wornSlot holds the slot of the most worn piece, and -1 means nothing
+        // qualifies. wornPercent holds that piece's durability percentage.
+        int wornSlot;
+        float wornPercent;
         switch (itemID)
         {
             case 3066:
@@ -29,103 +29,103 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                 // The search starts at 100, and each slot must be strictly below the current best
                 // to win. So gear at full durability is never picked, and on a tie the lowest slot
                 // index keeps the repair. Slots whose modelID is 0 or 1 are skipped.
-                nId = -1;
-                num = 100f;
+                wornSlot = -1;
+                wornPercent = 100f;
                 // Slots 0 through 8 are checked in order. The order is what decides ties, so
                 // reordering these blocks changes which piece gets repaired.
                 if (equipmentBag[0].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[0].nowDurability, equipmentBag[0].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[0].nowDurability, equipmentBag[0].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[0].nowDurability, equipmentBag[0].GetData().maxDurability);
-                    nId = 0;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[0].nowDurability, equipmentBag[0].GetData().maxDurability);
+                    wornSlot = 0;
                 }
 
                 if (equipmentBag[1].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[1].nowDurability, equipmentBag[1].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[1].nowDurability, equipmentBag[1].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[1].nowDurability, equipmentBag[1].GetData().maxDurability);
-                    nId = 1;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[1].nowDurability, equipmentBag[1].GetData().maxDurability);
+                    wornSlot = 1;
                 }
 
                 if (equipmentBag[2].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[2].nowDurability, equipmentBag[2].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[2].nowDurability, equipmentBag[2].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[2].nowDurability, equipmentBag[2].GetData().maxDurability);
-                    nId = 2;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[2].nowDurability, equipmentBag[2].GetData().maxDurability);
+                    wornSlot = 2;
                 }
 
                 if (equipmentBag[3].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[3].nowDurability, equipmentBag[3].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[3].nowDurability, equipmentBag[3].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[3].nowDurability, equipmentBag[3].GetData().maxDurability);
-                    nId = 3;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[3].nowDurability, equipmentBag[3].GetData().maxDurability);
+                    wornSlot = 3;
                 }
 
                 if (equipmentBag[4].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[4].nowDurability, equipmentBag[4].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[4].nowDurability, equipmentBag[4].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[4].nowDurability, equipmentBag[4].GetData().maxDurability);
-                    nId = 4;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[4].nowDurability, equipmentBag[4].GetData().maxDurability);
+                    wornSlot = 4;
                 }
 
                 if (equipmentBag[5].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[5].nowDurability, equipmentBag[5].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[5].nowDurability, equipmentBag[5].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[5].nowDurability, equipmentBag[5].GetData().maxDurability);
-                    nId = 5;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[5].nowDurability, equipmentBag[5].GetData().maxDurability);
+                    wornSlot = 5;
                 }
 
                 if (equipmentBag[6].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[6].nowDurability, equipmentBag[6].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[6].nowDurability, equipmentBag[6].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[6].nowDurability, equipmentBag[6].GetData().maxDurability);
-                    nId = 6;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[6].nowDurability, equipmentBag[6].GetData().maxDurability);
+                    wornSlot = 6;
                 }
 
                 if (equipmentBag[7].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[7].nowDurability, equipmentBag[7].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[7].nowDurability, equipmentBag[7].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[7].nowDurability, equipmentBag[7].GetData().maxDurability);
-                    nId = 7;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[7].nowDurability, equipmentBag[7].GetData().maxDurability);
+                    wornSlot = 7;
                 }
 
-                if (equipmentBag[8].modelID > 1 && ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[8].nowDurability, equipmentBag[8].GetData().maxDurability) < num)
+                if (equipmentBag[8].modelID > 1 && ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[8].nowDurability, equipmentBag[8].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[8].nowDurability, equipmentBag[8].GetData().maxDurability);
-                    nId = 8;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[8].nowDurability, equipmentBag[8].GetData().maxDurability);
+                    wornSlot = 8;
                 }
 
-                // nId stays -1 when every slot is skipped or already full. In that case nothing is
+                // wornSlot stays -1 when every slot is skipped or already full. In that case nothing is
                 // repaired, and the item's hunger, thirst and fatigue changes still stand.
-                if (nId >= 0 && nId < 9)
+                if (wornSlot >= 0 && wornSlot < 9)
                 {
                     // 3069 restores 5% of max durability, rounded up. For example, max 50 gives
                     // 2.5, which becomes 3, then the result is capped at max.
                     if (itemID == 3069)
                     {
-                        equipmentBag[nId].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[nId].GetData().maxDurability * 0.05f);
-                        if (equipmentBag[nId].nowDurability > equipmentBag[nId].GetData().maxDurability)
-                            equipmentBag[nId].nowDurability = equipmentBag[nId].GetData().maxDurability;
+                        equipmentBag[wornSlot].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[wornSlot].GetData().maxDurability * 0.05f);
+                        if (equipmentBag[wornSlot].nowDurability > equipmentBag[wornSlot].GetData().maxDurability)
+                            equipmentBag[wornSlot].nowDurability = equipmentBag[wornSlot].GetData().maxDurability;
                     }
 
                     // 3066 restores 30% of max durability, rounded up. For example, max 100 at 90
                     // goes to 120, which is capped to 100.
                     if (itemID == 3066)
                     {
-                        equipmentBag[nId].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[nId].GetData().maxDurability * 0.3f);
-                        if (equipmentBag[nId].nowDurability > equipmentBag[nId].GetData().maxDurability)
-                            equipmentBag[nId].nowDurability = equipmentBag[nId].GetData().maxDurability;
+                        equipmentBag[wornSlot].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[wornSlot].GetData().maxDurability * 0.3f);
+                        if (equipmentBag[wornSlot].nowDurability > equipmentBag[wornSlot].GetData().maxDurability)
+                            equipmentBag[wornSlot].nowDurability = equipmentBag[wornSlot].GetData().maxDurability;
                     }
 
                     // 3164 restores 60% of max durability. It returns early when the result is
                     // still within max, otherwise it caps.
                     if (itemID == 3164)
                     {
-                        equipmentBag[nId].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[nId].GetData().maxDurability * 0.6f);
-                        if (equipmentBag[nId].nowDurability <= equipmentBag[nId].GetData().maxDurability)
+                        equipmentBag[wornSlot].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[wornSlot].GetData().maxDurability * 0.6f);
+                        if (equipmentBag[wornSlot].nowDurability <= equipmentBag[wornSlot].GetData().maxDurability)
                             return;
 
-                        equipmentBag[nId].nowDurability = equipmentBag[nId].GetData().maxDurability;
+                        equipmentBag[wornSlot].nowDurability = equipmentBag[wornSlot].GetData().maxDurability;
                         return;
                     }
 
@@ -136,92 +136,92 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
             // 3067 only searches slots 6 to 8, and 3068 only searches slots 0 to 5. A worn piece
             // outside an item's range is ignored even if it is the most worn overall.
             case 3067:
-                nId = -1;
-                num = 100f;
+                wornSlot = -1;
+                wornPercent = 100f;
                 if (equipmentBag[6].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[6].nowDurability, equipmentBag[6].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[6].nowDurability, equipmentBag[6].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[6].nowDurability, equipmentBag[6].GetData().maxDurability);
-                    nId = 6;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[6].nowDurability, equipmentBag[6].GetData().maxDurability);
+                    wornSlot = 6;
                 }
 
                 if (equipmentBag[7].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[7].nowDurability, equipmentBag[7].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[7].nowDurability, equipmentBag[7].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[7].nowDurability, equipmentBag[7].GetData().maxDurability);
-                    nId = 7;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[7].nowDurability, equipmentBag[7].GetData().maxDurability);
+                    wornSlot = 7;
                 }
 
-                if (equipmentBag[8].modelID > 1 && ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[8].nowDurability, equipmentBag[8].GetData().maxDurability) < num)
+                if (equipmentBag[8].modelID > 1 && ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[8].nowDurability, equipmentBag[8].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[8].nowDurability, equipmentBag[8].GetData().maxDurability);
-                    nId = 8;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[8].nowDurability, equipmentBag[8].GetData().maxDurability);
+                    wornSlot = 8;
                 }
 
-                if (nId < 0 || nId >= 9)
+                if (wornSlot < 0 || wornSlot >= 9)
                     return;
 
                 // 15% of max durability, rounded up. For example, max 40 gives 6, and the result
                 // is capped at max.
-                equipmentBag[nId].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[nId].GetData().maxDurability * 0.15f);
-                if (equipmentBag[nId].nowDurability <= equipmentBag[nId].GetData().maxDurability)
+                equipmentBag[wornSlot].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[wornSlot].GetData().maxDurability * 0.15f);
+                if (equipmentBag[wornSlot].nowDurability <= equipmentBag[wornSlot].GetData().maxDurability)
                     return;
 
-                equipmentBag[nId].nowDurability = equipmentBag[nId].GetData().maxDurability;
+                equipmentBag[wornSlot].nowDurability = equipmentBag[wornSlot].GetData().maxDurability;
                 return;
             case 3068:
-                nId = -1;
-                num = 100f;
+                wornSlot = -1;
+                wornPercent = 100f;
                 if (equipmentBag[0].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[0].nowDurability, equipmentBag[0].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[0].nowDurability, equipmentBag[0].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[0].nowDurability, equipmentBag[0].GetData().maxDurability);
-                    nId = 0;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[0].nowDurability, equipmentBag[0].GetData().maxDurability);
+                    wornSlot = 0;
                 }
 
                 if (equipmentBag[1].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[1].nowDurability, equipmentBag[1].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[1].nowDurability, equipmentBag[1].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[1].nowDurability, equipmentBag[1].GetData().maxDurability);
-                    nId = 1;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[1].nowDurability, equipmentBag[1].GetData().maxDurability);
+                    wornSlot = 1;
                 }
 
                 if (equipmentBag[2].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[2].nowDurability, equipmentBag[2].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[2].nowDurability, equipmentBag[2].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[2].nowDurability, equipmentBag[2].GetData().maxDurability);
-                    nId = 2;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[2].nowDurability, equipmentBag[2].GetData().maxDurability);
+                    wornSlot = 2;
                 }
 
                 if (equipmentBag[3].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[3].nowDurability, equipmentBag[3].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[3].nowDurability, equipmentBag[3].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[3].nowDurability, equipmentBag[3].GetData().maxDurability);
-                    nId = 3;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[3].nowDurability, equipmentBag[3].GetData().maxDurability);
+                    wornSlot = 3;
                 }
 
                 if (equipmentBag[4].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[4].nowDurability, equipmentBag[4].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[4].nowDurability, equipmentBag[4].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[4].nowDurability, equipmentBag[4].GetData().maxDurability);
-                    nId = 4;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[4].nowDurability, equipmentBag[4].GetData().maxDurability);
+                    wornSlot = 4;
                 }
 
                 if (equipmentBag[5].modelID > 1 &&
-                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[5].nowDurability, equipmentBag[5].GetData().maxDurability) < num)
+                    ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[5].nowDurability, equipmentBag[5].GetData().maxDurability) < wornPercent)
                 {
-                    num = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[5].nowDurability, equipmentBag[5].GetData().maxDurability);
-                    nId = 5;
+                    wornPercent = ManagerBase<ToolManager>.Instance.TwoCountToPercent(equipmentBag[5].nowDurability, equipmentBag[5].GetData().maxDurability);
+                    wornSlot = 5;
                 }
 
-                if (nId < 0 || nId >= 9)
+                if (wornSlot < 0 || wornSlot >= 9)
                     return;
                 // This is the same 15% round-up and cap as for 3067, applied to the slot range 0
                 // to 5.
-                equipmentBag[nId].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[nId].GetData().maxDurability * 0.15f);
-                if (equipmentBag[nId].nowDurability <= equipmentBag[nId].GetData().maxDurability)
+                equipmentBag[wornSlot].nowDurability += ToolManager.FloatToInt_ByUp(equipmentBag[wornSlot].GetData().maxDurability * 0.15f);
+                if (equipmentBag[wornSlot].nowDurability <= equipmentBag[wornSlot].GetData().maxDurability)
                     return;
-                equipmentBag[nId].nowDurability = equipmentBag[nId].GetData().maxDurability;
+                equipmentBag[wornSlot].nowDurability = equipmentBag[wornSlot].GetData().maxDurability;
                 return;
             // For the medical items, the item data's maxDurability field is passed as the amount
             // for resistances, medic effects and some side effects. It is not gear durability
