@@ -20,10 +20,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
         int missionIsOK = 1;
         if (mstModelID > 0 && depotAllList != null)
         {
-            int nnn = 100;
-            while (missionIsOK > 0 && nnn > 0)
+            int triesLeft = 100;
+            while (missionIsOK > 0 && triesLeft > 0)
             {
-                nnn--;
+                triesLeft--;
                 for (int a = 0; a < depotAllList.Count; a++)
                 {
                     if (missionIsOK <= 0)
@@ -99,57 +99,57 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                             // not found.
                             if (ManagerBase<DataHub>.Instance.bagCheckList.Contains(depotAllList[a][aa].modelID) && depotAllList[a][aa].exBagDic != null && depotAllList[a][aa].exBagDic.Count > 0)
                             {
-                                for (int aaa = 0; aaa < depotAllList[a][aa].exBagDic.Count; aaa++)
+                                for (int innerSlot = 0; innerSlot < depotAllList[a][aa].exBagDic.Count; innerSlot++)
                                 {
-                                    if (depotAllList[a][aa].exBagDic[aaa].modelID == mstModelID && missionIsOK > 0)
+                                    if (depotAllList[a][aa].exBagDic[innerSlot].modelID == mstModelID && missionIsOK > 0)
                                     {
                                         missionIsOK = 0;
-                                        if (depotAllList[a][aa].exBagDic[aaa].exBagDic != null)
+                                        if (depotAllList[a][aa].exBagDic[innerSlot].exBagDic != null)
                                         {
                                             for (int ab = 0; ab < 117; ab++)
                                             {
-                                                if (depotAllList[a][aa].exBagDic[aaa].exBagDic[ab].modelID > 1)
+                                                if (depotAllList[a][aa].exBagDic[innerSlot].exBagDic[ab].modelID > 1)
                                                 {
-                                                    DataPushToBag(targBag, depotAllList[a][aa].exBagDic[aaa].exBagDic[ab]);
+                                                    DataPushToBag(targBag, depotAllList[a][aa].exBagDic[innerSlot].exBagDic[ab]);
                                                 }
                                             }
                                         }
                                         if (mstModelID >= 5000 && mstModelID < 6000)
                                         {
-                                            if (depotAllList[a][aa].exBagDic[aaa].partsA > 1 && sourceDT.partsA <= 1)
+                                            if (depotAllList[a][aa].exBagDic[innerSlot].partsA > 1 && sourceDT.partsA <= 1)
                                             {
-                                                sourceDT.partsA = depotAllList[a][aa].exBagDic[aaa].partsA;
+                                                sourceDT.partsA = depotAllList[a][aa].exBagDic[innerSlot].partsA;
                                             }
-                                            if (depotAllList[a][aa].exBagDic[aaa].partsB > 1 && sourceDT.partsB <= 1)
+                                            if (depotAllList[a][aa].exBagDic[innerSlot].partsB > 1 && sourceDT.partsB <= 1)
                                             {
-                                                sourceDT.partsB = depotAllList[a][aa].exBagDic[aaa].partsB;
+                                                sourceDT.partsB = depotAllList[a][aa].exBagDic[innerSlot].partsB;
                                             }
-                                            if (depotAllList[a][aa].exBagDic[aaa].partsC > 1 && sourceDT.partsC <= 1)
+                                            if (depotAllList[a][aa].exBagDic[innerSlot].partsC > 1 && sourceDT.partsC <= 1)
                                             {
-                                                sourceDT.partsC = depotAllList[a][aa].exBagDic[aaa].partsC;
+                                                sourceDT.partsC = depotAllList[a][aa].exBagDic[innerSlot].partsC;
                                             }
-                                            if (depotAllList[a][aa].exBagDic[aaa].partsD > 1 && sourceDT.partsD <= 1)
+                                            if (depotAllList[a][aa].exBagDic[innerSlot].partsD > 1 && sourceDT.partsD <= 1)
                                             {
-                                                sourceDT.partsD = depotAllList[a][aa].exBagDic[aaa].partsD;
+                                                sourceDT.partsD = depotAllList[a][aa].exBagDic[innerSlot].partsD;
                                             }
-                                            if (depotAllList[a][aa].exBagDic[aaa].partsE > 1 && sourceDT.partsE <= 1)
+                                            if (depotAllList[a][aa].exBagDic[innerSlot].partsE > 1 && sourceDT.partsE <= 1)
                                             {
-                                                sourceDT.partsE = depotAllList[a][aa].exBagDic[aaa].partsE;
+                                                sourceDT.partsE = depotAllList[a][aa].exBagDic[innerSlot].partsE;
                                             }
-                                            if (depotAllList[a][aa].exBagDic[aaa].partsF > 1 && sourceDT.partsF <= 1)
+                                            if (depotAllList[a][aa].exBagDic[innerSlot].partsF > 1 && sourceDT.partsF <= 1)
                                             {
-                                                sourceDT.partsF = depotAllList[a][aa].exBagDic[aaa].partsF;
+                                                sourceDT.partsF = depotAllList[a][aa].exBagDic[innerSlot].partsF;
                                             }
-                                            if (depotAllList[a][aa].exBagDic[aaa].partsG > 1 && sourceDT.partsG <= 1)
+                                            if (depotAllList[a][aa].exBagDic[innerSlot].partsG > 1 && sourceDT.partsG <= 1)
                                             {
-                                                sourceDT.partsG = depotAllList[a][aa].exBagDic[aaa].partsG;
+                                                sourceDT.partsG = depotAllList[a][aa].exBagDic[innerSlot].partsG;
                                             }
                                         }
 
                                         // The match is destroyed inside the container's own
                                         // dictionary, not in the depot list, so the container
                                         // itself stays.
-                                        DestroyBagGoods(depotAllList[a][aa].exBagDic, aaa);
+                                        DestroyBagGoods(depotAllList[a][aa].exBagDic, innerSlot);
                                         break;
                                     }
                                 }
@@ -666,71 +666,71 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// <returns></returns>
     public CharaData CreateNewMonster(int pt, int mdID)
     {
-        CharaData dt = new CharaData();
+        CharaData monster = new CharaData();
 
-        dt.GetNew();
+        monster.GetNew();
 
-        int num = 0;
+        int idOffset = 0;
         // Monster ids start at 10000 and take the first free number, so removing a monster frees
         // its id for the next one.
-        dt.id = 10000 + num;
+        monster.id = 10000 + idOffset;
 
-        while (currentMonsterDic.ContainsKey(dt.id))
+        while (currentMonsterDic.ContainsKey(monster.id))
         {
-            num++;
-            dt.id = 10000 + num;
+            idOffset++;
+            monster.id = 10000 + idOffset;
         }
 
-        dt.modelID = mdID;
-        dt.party = pt;
+        monster.modelID = mdID;
+        monster.party = pt;
 
-        dt.maxHP = ManagerBase<DataHub>.Instance.monsterDataDic[dt.modelID].maxHP;
-        dt.atk = ManagerBase<DataHub>.Instance.monsterDataDic[dt.modelID].atk;
-        dt.def = ManagerBase<DataHub>.Instance.monsterDataDic[dt.modelID].def;
-        dt.crit = ManagerBase<DataHub>.Instance.monsterDataDic[dt.modelID].crit;
-        dt.critRes = ManagerBase<DataHub>.Instance.monsterDataDic[dt.modelID].critRes;
-        dt.atkRate = ManagerBase<DataHub>.Instance.monsterDataDic[dt.modelID].atkRate;
-        dt.movSpd = ManagerBase<DataHub>.Instance.monsterDataDic[dt.modelID].movSpd;
+        monster.maxHP = ManagerBase<DataHub>.Instance.monsterDataDic[monster.modelID].maxHP;
+        monster.atk = ManagerBase<DataHub>.Instance.monsterDataDic[monster.modelID].atk;
+        monster.def = ManagerBase<DataHub>.Instance.monsterDataDic[monster.modelID].def;
+        monster.crit = ManagerBase<DataHub>.Instance.monsterDataDic[monster.modelID].crit;
+        monster.critRes = ManagerBase<DataHub>.Instance.monsterDataDic[monster.modelID].critRes;
+        monster.atkRate = ManagerBase<DataHub>.Instance.monsterDataDic[monster.modelID].atkRate;
+        monster.movSpd = ManagerBase<DataHub>.Instance.monsterDataDic[monster.modelID].movSpd;
 
 
         // Monsters in zombieEnemyList first get attack times 2.8 rounded up, then the terrain
         // difficulty bonus, then a multiplier from hardCoreDic.
-        if (ManagerBase<DataHub>.Instance.zombieEnemyList.Contains(dt.modelID))
+        if (ManagerBase<DataHub>.Instance.zombieEnemyList.Contains(monster.modelID))
         {
-            dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 2.8f);
+            monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 2.8f);
 
             switch (ManagerBase<TerrainManager>.Instance.hardCode)
             {
                 case 1:
-                    dt.maxHP = dt.maxHP + ToolManager.FloatToInt_ByUp(dt.maxHP * 0.1f);
+                    monster.maxHP = monster.maxHP + ToolManager.FloatToInt_ByUp(monster.maxHP * 0.1f);
                     // At level 1 the defence bonus is based on maxHP after the HP raise; with
                     // maxHP 100 it becomes 110 and def gains 6.
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.maxHP * 0.05f);
-                    dt.crit = dt.crit + 5;
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.maxHP * 0.05f);
+                    monster.crit = monster.crit + 5;
                     break;
                 case 2:
-                    dt.atk = dt.atk + ToolManager.FloatToInt_ByUp(dt.atk * 0.1f);
-                    dt.maxHP = dt.maxHP + ToolManager.FloatToInt_ByUp(dt.maxHP * 0.2f);
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 0.1f);
-                    dt.crit = dt.crit + 10;
+                    monster.atk = monster.atk + ToolManager.FloatToInt_ByUp(monster.atk * 0.1f);
+                    monster.maxHP = monster.maxHP + ToolManager.FloatToInt_ByUp(monster.maxHP * 0.2f);
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 0.1f);
+                    monster.crit = monster.crit + 10;
                     break;
                 case 3:
-                    dt.atk = dt.atk + ToolManager.FloatToInt_ByUp(dt.atk * 0.25f);
-                    dt.maxHP = dt.maxHP + ToolManager.FloatToInt_ByUp(dt.maxHP * 0.35f);
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 0.2f);
-                    dt.crit = dt.crit + 15;
+                    monster.atk = monster.atk + ToolManager.FloatToInt_ByUp(monster.atk * 0.25f);
+                    monster.maxHP = monster.maxHP + ToolManager.FloatToInt_ByUp(monster.maxHP * 0.35f);
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 0.2f);
+                    monster.crit = monster.crit + 15;
                     break;
                 case 4:
-                    dt.atk = dt.atk + ToolManager.FloatToInt_ByUp(dt.atk * 0.4f);
-                    dt.maxHP = dt.maxHP + ToolManager.FloatToInt_ByUp(dt.maxHP * 0.5f);
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 0.35f);
-                    dt.crit = dt.crit + 20;
+                    monster.atk = monster.atk + ToolManager.FloatToInt_ByUp(monster.atk * 0.4f);
+                    monster.maxHP = monster.maxHP + ToolManager.FloatToInt_ByUp(monster.maxHP * 0.5f);
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 0.35f);
+                    monster.crit = monster.crit + 20;
                     break;
                 case 5:
-                    dt.atk = dt.atk + ToolManager.FloatToInt_ByUp(dt.atk * 0.65f);
-                    dt.maxHP = dt.maxHP + ToolManager.FloatToInt_ByUp(dt.maxHP * 0.7f);
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 0.65f);
-                    dt.crit = dt.crit + 25;
+                    monster.atk = monster.atk + ToolManager.FloatToInt_ByUp(monster.atk * 0.65f);
+                    monster.maxHP = monster.maxHP + ToolManager.FloatToInt_ByUp(monster.maxHP * 0.7f);
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 0.65f);
+                    monster.crit = monster.crit + 25;
                     break;
 
 
@@ -749,31 +749,31 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                     case 1:
                         // Each stat is rounded up separately, so scaling down keeps at least 1 for
                         // any positive value; atk 7 times 0.5 gives 4.
-                        dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 0.5f);
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 0.5f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 0.5f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 0.5f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 0.7f);
+                        monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 0.5f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 0.5f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 0.5f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 0.5f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 0.7f);
                         break;
                     case 2:
-                        dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 0.8f);
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 0.8f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 0.8f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 0.8f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 0.9f);
+                        monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 0.8f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 0.8f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 0.8f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 0.8f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 0.9f);
                         break;
                     case 4:
-                        dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 1.3f);
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 1.3f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 1.3f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 1.15f);
+                        monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 1.3f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 1.3f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 1.3f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 1.15f);
                         break;
                     case 5:
-                        dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 1.6f);
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 1.6f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 1.6f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 1.4f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 1.2f);
+                        monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 1.6f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 1.6f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 1.6f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 1.4f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 1.2f);
                         break;
 
 
@@ -786,31 +786,31 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                 switch (hardCoreDic[1])
                 {
                     case 1:
-                        dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 0.5f);
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 0.5f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 0.5f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 0.5f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 0.7f);
+                        monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 0.5f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 0.5f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 0.5f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 0.5f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 0.7f);
                         break;
                     case 2:
-                        dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 0.8f);
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 0.8f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 0.8f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 0.8f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 0.9f);
+                        monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 0.8f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 0.8f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 0.8f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 0.8f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 0.9f);
                         break;
                     case 4:
-                        dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 1.3f);
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 1.3f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 1.3f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 1.15f);
+                        monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 1.3f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 1.3f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 1.3f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 1.15f);
                         break;
                     case 5:
-                        dt.atk = ToolManager.FloatToInt_ByUp(dt.atk * 1.6f);
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 1.6f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 1.6f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 1.4f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 1.2f);
+                        monster.atk = ToolManager.FloatToInt_ByUp(monster.atk * 1.6f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 1.6f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 1.6f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 1.4f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 1.2f);
                         break;
 
 
@@ -828,34 +828,34 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                 case 1:
                     // At level 1 the defence bonus for non-zombies is also based on maxHP; with
                     // maxHP 200 and def 10, def becomes 30.
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.maxHP * 0.1f);
-                    dt.crit = dt.crit + 5;
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.maxHP * 0.1f);
+                    monster.crit = monster.crit + 5;
                     break;
                 case 2:
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 0.2f);
-                    dt.crit = dt.crit + 10;
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 0.2f);
+                    monster.crit = monster.crit + 10;
                     break;
                 case 3:
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 0.3f);
-                    dt.crit = dt.crit + 15;
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 0.3f);
+                    monster.crit = monster.crit + 15;
                     break;
                 case 4:
-                    dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 0.5f);
-                    dt.crit = dt.crit + 20;
+                    monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 0.5f);
+                    monster.crit = monster.crit + 20;
                     break;
                 case 5:
                     // At level 5, models 500, 501, 503, 507 and 508 gain 120 percent defence,
                     // others 80 percent; with def 10 that gives 22 or 18.
-                    if (dt.modelID == 500 || dt.modelID == 501 || dt.modelID == 503 || dt.modelID == 507 || dt.modelID == 508)
+                    if (monster.modelID == 500 || monster.modelID == 501 || monster.modelID == 503 || monster.modelID == 507 || monster.modelID == 508)
                     {
-                        dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 1.2f);
+                        monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 1.2f);
                     }
                     else
                     {
-                        dt.def = dt.def + ToolManager.FloatToInt_ByUp(dt.def * 0.8f);
+                        monster.def = monster.def + ToolManager.FloatToInt_ByUp(monster.def * 0.8f);
                     }
 
-                    dt.crit = dt.crit + 25;
+                    monster.crit = monster.crit + 25;
                     break;
 
 
@@ -871,27 +871,27 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                 switch (hardCoreDic[3])
                 {
                     case 1:
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 0.5f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 0.5f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 0.5f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 0.7f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 0.5f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 0.5f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 0.5f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 0.7f);
                         break;
                     case 2:
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 0.8f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 0.8f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 0.8f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 0.9f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 0.8f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 0.8f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 0.8f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 0.9f);
                         break;
                     case 4:
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 1.3f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 1.3f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 1.15f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 1.3f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 1.3f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 1.15f);
                         break;
                     case 5:
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 1.6f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 1.6f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 1.3f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 1.1f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 1.6f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 1.6f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 1.3f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 1.1f);
                         break;
 
 
@@ -904,27 +904,27 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
                 switch (hardCoreDic[2])
                 {
                     case 1:
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 0.5f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 0.5f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 0.5f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 0.7f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 0.5f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 0.5f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 0.5f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 0.7f);
                         break;
                     case 2:
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 0.8f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 0.8f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 0.8f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 0.9f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 0.8f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 0.8f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 0.8f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 0.9f);
                         break;
                     case 4:
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 1.3f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 1.3f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 1.15f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 1.3f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 1.3f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 1.15f);
                         break;
                     case 5:
-                        dt.maxHP = ToolManager.FloatToInt_ByUp(dt.maxHP * 1.6f);
-                        dt.def = ToolManager.FloatToInt_ByUp(dt.def * 1.6f);
-                        dt.crit = ToolManager.FloatToInt_ByUp(dt.crit * 1.3f);
-                        dt.movSpd = ToolManager.FloatToInt_ByUp(dt.movSpd * 1.1f);
+                        monster.maxHP = ToolManager.FloatToInt_ByUp(monster.maxHP * 1.6f);
+                        monster.def = ToolManager.FloatToInt_ByUp(monster.def * 1.6f);
+                        monster.crit = ToolManager.FloatToInt_ByUp(monster.crit * 1.3f);
+                        monster.movSpd = ToolManager.FloatToInt_ByUp(monster.movSpd * 1.1f);
                         break;
 
 
@@ -948,13 +948,13 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 
         // HP is filled only after all scaling, so a new monster always starts at its final
         // maximum.
-        dt.currentHP = dt.maxHP;
+        monster.currentHP = monster.maxHP;
 
         // The monster is registered here, so the returned id stays taken until removed from
         // currentMonsterDic.
-        currentMonsterDic.Add(dt.id, dt);
+        currentMonsterDic.Add(monster.id, monster);
 
-        return dt;
+        return monster;
     }
 
     //清空UAV
@@ -966,24 +966,24 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// <summary>
     /// 获取无人机
     /// </summary>
-    /// <param name="iddd"></param>
+    /// <param name="uavModelID"></param>
     /// <param name="dt"></param>
-    public void GetUAV(int iddd, CurrentItemData dt)
+    public void GetUAV(int uavModelID, CurrentItemData dt)
     {
         // Model 3160 always spawns a new unit and is not stored in nowUAV; every other model is
         // allowed only when no drone is active, otherwise message 22 is shown.
-        if (iddd != 3160)
+        if (uavModelID != 3160)
         {
 
             if (nowUAV == null)
             {
-                GameObject ga = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabsDic_Enemy[iddd]);
+                GameObject uav = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabsDic_Enemy[uavModelID]);
                 // The drone appears at the character's position, so nowChara must exist before
                 // this is called.
-                ga.transform.position = nowChara.transform.position;
-                ga.transform.GetComponent<UAVControl>().ResetData(dt);
+                uav.transform.position = nowChara.transform.position;
+                uav.transform.GetComponent<UAVControl>().ResetData(dt);
 
-                nowUAV = ga;
+                nowUAV = uav;
             }
             else
             {
@@ -992,9 +992,9 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
         }
         else
         {
-            GameObject ga = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabsDic_Enemy[iddd]);
-            ga.transform.position = nowChara.transform.position;
-            ga.transform.GetComponent<UAVControl>().ResetData(dt);
+            GameObject uav = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabsDic_Enemy[uavModelID]);
+            uav.transform.position = nowChara.transform.position;
+            uav.transform.GetComponent<UAVControl>().ResetData(dt);
         }
 
 
@@ -1063,64 +1063,64 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// <returns></returns>
     public CurrentItemData CreateNewWeapon(int mdID)
     {
-        CurrentItemData dt = new CurrentItemData();
+        CurrentItemData weapon = new CurrentItemData();
 
-        dt.GetNew(mdID);
+        weapon.GetNew(mdID);
 
-        int num = 0;
+        int idOffset = 0;
         // Gear ids start at 20000 and share currentItemDic with armor, taking the first free
         // number.
-        dt.id = 20000 + num;
+        weapon.id = 20000 + idOffset;
 
-        while (currentItemDic.ContainsKey(dt.id))
+        while (currentItemDic.ContainsKey(weapon.id))
         {
-            num++;
-            dt.id = 20000 + num;
+            idOffset++;
+            weapon.id = 20000 + idOffset;
         }
 
-        dt.modelID = mdID;
-        dt.nowStack = 1;
-        dt.nowDurability = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].maxDurability;
-        dt.nowAmmoCount = 0;
-        dt.downAmmoType = 0;
-        dt.downAmmoCount = 0;
-        dt.nowShotMode = 0;
+        weapon.modelID = mdID;
+        weapon.nowStack = 1;
+        weapon.nowDurability = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].maxDurability;
+        weapon.nowAmmoCount = 0;
+        weapon.downAmmoType = 0;
+        weapon.downAmmoCount = 0;
+        weapon.nowShotMode = 0;
 
         // The shot mode picked from the item flags is overwritten just below, so new weapons
         // always start in mode 0.
-        if (ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].singleShot)
+        if (ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].singleShot)
         {
-            dt.nowShotMode = 0;
+            weapon.nowShotMode = 0;
         }
-        else if (ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].barrageShot)
+        else if (ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].barrageShot)
         {
-            dt.nowShotMode = 1;
+            weapon.nowShotMode = 1;
         }
-        else if (ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].TripleShot)
+        else if (ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].TripleShot)
         {
-            dt.nowShotMode = 2;
+            weapon.nowShotMode = 2;
         }
         else
         {
-            dt.nowShotMode = 3;
+            weapon.nowShotMode = 3;
         }
 
-        dt.nowShotMode = 0;
+        weapon.nowShotMode = 0;
 
         // A part slot that the item data allows starts at 0; an unsupported slot is 1. Values
         // above 1 are fitted parts, which is why other code treats 1 or less as empty.
-        dt.partsA = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsA ? 0 : 1;
-        dt.partsB = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsB ? 0 : 1;
-        dt.partsC = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsC ? 0 : 1;
-        dt.partsD = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsD ? 0 : 1;
-        dt.partsE = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsE ? 0 : 1;
-        dt.partsF = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsF ? 0 : 1;
-        dt.partsG = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsG ? 0 : 1;
+        weapon.partsA = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsA ? 0 : 1;
+        weapon.partsB = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsB ? 0 : 1;
+        weapon.partsC = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsC ? 0 : 1;
+        weapon.partsD = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsD ? 0 : 1;
+        weapon.partsE = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsE ? 0 : 1;
+        weapon.partsF = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsF ? 0 : 1;
+        weapon.partsG = ManagerBase<DataHub>.Instance.itemDataDic[weapon.modelID].partsG ? 0 : 1;
 
 
-        currentItemDic.Add(dt.id, dt);
+        currentItemDic.Add(weapon.id, weapon);
 
-        return dt;
+        return weapon;
     }
 
     /// <summary>
@@ -1129,36 +1129,36 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// </summary>
     public CurrentItemData CreateNewArmor(int mdID)
     {
-        CurrentItemData dt = new CurrentItemData();
+        CurrentItemData armor = new CurrentItemData();
 
-        dt.GetNew(mdID);
+        armor.GetNew(mdID);
 
-        int num = 0;
-        dt.id = 20000 + num;
+        int idOffset = 0;
+        armor.id = 20000 + idOffset;
 
-        while (currentItemDic.ContainsKey(dt.id))
+        while (currentItemDic.ContainsKey(armor.id))
         {
-            num++;
-            dt.id = 20000 + num;
+            idOffset++;
+            armor.id = 20000 + idOffset;
         }
 
-        dt.modelID = mdID;
-        dt.nowStack = 1;
-        dt.nowDurability = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].maxDurability;
-        dt.nowAmmoCount = 0;
-        dt.downAmmoType = 0;
-        dt.downAmmoCount = 0;
-        dt.nowShotMode = 0;
+        armor.modelID = mdID;
+        armor.nowStack = 1;
+        armor.nowDurability = ManagerBase<DataHub>.Instance.itemDataDic[armor.modelID].maxDurability;
+        armor.nowAmmoCount = 0;
+        armor.downAmmoType = 0;
+        armor.downAmmoCount = 0;
+        armor.nowShotMode = 0;
 
-        dt.partsA = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsA ? 0 : 1;
-        dt.partsB = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsB ? 0 : 1;
-        dt.partsC = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsC ? 0 : 1;
-        dt.partsD = ManagerBase<DataHub>.Instance.itemDataDic[dt.modelID].partsD ? 0 : 1;
-        dt.partsE = 1;
-        dt.partsF = 1;
+        armor.partsA = ManagerBase<DataHub>.Instance.itemDataDic[armor.modelID].partsA ? 0 : 1;
+        armor.partsB = ManagerBase<DataHub>.Instance.itemDataDic[armor.modelID].partsB ? 0 : 1;
+        armor.partsC = ManagerBase<DataHub>.Instance.itemDataDic[armor.modelID].partsC ? 0 : 1;
+        armor.partsD = ManagerBase<DataHub>.Instance.itemDataDic[armor.modelID].partsD ? 0 : 1;
+        armor.partsE = 1;
+        armor.partsF = 1;
 
-        currentItemDic.Add(dt.id, dt);
+        currentItemDic.Add(armor.id, armor);
 
-        return dt;
+        return armor;
     }
 }
