@@ -393,11 +393,11 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 	/// <summary>
 	/// The skin is saved immediately. A duplicate id causes no save.
 	/// </summary>
-	public void GetNewPetSkin(int iddd)
+	public void GetNewPetSkin(int skinID)
 	{
-		if (petSkinList != null && !petSkinList.Contains(iddd))
+		if (petSkinList != null && !petSkinList.Contains(skinID))
 		{
-			petSkinList.Add(iddd);
+			petSkinList.Add(skinID);
 			ManagerBase<JsonManager>.Instance.SavePetData();
 		}
 	}
@@ -445,19 +445,19 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 	/// This toggles the entry: calling it twice with the same id restores the list. It does not
 	/// save.
 	/// </summary>
-	public void LockSomeThing(int idd)
+	public void LockSomeThing(int modelID)
 	{
 		if (lockList == null)
 		{
 			return;
 		}
-		if (lockList.Contains(idd))
+		if (lockList.Contains(modelID))
 		{
-			lockList.Remove(idd);
+			lockList.Remove(modelID);
 		}
 		else
 		{
-			lockList.Add(idd);
+			lockList.Add(modelID);
 		}
 	}
 
@@ -490,19 +490,19 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 	/// <summary>
 	/// This toggles the same way as LockSomeThing and does not save.
 	/// </summary>
-	public void MarkSomeThing(int idd)
+	public void MarkSomeThing(int modelID)
 	{
 		if (markList == null)
 		{
 			return;
 		}
-		if (markList.Contains(idd))
+		if (markList.Contains(modelID))
 		{
-			markList.Remove(idd);
+			markList.Remove(modelID);
 		}
 		else
 		{
-			markList.Add(idd);
+			markList.Add(modelID);
 		}
 	}
 
@@ -581,19 +581,19 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 	/// <summary>
 	/// Unlocks are kept in memory only. SaveHandBookData writes them out.
 	/// </summary>
-	public void UnlockHandBook(int iddd)
+	public void UnlockHandBook(int modelID)
 	{
-		if (handBookList != null && !handBookList.Contains(iddd))
+		if (handBookList != null && !handBookList.Contains(modelID))
 		{
-			handBookList.Add(iddd);
+			handBookList.Add(modelID);
 		}
 	}
 
-	public void UnlockPrice(int iddd)
+	public void UnlockPrice(int modelID)
 	{
-		if (priceUnlockList != null && !priceUnlockList.Contains(iddd))
+		if (priceUnlockList != null && !priceUnlockList.Contains(modelID))
 		{
-			priceUnlockList.Add(iddd);
+			priceUnlockList.Add(modelID);
 		}
 	}
 
@@ -680,60 +680,60 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 		// index, such as hair index 3 giving 910003 or body index 0 giving 960000. Each category's
 		// count comes from DataHub.
 		allCharaSkin = new List<int>();
-		for (int m = 0; m < ManagerBase<DataHub>.Instance.charaSkin_HairMax; m++)
+		for (int hairIndex = 0; hairIndex < ManagerBase<DataHub>.Instance.charaSkin_HairMax; hairIndex++)
 		{
-			int item = 910000 + m;
-			if (!charaSkinDic.Contains(item))
+			int hairSkin = 910000 + hairIndex;
+			if (!charaSkinDic.Contains(hairSkin))
 			{
-				allCharaSkin.Add(item);
+				allCharaSkin.Add(hairSkin);
 			}
 		}
-		for (int n = 0; n < ManagerBase<DataHub>.Instance.charaSkin_CapMax; n++)
+		for (int capIndex = 0; capIndex < ManagerBase<DataHub>.Instance.charaSkin_CapMax; capIndex++)
 		{
-			int item2 = 920000 + n;
-			if (!charaSkinDic.Contains(item2))
+			int capSkin = 920000 + capIndex;
+			if (!charaSkinDic.Contains(capSkin))
 			{
-				allCharaSkin.Add(item2);
+				allCharaSkin.Add(capSkin);
 			}
 		}
-		for (int num = 0; num < ManagerBase<DataHub>.Instance.charaSkin_EyeMax; num++)
+		for (int eyeIndex = 0; eyeIndex < ManagerBase<DataHub>.Instance.charaSkin_EyeMax; eyeIndex++)
 		{
-			int item3 = 930000 + num;
-			if (!charaSkinDic.Contains(item3))
+			int eyeSkin = 930000 + eyeIndex;
+			if (!charaSkinDic.Contains(eyeSkin))
 			{
-				allCharaSkin.Add(item3);
+				allCharaSkin.Add(eyeSkin);
 			}
 		}
-		for (int num2 = 0; num2 < ManagerBase<DataHub>.Instance.charaSkin_FaceMax; num2++)
+		for (int faceIndex = 0; faceIndex < ManagerBase<DataHub>.Instance.charaSkin_FaceMax; faceIndex++)
 		{
-			int item4 = 940000 + num2;
-			if (!charaSkinDic.Contains(item4))
+			int faceSkin = 940000 + faceIndex;
+			if (!charaSkinDic.Contains(faceSkin))
 			{
-				allCharaSkin.Add(item4);
+				allCharaSkin.Add(faceSkin);
 			}
 		}
-		for (int num3 = 0; num3 < ManagerBase<DataHub>.Instance.charaSkin_BackHairMax; num3++)
+		for (int backHairIndex = 0; backHairIndex < ManagerBase<DataHub>.Instance.charaSkin_BackHairMax; backHairIndex++)
 		{
-			int item5 = 950000 + num3;
-			if (!charaSkinDic.Contains(item5))
+			int backHairSkin = 950000 + backHairIndex;
+			if (!charaSkinDic.Contains(backHairSkin))
 			{
-				allCharaSkin.Add(item5);
+				allCharaSkin.Add(backHairSkin);
 			}
 		}
-		for (int num4 = 0; num4 < ManagerBase<DataHub>.Instance.charaSkin_BodyMax; num4++)
+		for (int bodyIndex = 0; bodyIndex < ManagerBase<DataHub>.Instance.charaSkin_BodyMax; bodyIndex++)
 		{
-			int item6 = 960000 + num4;
-			if (!charaSkinDic.Contains(item6))
+			int bodySkin = 960000 + bodyIndex;
+			if (!charaSkinDic.Contains(bodySkin))
 			{
-				allCharaSkin.Add(item6);
+				allCharaSkin.Add(bodySkin);
 			}
 		}
-		for (int num5 = 0; num5 < ManagerBase<DataHub>.Instance.charaSkin_FootMax; num5++)
+		for (int footIndex = 0; footIndex < ManagerBase<DataHub>.Instance.charaSkin_FootMax; footIndex++)
 		{
-			int item7 = 970000 + num5;
-			if (!charaSkinDic.Contains(item7))
+			int footSkin = 970000 + footIndex;
+			if (!charaSkinDic.Contains(footSkin))
 			{
-				allCharaSkin.Add(item7);
+				allCharaSkin.Add(footSkin);
 			}
 		}
 		// Runs once the owned skins are loaded.
@@ -745,17 +745,17 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 		ManagerBase<JsonManager>.Instance.SaveSkillData();
 	}
 
-	public void GetSkill(int iddd)
+	public void GetSkill(int skillID)
 	{
 		if (skillDic != null)
 		{
-			if (skillDic.ContainsKey(iddd))
+			if (skillDic.ContainsKey(skillID))
 			{
 				// Levels stop at GetSkillMaxLevel. At the cap, only a message is shown and the
 				// level is unchanged.
-				if (skillDic[iddd] < ManagerBase<DataHub>.Instance.GetSkillMaxLevel(iddd))
+				if (skillDic[skillID] < ManagerBase<DataHub>.Instance.GetSkillMaxLevel(skillID))
 				{
-					skillDic[iddd]++;
+					skillDic[skillID]++;
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9012);
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9277);
 				}
@@ -771,12 +771,12 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 		}
 	}
 
-	public int CheckSkill(int iddd)
+	public int CheckSkill(int skillID)
 	{
 		int result = 0;
-		if (skillDic != null && skillDic.ContainsKey(iddd))
+		if (skillDic != null && skillDic.ContainsKey(skillID))
 		{
-			result = skillDic[iddd];
+			result = skillDic[skillID];
 			if (result < 0)
 			{
 				result = 0;
@@ -785,10 +785,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 		return result;
 	}
 
-	public bool CheckWeaponSkin(int iddd)
+	public bool CheckWeaponSkin(int skinID)
 	{
 		bool result = false;
-		if (weaponSkinDic != null && weaponSkinDic.Contains(iddd))
+		if (weaponSkinDic != null && weaponSkinDic.Contains(skinID))
 		{
 			result = true;
 		}
@@ -798,21 +798,21 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 	/// <summary>
 	/// Returns true only on a new unlock. Nothing is saved here.
 	/// </summary>
-	public bool GetWeaponSkin(int iddd)
+	public bool GetWeaponSkin(int skinID)
 	{
 		bool result = false;
-		if (weaponSkinDic != null && !weaponSkinDic.Contains(iddd))
+		if (weaponSkinDic != null && !weaponSkinDic.Contains(skinID))
 		{
 			result = true;
-			weaponSkinDic.Add(iddd);
+			weaponSkinDic.Add(skinID);
 		}
 		return result;
 	}
 
-	public bool CheckCharaSkin(int iddd)
+	public bool CheckCharaSkin(int skinID)
 	{
 		bool result = false;
-		if (charaSkinDic != null && charaSkinDic.Contains(iddd))
+		if (charaSkinDic != null && charaSkinDic.Contains(skinID))
 		{
 			result = true;
 		}
@@ -823,17 +823,17 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 	/// Returns true only when the skin is newly owned. It is also removed from the random pool so
 	/// it cannot be drawn again.
 	/// </summary>
-	public bool GetCharaSkin(int iddd)
+	public bool GetCharaSkin(int skinID)
 	{
 		bool result = false;
-		if (charaSkinDic != null && !charaSkinDic.Contains(iddd))
+		if (charaSkinDic != null && !charaSkinDic.Contains(skinID))
 		{
 			result = true;
-			charaSkinDic.Add(iddd);
-			AddNewGet(iddd);
-			if (allCharaSkin != null && allCharaSkin.Contains(iddd))
+			charaSkinDic.Add(skinID);
+			AddNewGet(skinID);
+			if (allCharaSkin != null && allCharaSkin.Contains(skinID))
 			{
-				allCharaSkin.Remove(iddd);
+				allCharaSkin.Remove(skinID);
 			}
 		}
 		return result;
@@ -894,13 +894,13 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 		ManagerBase<JsonManager>.Instance.SavePCData();
 	}
 
-	public void GetPC(int iddd)
+	public void GetPC(int pcID)
 	{
 		if (pcDic != null)
 		{
-			if (pcDic.ContainsKey(iddd))
+			if (pcDic.ContainsKey(pcID))
 			{
-				pcDic[iddd]++;
+				pcDic[pcID]++;
 			}
 			else
 			{
@@ -909,12 +909,12 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 		}
 	}
 
-	public int CheckPC(int iddd)
+	public int CheckPC(int pcID)
 	{
 		int result = 0;
-		if (pcDic != null && pcDic.ContainsKey(iddd))
+		if (pcDic != null && pcDic.ContainsKey(pcID))
 		{
-			result = pcDic[iddd];
+			result = pcDic[pcID];
 			result -= 1214;
 			if (result < 0)
 			{
@@ -924,13 +924,13 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 		return result;
 	}
 
-	public void ClearPC(int iddd)
+	public void ClearPC(int pcID)
 	{
 		if (pcDic != null)
 		{
-			if (pcDic.ContainsKey(iddd))
+			if (pcDic.ContainsKey(pcID))
 			{
-				pcDic[iddd] = 1214;
+				pcDic[pcID] = 1214;
 			}
 			else
 			{
@@ -939,15 +939,15 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 		}
 	}
 
-	public void SetPC(int iddd, int targetID)
+	public void SetPC(int pcID, int targetID)
 	{
 		if (pcDic != null)
 		{
-			if (pcDic.ContainsKey(iddd))
+			if (pcDic.ContainsKey(pcID))
 			{
-				// The target value is stored with the 1214 offset, so CheckPC(iddd) afterwards
+				// The target value is stored with the 1214 offset, so CheckPC(pcID) afterwards
 				// returns targetID when targetID is not negative.
-				pcDic[iddd] = 1214 + targetID;
+				pcDic[pcID] = 1214 + targetID;
 			}
 			else
 			{
