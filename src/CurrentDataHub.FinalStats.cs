@@ -455,14 +455,14 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// </summary>
     public GameObject CTMiniCR(int id)
     {
-        GameObject temp = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_Chara[id + 700000]);
-        temp.transform.GetComponent<MiniCharaControl>().ResetAll();
+        GameObject miniChara = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_Chara[id + 700000]);
+        miniChara.transform.GetComponent<MiniCharaControl>().ResetAll();
 
         // IDs 100 and 101 always go to the local origin. All others take the first charaPs slot
         // that is zero or below.
         if (id == 100 || id == 101)
         {
-            temp.transform.localPosition = Vector2.zero;
+            miniChara.transform.localPosition = Vector2.zero;
         }
         else
         {
@@ -472,7 +472,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
             {
                 if (ManagerBase<MiniGameControl>.Instance.charaPs[i] <= 0)
                 {
-                    temp.transform.GetComponent<MiniCharaControl>().Numm(i);
+                    miniChara.transform.GetComponent<MiniCharaControl>().Numm(i);
                     break;
                 }
             }
@@ -480,7 +480,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
 
         ManagerBase<MiniCamera>.Instance.RefreshSize();
 
-        return temp;
+        return miniChara;
     }
     /// <summary>
     /// Spawns on a random edge of a 40 by 40 square centred on the camera target: 20 units out on
@@ -488,46 +488,46 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// </summary>
     public GameObject CTMiniMST(int id)
     {
-        GameObject temp = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_Chara[id + 700000]);
-        temp.transform.GetComponent<MiniEneControl>().ResetAll();
+        GameObject miniMonster = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_Chara[id + 700000]);
+        miniMonster.transform.GetComponent<MiniEneControl>().ResetAll();
         // The integer Random.Range excludes its maximum, so values are 0 to 3 and the default
         // branch is not reached.
         switch (UnityEngine.Random.Range(0, 4))
         {
             case 0:
-                temp.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(-20.0f, UnityEngine.Random.Range(-20.0f, 20.0f), 0.0f);
+                miniMonster.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(-20.0f, UnityEngine.Random.Range(-20.0f, 20.0f), 0.0f);
                 break;
             case 1:
-                temp.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(20.0f, UnityEngine.Random.Range(-20.0f, 20.0f), 0.0f);
+                miniMonster.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(20.0f, UnityEngine.Random.Range(-20.0f, 20.0f), 0.0f);
                 break;
             case 2:
-                temp.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(UnityEngine.Random.Range(-20.0f, 20.0f), -20.0f, 0.0f);
+                miniMonster.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(UnityEngine.Random.Range(-20.0f, 20.0f), -20.0f, 0.0f);
                 break;
             case 3:
-                temp.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(UnityEngine.Random.Range(-20.0f, 20.0f), 20.0f, 0.0f);
+                miniMonster.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(UnityEngine.Random.Range(-20.0f, 20.0f), 20.0f, 0.0f);
                 break;
             default:
-                temp.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(-20.0f, UnityEngine.Random.Range(-20.0f, 20.0f), 0.0f);
+                miniMonster.transform.position = ManagerBase<MiniCamera>.Instance.tar.transform.position + new Vector3(-20.0f, UnityEngine.Random.Range(-20.0f, 20.0f), 0.0f);
                 break;
         }
 
-        return temp;
+        return miniMonster;
     }
     public void CTMiniBD()
     {
         // The integer range excludes 700403, so one of keys 700400, 700401 or 700402 is picked.
-        GameObject temp = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_Chara[(UnityEngine.Random.Range(700400, 700403))]);
-        temp.transform.SetParent(ManagerBase<MiniGameControl>.Instance.buildingList.transform);
+        GameObject miniBuilding = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_Chara[(UnityEngine.Random.Range(700400, 700403))]);
+        miniBuilding.transform.SetParent(ManagerBase<MiniGameControl>.Instance.buildingList.transform);
         // The position is local to buildingList, within ±45 on each axis.
-        temp.transform.localPosition = new Vector2(UnityEngine.Random.Range(-45.0f, 45.0f), UnityEngine.Random.Range(-45.0f, 45.0f));
+        miniBuilding.transform.localPosition = new Vector2(UnityEngine.Random.Range(-45.0f, 45.0f), UnityEngine.Random.Range(-45.0f, 45.0f));
 
     }
     /// <summary>
     /// Uses ObjectPoolManager rather than the SimpleObjectPool used by the spawns above.
     /// </summary>
-    public void FD(GameObject mst, float mx)
+    public void FD(GameObject mst, float maxRadi)
     {
-        ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_findArea).GetComponent<FindArea>().ResetAll(mst, mx);
+        ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_findArea).GetComponent<FindArea>().ResetAll(mst, maxRadi);
     }
     /// <summary>
     /// IDs not listed fall back to 1.
