@@ -412,7 +412,7 @@ public partial class DataHub : ManagerBase<DataHub> {
         // The position in this array decides each remapped ID. Inserting or removing an entry
         // shifts the value of every entry after it. Each ID may appear only once, because Add
         // throws on a duplicate.
-        int[] temp = {
+        int[] partsIDs = {
             2000, 2021, 2006, 2027, 2012, 2033, 2039, 2040, 2041, 2042, 2043, 2044, 2045, 2046, 2047, 2048, 2049, 2050, 2051, 2052, 2053, 2054, 2055, 2056, 2057, 2058, 2059, 2060, 2061, 2062, 2063, 2064, 2065, 
             2066, 2966, 2067, 2068, 2069, 2866, 2967, 2968, 2969, 2867, 2868, 2869, 2970, 2070, 2071, 2072, 2973, 2073, 2074, 2975, 2075, 2076, 2077, 2078, 2079, 2080, 2081, 2082, 2083, 2084, 2085, 2086, 
             2087, 2088, 2089, 2090, 2091, 2092, 2093, 2094, 2095, 2096, 2097, 2098, 2099, 2100, 2101, 2102, 2103, 2104, 2105, 2106, 2107, 2108, 2109, 2110, 2111, 2112, 2113, 2114, 2115, 2116, 2117, 2118, 
@@ -421,10 +421,10 @@ public partial class DataHub : ManagerBase<DataHub> {
             2231, 2232, 2233, 2234, 2235, 2236, 2237, 2238, 2239, 2240, 2241, 2242, 2243, 2244, 2245, 2246, 2247, 2248, 2249, 2250, 2251, 2252, 2253, 2254, 2255, 2256, 2257, 2258, 2259, 2260, 2261, 2262, 
             2263, 2264, 2265, 2266, 2267, 2268, 2269, 2270, 2271, 2272, 2273, 2274, 2275, 2276, 2277
         };
-        for (int i = 0; i < temp.Length; i++) {
+        for (int i = 0; i < partsIDs.Length; i++) {
             // The values are 40000 plus the array position. For example, 2000 maps to 40000, 2021
             // to 40001 and 2006 to 40002.
-            partsToFinalPartsDic.Add(temp[i], 40000 + i);
+            partsToFinalPartsDic.Add(partsIDs[i], 40000 + i);
         }
 
 
@@ -455,7 +455,7 @@ public partial class DataHub : ManagerBase<DataHub> {
         // Index i of this array belongs to cloth key 4286 + i. The loop below reads indexes 0 to
         // 90, so the array must keep at least 91 entries in this order. The 0 at index 14 sits in
         // the slot for the skipped key 4300.
-        int[] temp2 = {
+        int[] clothSkinIDs = {
             940080, 940077, 920138, 920076, 920041, 920131, 920132, 920133, 920134, 920135, 920102, 920038, 920101, 920128, 0, 960084, 960212, 960221, 960222, 960232, 960134, 
             960271, 960193, 960123, 960175, 960100, 960089, 960124, 960181, 960099, 960119, 960101, 960038, 960032, 960031, 960011, 960003, 960110, 960138, 960160, 970019, 
             960030, 970031, 960174, 970037, 960049, 960045, 960047, 960107, 960091, 960019, 960041, 960270, 970027, 970013, 970009, 960011, 960003, 960144, 960211, 960268, 
@@ -463,7 +463,7 @@ public partial class DataHub : ManagerBase<DataHub> {
             970033, 970057, 970035, 970042, 970006, 970029, 970007, 970002, 970004, 970017
         };
 
-        // Covers cloth keys 4286 to 4376. Changing the count without resizing temp2 would read
+        // Covers cloth keys 4286 to 4376. Changing the count without resizing clothSkinIDs would read
         // past the end of the array or leave keys unmapped.
         for (int i = 0; i < 91; i++) {
             int key = 4286 + i;
@@ -472,7 +472,7 @@ public partial class DataHub : ManagerBase<DataHub> {
             if (key != 4300) {
                 // The stored value is the array entry minus one. For example, key 4286 with 940080
                 // stores 940079, and key 4287 with 940077 stores 940076.
-                clothToSkinDic.Add(4286 + i, temp2[i] - 1);
+                clothToSkinDic.Add(4286 + i, clothSkinIDs[i] - 1);
             }
         }
         // 衣褲補不時裝的
