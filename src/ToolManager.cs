@@ -345,8 +345,8 @@ public class ToolManager : ManagerBase<ToolManager>
         }
         else if (hold >= 1000 && hold < 1000000)
         {
-            float num = hold / 1000;
-            return StringSplicing(num.ToString("0.0"), "K");
+            float thousands = hold / 1000;
+            return StringSplicing(thousands.ToString("0.0"), "K");
         }
         else if (hold >= 1000000 && hold < 1000000000)
         {
@@ -811,8 +811,8 @@ public class ToolManager : ManagerBase<ToolManager>
     /// <returns></returns>
     public int GetSkinCode(int pos, int skinCode)
     {
-        int it = 0;
-        int ss = skinCode;
+        int digit = 0;
+        int code = skinCode;
 
         // Positions 0 to 3 read digits from the left of a four-digit code: for 1234, pos 1 gives
         // 2. Position 0 returns everything above the last three digits, so longer codes give more
@@ -820,23 +820,23 @@ public class ToolManager : ManagerBase<ToolManager>
         switch (pos)
         {
             case 0:
-                it = ss / 1000;
+                digit = code / 1000;
                 break;
             case 1:
-                it = ss / 100;
-                it = it % 10;
+                digit = code / 100;
+                digit = digit % 10;
                 break;
             case 2:
-                it = ss / 10;
-                it = it % 10;
+                digit = code / 10;
+                digit = digit % 10;
                 break;
             case 3:
-                it = ss % 10;
+                digit = code % 10;
                 break;
         }
 
 
-        return it;
+        return digit;
     }
 
 
@@ -957,15 +957,15 @@ public class ToolManager : ManagerBase<ToolManager>
     /// <summary>
     /// 武器箱-抽武器
     /// </summary>
-    /// <param name="iddd"></param>
+    /// <param name="boxID"></param>
     /// <returns></returns>
-    public int[] GetBoxWeaponListg(int iddd)
+    public int[] GetBoxWeaponListg(int boxID)
     {
 
 
 
         //需要时加/去商品/福利
-        switch (iddd)
+        switch (boxID)
         {
             //default
             case -201:
@@ -1672,13 +1672,13 @@ public class ToolManager : ManagerBase<ToolManager>
     /// <summary>
     /// 获取部件对应皮肤
     /// </summary>
-    /// <param name="partsIDDD"></param>
+    /// <param name="partsID"></param>
     /// <returns></returns>
-    public int PartsCheckSkinList(int partsIDDD)
+    public int PartsCheckSkinList(int partsID)
     {
         // Usually two part IDs share one skin back. IDs that are not listed return 0, which is not
         // a valid skin back.
-        switch (partsIDDD)
+        switch (partsID)
         {
             //脉冲护身
             case 2000:
