@@ -18,8 +18,8 @@ public class RefitControl : ManagerBase<RefitControl>
 		this.partsChangeFrame.gameObject.SetActive(true);
 		// Recycling moves each child out of the list. That is why GetChild(1) is read each time
 		// instead of indexing by i, and the count is taken before the loop starts.
-		int num = this.partsListWindow.transform.childCount - 1;
-		for (int i = 0; i < num; i++)
+		int partsCount = this.partsListWindow.transform.childCount - 1;
+		for (int i = 0; i < partsCount; i++)
 		{
 			if (this.partsListWindow.transform.GetChild(1) != null)
 			{
@@ -75,35 +75,35 @@ public class RefitControl : ManagerBase<RefitControl>
 			{
 				if (ManagerBase<DataHub>.Instance.itemDataDic[this.partsList[i]].itemPos == 1)
 				{
-					GameObject gameObject = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
-					gameObject.transform.SetParent(this.partsListWindow.transform);
-					gameObject.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
-					gameObject.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
-					gameObject.GetComponent<Button>().interactable = false;
+					GameObject partsButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
+					partsButton.transform.SetParent(this.partsListWindow.transform);
+					partsButton.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
+					partsButton.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
+					partsButton.GetComponent<Button>().interactable = false;
 					if (ManagerBase<TerrainManager>.Instance.GetCombatState())
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.CheckAllBagHaveSomeThing(this.partsList[i]) > 0)
 						{
-							gameObject.GetComponent<Button>().interactable = true;
+							partsButton.GetComponent<Button>().interactable = true;
 						}
 					}
 					else if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.partsList[i]) > 0)
 					{
-						gameObject.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
 					if (this.partsList[i] == this.sourceDT.partsA)
 					{
-						gameObject.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
-					if (gameObject.GetComponent<Button>().interactable)
+					if (partsButton.GetComponent<Button>().interactable)
 					{
-						gameObject.GetComponent<Image>().color = Color.white;
-						gameObject.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+						partsButton.GetComponent<Image>().color = Color.white;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.white;
 					}
 					else
 					{
-						gameObject.GetComponent<Image>().color = Color.red;
-						gameObject.transform.GetChild(0).GetComponent<Image>().color = Color.red;
+						partsButton.GetComponent<Image>().color = Color.red;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.red;
 					}
 				}
 			}
@@ -115,35 +115,35 @@ public class RefitControl : ManagerBase<RefitControl>
 				// id: 2126 is left out of slot 2, and 2221 out of slot 3.
 				if (ManagerBase<DataHub>.Instance.itemDataDic[this.partsList[i]].itemPos == 6 && this.partsList[i] != 2126)
 				{
-					GameObject gameObject2 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
-					gameObject2.transform.SetParent(this.partsListWindow.transform);
-					gameObject2.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
-					gameObject2.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
-					gameObject2.GetComponent<Button>().interactable = false;
+					GameObject partsButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
+					partsButton.transform.SetParent(this.partsListWindow.transform);
+					partsButton.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
+					partsButton.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
+					partsButton.GetComponent<Button>().interactable = false;
 					if (ManagerBase<TerrainManager>.Instance.GetCombatState())
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.CheckAllBagHaveSomeThing(this.partsList[i]) > 0)
 						{
-							gameObject2.GetComponent<Button>().interactable = true;
+							partsButton.GetComponent<Button>().interactable = true;
 						}
 					}
 					else if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.partsList[i]) > 0)
 					{
-						gameObject2.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
 					if (this.partsList[i] == this.sourceDT.partsB)
 					{
-						gameObject2.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
-					if (gameObject2.GetComponent<Button>().interactable)
+					if (partsButton.GetComponent<Button>().interactable)
 					{
-						gameObject2.GetComponent<Image>().color = Color.white;
-						gameObject2.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+						partsButton.GetComponent<Image>().color = Color.white;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.white;
 					}
 					else
 					{
-						gameObject2.GetComponent<Image>().color = Color.red;
-						gameObject2.transform.GetChild(0).GetComponent<Image>().color = Color.red;
+						partsButton.GetComponent<Image>().color = Color.red;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.red;
 					}
 				}
 			}
@@ -153,35 +153,35 @@ public class RefitControl : ManagerBase<RefitControl>
 			{
 				if (ManagerBase<DataHub>.Instance.itemDataDic[this.partsList[i]].itemPos == 6 && this.partsList[i] != 2221)
 				{
-					GameObject gameObject3 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
-					gameObject3.transform.SetParent(this.partsListWindow.transform);
-					gameObject3.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
-					gameObject3.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
-					gameObject3.GetComponent<Button>().interactable = false;
+					GameObject partsButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
+					partsButton.transform.SetParent(this.partsListWindow.transform);
+					partsButton.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
+					partsButton.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
+					partsButton.GetComponent<Button>().interactable = false;
 					if (ManagerBase<TerrainManager>.Instance.GetCombatState())
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.CheckAllBagHaveSomeThing(this.partsList[i]) > 0)
 						{
-							gameObject3.GetComponent<Button>().interactable = true;
+							partsButton.GetComponent<Button>().interactable = true;
 						}
 					}
 					else if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.partsList[i]) > 0)
 					{
-						gameObject3.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
 					if (this.partsList[i] == this.sourceDT.partsC)
 					{
-						gameObject3.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
-					if (gameObject3.GetComponent<Button>().interactable)
+					if (partsButton.GetComponent<Button>().interactable)
 					{
-						gameObject3.GetComponent<Image>().color = Color.white;
-						gameObject3.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+						partsButton.GetComponent<Image>().color = Color.white;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.white;
 					}
 					else
 					{
-						gameObject3.GetComponent<Image>().color = Color.red;
-						gameObject3.transform.GetChild(0).GetComponent<Image>().color = Color.red;
+						partsButton.GetComponent<Image>().color = Color.red;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.red;
 					}
 				}
 			}
@@ -191,35 +191,35 @@ public class RefitControl : ManagerBase<RefitControl>
 			{
 				if (ManagerBase<DataHub>.Instance.itemDataDic[this.partsList[i]].itemPos == 5)
 				{
-					GameObject gameObject4 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
-					gameObject4.transform.SetParent(this.partsListWindow.transform);
-					gameObject4.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
-					gameObject4.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
-					gameObject4.GetComponent<Button>().interactable = false;
+					GameObject partsButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
+					partsButton.transform.SetParent(this.partsListWindow.transform);
+					partsButton.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
+					partsButton.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
+					partsButton.GetComponent<Button>().interactable = false;
 					if (ManagerBase<TerrainManager>.Instance.GetCombatState())
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.CheckAllBagHaveSomeThing(this.partsList[i]) > 0)
 						{
-							gameObject4.GetComponent<Button>().interactable = true;
+							partsButton.GetComponent<Button>().interactable = true;
 						}
 					}
 					else if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.partsList[i]) > 0)
 					{
-						gameObject4.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
 					if (this.partsList[i] == this.sourceDT.partsF)
 					{
-						gameObject4.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
-					if (gameObject4.GetComponent<Button>().interactable)
+					if (partsButton.GetComponent<Button>().interactable)
 					{
-						gameObject4.GetComponent<Image>().color = Color.white;
-						gameObject4.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+						partsButton.GetComponent<Image>().color = Color.white;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.white;
 					}
 					else
 					{
-						gameObject4.GetComponent<Image>().color = Color.red;
-						gameObject4.transform.GetChild(0).GetComponent<Image>().color = Color.red;
+						partsButton.GetComponent<Image>().color = Color.red;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.red;
 					}
 				}
 			}
@@ -231,35 +231,35 @@ public class RefitControl : ManagerBase<RefitControl>
 				// that slots 2 and 3 leave out.
 				if ((ManagerBase<DataHub>.Instance.itemDataDic[this.partsList[i]].itemPos == 6 || ManagerBase<DataHub>.Instance.itemDataDic[this.partsList[i]].itemPos == 2) && this.partsList[i] != 2221 && this.partsList[i] != 2126)
 				{
-					GameObject gameObject5 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
-					gameObject5.transform.SetParent(this.partsListWindow.transform);
-					gameObject5.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
-					gameObject5.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
-					gameObject5.GetComponent<Button>().interactable = false;
+					GameObject partsButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
+					partsButton.transform.SetParent(this.partsListWindow.transform);
+					partsButton.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
+					partsButton.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
+					partsButton.GetComponent<Button>().interactable = false;
 					if (ManagerBase<TerrainManager>.Instance.GetCombatState())
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.CheckAllBagHaveSomeThing(this.partsList[i]) > 0)
 						{
-							gameObject5.GetComponent<Button>().interactable = true;
+							partsButton.GetComponent<Button>().interactable = true;
 						}
 					}
 					else if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.partsList[i]) > 0)
 					{
-						gameObject5.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
 					if (this.partsList[i] == this.sourceDT.partsD)
 					{
-						gameObject5.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
-					if (gameObject5.GetComponent<Button>().interactable)
+					if (partsButton.GetComponent<Button>().interactable)
 					{
-						gameObject5.GetComponent<Image>().color = Color.white;
-						gameObject5.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+						partsButton.GetComponent<Image>().color = Color.white;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.white;
 					}
 					else
 					{
-						gameObject5.GetComponent<Image>().color = Color.red;
-						gameObject5.transform.GetChild(0).GetComponent<Image>().color = Color.red;
+						partsButton.GetComponent<Image>().color = Color.red;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.red;
 					}
 				}
 			}
@@ -269,35 +269,35 @@ public class RefitControl : ManagerBase<RefitControl>
 			{
 				if (ManagerBase<DataHub>.Instance.itemDataDic[this.partsList[i]].itemPos == 3)
 				{
-					GameObject gameObject6 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
-					gameObject6.transform.SetParent(this.partsListWindow.transform);
-					gameObject6.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
-					gameObject6.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
-					gameObject6.GetComponent<Button>().interactable = false;
+					GameObject partsButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
+					partsButton.transform.SetParent(this.partsListWindow.transform);
+					partsButton.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
+					partsButton.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
+					partsButton.GetComponent<Button>().interactable = false;
 					if (ManagerBase<TerrainManager>.Instance.GetCombatState())
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.CheckAllBagHaveSomeThing(this.partsList[i]) > 0)
 						{
-							gameObject6.GetComponent<Button>().interactable = true;
+							partsButton.GetComponent<Button>().interactable = true;
 						}
 					}
 					else if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.partsList[i]) > 0)
 					{
-						gameObject6.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
 					if (this.partsList[i] == this.sourceDT.partsE)
 					{
-						gameObject6.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
-					if (gameObject6.GetComponent<Button>().interactable)
+					if (partsButton.GetComponent<Button>().interactable)
 					{
-						gameObject6.GetComponent<Image>().color = Color.white;
-						gameObject6.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+						partsButton.GetComponent<Image>().color = Color.white;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.white;
 					}
 					else
 					{
-						gameObject6.GetComponent<Image>().color = Color.red;
-						gameObject6.transform.GetChild(0).GetComponent<Image>().color = Color.red;
+						partsButton.GetComponent<Image>().color = Color.red;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.red;
 					}
 				}
 			}
@@ -307,35 +307,35 @@ public class RefitControl : ManagerBase<RefitControl>
 			{
 				if (ManagerBase<DataHub>.Instance.itemDataDic[this.partsList[i]].itemPos == 4)
 				{
-					GameObject gameObject7 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
-					gameObject7.transform.SetParent(this.partsListWindow.transform);
-					gameObject7.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
-					gameObject7.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
-					gameObject7.GetComponent<Button>().interactable = false;
+					GameObject partsButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_parts);
+					partsButton.transform.SetParent(this.partsListWindow.transform);
+					partsButton.GetComponent<EXMessageShow>().ResetData(this.partsList[i], 1, null);
+					partsButton.GetComponent<PartsButton>().InputData(this.partsList[i], pos);
+					partsButton.GetComponent<Button>().interactable = false;
 					if (ManagerBase<TerrainManager>.Instance.GetCombatState())
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.CheckAllBagHaveSomeThing(this.partsList[i]) > 0)
 						{
-							gameObject7.GetComponent<Button>().interactable = true;
+							partsButton.GetComponent<Button>().interactable = true;
 						}
 					}
 					else if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.partsList[i]) > 0)
 					{
-						gameObject7.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
 					if (this.partsList[i] == this.sourceDT.partsG)
 					{
-						gameObject7.GetComponent<Button>().interactable = true;
+						partsButton.GetComponent<Button>().interactable = true;
 					}
-					if (gameObject7.GetComponent<Button>().interactable)
+					if (partsButton.GetComponent<Button>().interactable)
 					{
-						gameObject7.GetComponent<Image>().color = Color.white;
-						gameObject7.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+						partsButton.GetComponent<Image>().color = Color.white;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.white;
 					}
 					else
 					{
-						gameObject7.GetComponent<Image>().color = Color.red;
-						gameObject7.transform.GetChild(0).GetComponent<Image>().color = Color.red;
+						partsButton.GetComponent<Image>().color = Color.red;
+						partsButton.transform.GetChild(0).GetComponent<Image>().color = Color.red;
 					}
 				}
 			}
@@ -344,8 +344,8 @@ public class RefitControl : ManagerBase<RefitControl>
 		// The grid holds seven entries per row, and each row is 120 units tall. For example, 15
 		// children gives ceil(15/7) = 3 rows, which is 360. The empty entry counts toward the
 		// total.
-		int num2 = ToolManager.FloatToInt_ByUp((float)this.partsListWindow.transform.childCount / 7f);
-		this.partsListWindow.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(0f, (float)(120 * num2));
+		int rowCount = ToolManager.FloatToInt_ByUp((float)this.partsListWindow.transform.childCount / 7f);
+		this.partsListWindow.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(0f, (float)(120 * rowCount));
 		// In debug mode every entry becomes clickable, including ones the player does not own. The
 		// red tint is not cleared.
 		if (ManagerBase<GameManager>.Instance.isDebugMode)
@@ -806,22 +806,22 @@ public class RefitControl : ManagerBase<RefitControl>
 	{
 		// Set whenever any returned item did not fit in the bag and was dropped at the character's
 		// feet, so the overflow notice is shown only once at the end.
-		bool flag = false;
+		bool anyDropped = false;
 		if (this.newDT.partsA != this.sourceDT.partsA)
 		{
 			if (this.sourceDT.partsA >= 2000)
 			{
-				CurrentItemData currentItemData = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsA, 1);
-				currentItemData.skin = this.sourceDT.skinA;
+				CurrentItemData oldPart = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsA, 1);
+				oldPart.skin = this.sourceDT.skinA;
 				// The skin has moved onto the returned item, so it is cleared on the source here.
 				// This write is later overwritten anyway by the CopyData below.
 				this.sourceDT.skinA = 0;
-				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData))
+				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, oldPart))
 				{
-					flag = true;
-					GameObject gameObject = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-					gameObject.GetComponent<DropItem>().ResetData(currentItemData);
-					gameObject.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+					anyDropped = true;
+					GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+					dropItem.GetComponent<DropItem>().ResetData(oldPart);
+					dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 				}
 			}
@@ -839,26 +839,26 @@ public class RefitControl : ManagerBase<RefitControl>
 		{
 			if (this.sourceDT.partsB >= 2000)
 			{
-				CurrentItemData currentItemData2 = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsB, 1);
-				currentItemData2.skin = this.sourceDT.skinB;
+				CurrentItemData oldPart = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsB, 1);
+				oldPart.skin = this.sourceDT.skinB;
 				// The stored skin value depends on which slot holds the part. Before the part goes
 				// back to the bag, this step converts it from the slot form to the loose-item
 				// form. The reverse conversion happens where the new part B is installed below.
-				if (ManagerBase<ToolManager>.Instance.GetSkinMid(currentItemData2.skin) == 2060)
+				if (ManagerBase<ToolManager>.Instance.GetSkinMid(oldPart.skin) == 2060)
 				{
-					currentItemData2.skin += 1000;
+					oldPart.skin += 1000;
 				}
-				if (ManagerBase<ToolManager>.Instance.GetSkinMid(currentItemData2.skin) == 2112)
+				if (ManagerBase<ToolManager>.Instance.GetSkinMid(oldPart.skin) == 2112)
 				{
-					currentItemData2.skin -= 40000;
+					oldPart.skin -= 40000;
 				}
 				this.sourceDT.skinB = 0;
-				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData2))
+				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, oldPart))
 				{
-					flag = true;
-					GameObject gameObject2 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-					gameObject2.GetComponent<DropItem>().ResetData(currentItemData2);
-					gameObject2.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+					anyDropped = true;
+					GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+					dropItem.GetComponent<DropItem>().ResetData(oldPart);
+					dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 				}
 			}
@@ -870,8 +870,8 @@ public class RefitControl : ManagerBase<RefitControl>
 				// during combat, so this can happen.
 				if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.newDT.partsB) > 0)
 				{
-					int skin2 = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsB);
-					this.newDT.skinB = skin2;
+					int skin = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsB);
+					this.newDT.skinB = skin;
 					if (ManagerBase<ToolManager>.Instance.GetSkinMid(this.newDT.skinB) == 2061)
 					{
 						this.newDT.skinB -= 1000;
@@ -895,15 +895,15 @@ public class RefitControl : ManagerBase<RefitControl>
 		{
 			if (this.sourceDT.partsC >= 2000)
 			{
-				CurrentItemData currentItemData3 = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsC, 1);
-				currentItemData3.skin = this.sourceDT.skinC;
+				CurrentItemData oldPart = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsC, 1);
+				oldPart.skin = this.sourceDT.skinC;
 				this.sourceDT.skinC = 0;
-				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData3))
+				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, oldPart))
 				{
-					flag = true;
-					GameObject gameObject3 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-					gameObject3.GetComponent<DropItem>().ResetData(currentItemData3);
-					gameObject3.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+					anyDropped = true;
+					GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+					dropItem.GetComponent<DropItem>().ResetData(oldPart);
+					dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 				}
 			}
@@ -911,8 +911,8 @@ public class RefitControl : ManagerBase<RefitControl>
 			{
 				if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.newDT.partsC) > 0)
 				{
-					int skin3 = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsC);
-					this.newDT.skinC = skin3;
+					int skin = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsC);
+					this.newDT.skinC = skin;
 				}
 				else
 				{
@@ -928,23 +928,23 @@ public class RefitControl : ManagerBase<RefitControl>
 		{
 			if (this.sourceDT.partsD >= 2000)
 			{
-				CurrentItemData currentItemData4 = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsD, 1);
-				currentItemData4.skin = this.sourceDT.skinD;
-				if (ManagerBase<ToolManager>.Instance.GetSkinMid(currentItemData4.skin) == 2060)
+				CurrentItemData oldPart = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsD, 1);
+				oldPart.skin = this.sourceDT.skinD;
+				if (ManagerBase<ToolManager>.Instance.GetSkinMid(oldPart.skin) == 2060)
 				{
-					currentItemData4.skin += 1000;
+					oldPart.skin += 1000;
 				}
-				if (ManagerBase<ToolManager>.Instance.GetSkinMid(currentItemData4.skin) == 2113)
+				if (ManagerBase<ToolManager>.Instance.GetSkinMid(oldPart.skin) == 2113)
 				{
-					currentItemData4.skin -= 41000;
+					oldPart.skin -= 41000;
 				}
 				this.sourceDT.skinD = 0;
-				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData4))
+				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, oldPart))
 				{
-					flag = true;
-					GameObject gameObject4 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-					gameObject4.GetComponent<DropItem>().ResetData(currentItemData4);
-					gameObject4.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+					anyDropped = true;
+					GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+					dropItem.GetComponent<DropItem>().ResetData(oldPart);
+					dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 				}
 			}
@@ -952,8 +952,8 @@ public class RefitControl : ManagerBase<RefitControl>
 			{
 				if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(this.newDT.partsD) > 0)
 				{
-					int skin4 = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsD);
-					this.newDT.skinD = skin4;
+					int skin = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsD);
+					this.newDT.skinD = skin;
 					// This is the reverse of the 2113 and -41000 conversion applied when a part D
 					// is returned. The two offsets must be kept in step.
 					if (ManagerBase<ToolManager>.Instance.GetSkinMid(this.newDT.skinD) == 2072)
@@ -978,37 +978,37 @@ public class RefitControl : ManagerBase<RefitControl>
 		{
 			if (this.sourceDT.nowAmmoCount > 0)
 			{
-				int num = this.sourceDT.nowAmmoCount;
+				int leftAmmo = this.sourceDT.nowAmmoCount;
 				int nowAmmoType = this.sourceDT.nowAmmoType;
 				float maxStack = (float)ManagerBase<DataHub>.Instance.itemDataDic[nowAmmoType].maxStack;
 				// This is the number of stacks, rounded up. For example, 75 rounds with a maxStack
 				// of 30 gives 3 stacks: 30, 30 and then 15 from the else branch. If maxStack is 0,
 				// the division gives infinity, so the table must never have 0 for ammunition.
-				int num2 = ToolManager.FloatToInt_ByUp((float)num / maxStack);
-				for (int i = 0; i < num2; i++)
+				int stackCount = ToolManager.FloatToInt_ByUp((float)leftAmmo / maxStack);
+				for (int i = 0; i < stackCount; i++)
 				{
-					if (num >= ManagerBase<DataHub>.Instance.itemDataDic[nowAmmoType].maxStack)
+					if (leftAmmo >= ManagerBase<DataHub>.Instance.itemDataDic[nowAmmoType].maxStack)
 					{
-						CurrentItemData currentItemData5 = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(nowAmmoType, ManagerBase<DataHub>.Instance.itemDataDic[nowAmmoType].maxStack);
-						if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData5))
+						CurrentItemData ammoStack = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(nowAmmoType, ManagerBase<DataHub>.Instance.itemDataDic[nowAmmoType].maxStack);
+						if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, ammoStack))
 						{
-							flag = true;
-							GameObject gameObject5 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-							gameObject5.GetComponent<DropItem>().ResetData(currentItemData5);
-							gameObject5.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+							anyDropped = true;
+							GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+							dropItem.GetComponent<DropItem>().ResetData(ammoStack);
+							dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 							ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 						}
-						num -= ManagerBase<DataHub>.Instance.itemDataDic[nowAmmoType].maxStack;
+						leftAmmo -= ManagerBase<DataHub>.Instance.itemDataDic[nowAmmoType].maxStack;
 					}
 					else
 					{
-						CurrentItemData currentItemData6 = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(nowAmmoType, num);
-						if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData6))
+						CurrentItemData ammoStack = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(nowAmmoType, leftAmmo);
+						if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, ammoStack))
 						{
-							flag = true;
-							GameObject gameObject6 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-							gameObject6.GetComponent<DropItem>().ResetData(currentItemData6);
-							gameObject6.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+							anyDropped = true;
+							GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+							dropItem.GetComponent<DropItem>().ResetData(ammoStack);
+							dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 							ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 						}
 					}
@@ -1017,41 +1017,41 @@ public class RefitControl : ManagerBase<RefitControl>
 			this.newDT.nowAmmoCount = 0;
 			if (this.sourceDT.partsE >= 2000)
 			{
-				CurrentItemData currentItemData7 = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsE, 1);
-				currentItemData7.skin = this.sourceDT.skinE;
+				CurrentItemData oldPart = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsE, 1);
+				oldPart.skin = this.sourceDT.skinE;
 				// Loose magazines are stored with a shifted skin that depends on the weapon. Slot
 				// values 2020 and 2021 are shifted back by 2000, and 2022 and 2023 by 4000. This
 				// mirrors the +2000 and +4000 applied at install time below.
-				if (ManagerBase<ToolManager>.Instance.GetSkinMid(currentItemData7.skin) == 2020)
+				if (ManagerBase<ToolManager>.Instance.GetSkinMid(oldPart.skin) == 2020)
 				{
-					currentItemData7.skin -= 2000;
+					oldPart.skin -= 2000;
 				}
-				if (ManagerBase<ToolManager>.Instance.GetSkinMid(currentItemData7.skin) == 2021)
+				if (ManagerBase<ToolManager>.Instance.GetSkinMid(oldPart.skin) == 2021)
 				{
-					currentItemData7.skin -= 2000;
+					oldPart.skin -= 2000;
 				}
-				if (ManagerBase<ToolManager>.Instance.GetSkinMid(currentItemData7.skin) == 2022)
+				if (ManagerBase<ToolManager>.Instance.GetSkinMid(oldPart.skin) == 2022)
 				{
-					currentItemData7.skin -= 4000;
+					oldPart.skin -= 4000;
 				}
-				if (ManagerBase<ToolManager>.Instance.GetSkinMid(currentItemData7.skin) == 2023)
+				if (ManagerBase<ToolManager>.Instance.GetSkinMid(oldPart.skin) == 2023)
 				{
-					currentItemData7.skin -= 4000;
+					oldPart.skin -= 4000;
 				}
 				this.sourceDT.skinE = 0;
-				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData7))
+				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, oldPart))
 				{
-					flag = true;
-					GameObject gameObject7 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-					gameObject7.GetComponent<DropItem>().ResetData(currentItemData7);
-					gameObject7.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+					anyDropped = true;
+					GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+					dropItem.GetComponent<DropItem>().ResetData(oldPart);
+					dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 				}
 			}
 			if (this.newDT.partsE >= 2000)
 			{
-				int skin5 = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsE);
-				this.newDT.skinE = skin5;
+				int skin = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsE);
+				this.newDT.skinE = skin;
 				// For skins 2018 and 2019, the offset depends on the model. Models in
 				// spMagazineShow get +2000, and models 1013 and 1071 get +4000. A model that is in
 				// both lists would get +6000.
@@ -1087,22 +1087,22 @@ public class RefitControl : ManagerBase<RefitControl>
 		{
 			if (this.sourceDT.partsF >= 2000)
 			{
-				CurrentItemData currentItemData8 = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsF, 1);
-				currentItemData8.skin = this.sourceDT.skinF;
+				CurrentItemData oldPart = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsF, 1);
+				oldPart.skin = this.sourceDT.skinF;
 				this.sourceDT.skinF = 0;
-				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData8))
+				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, oldPart))
 				{
-					flag = true;
-					GameObject gameObject8 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-					gameObject8.GetComponent<DropItem>().ResetData(currentItemData8);
-					gameObject8.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+					anyDropped = true;
+					GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+					dropItem.GetComponent<DropItem>().ResetData(oldPart);
+					dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 				}
 			}
 			if (this.newDT.partsF >= 2000)
 			{
-				int skin6 = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsF);
-				this.newDT.skinF = skin6;
+				int skin = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsF);
+				this.newDT.skinF = skin;
 			}
 		}
 		else
@@ -1113,29 +1113,29 @@ public class RefitControl : ManagerBase<RefitControl>
 		{
 			if (this.sourceDT.partsG >= 2000)
 			{
-				CurrentItemData currentItemData9 = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsG, 1);
-				currentItemData9.skin = this.sourceDT.skinG;
+				CurrentItemData oldPart = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(this.sourceDT.partsG, 1);
+				oldPart.skin = this.sourceDT.skinG;
 				this.sourceDT.skinG = 0;
-				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, currentItemData9))
+				if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag, oldPart))
 				{
-					flag = true;
-					GameObject gameObject9 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-					gameObject9.GetComponent<DropItem>().ResetData(currentItemData9);
-					gameObject9.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+					anyDropped = true;
+					GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+					dropItem.GetComponent<DropItem>().ResetData(oldPart);
+					dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 					ManagerBase<AudioManager>.Instance.PlayUIAudio(9009);
 				}
 			}
 			if (this.newDT.partsG >= 2000)
 			{
-				int skin7 = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsG);
-				this.newDT.skinG = skin7;
+				int skin = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingReturnSkin(this.newDT.partsG);
+				this.newDT.skinG = skin;
 			}
 		}
 		else
 		{
 			this.newDT.skinG = this.sourceDT.skinG;
 		}
-		if (flag)
+		if (anyDropped)
 		{
 			ManagerBase<SystemMessageShow>.Instance.ShowMessage(ManagerBase<TextManager>.Instance.GetTextByTalk(26));
 		}
@@ -1313,19 +1313,19 @@ public class RefitControl : ManagerBase<RefitControl>
 		{
 			if (j == 2)
 			{
-				Material material2 = new Material(this.refitFrame.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(j).GetComponent<Image>().material);
-				this.refitFrame.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(j).GetComponent<Image>().material = material2;
+				Material partMaterial = new Material(this.refitFrame.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(j).GetComponent<Image>().material);
+				this.refitFrame.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(j).GetComponent<Image>().material = partMaterial;
 			}
 			else
 			{
-				Material material3 = new Material(this.refitFrame.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(j).GetChild(0).GetComponent<Image>().material);
-				this.refitFrame.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(j).GetChild(0).GetComponent<Image>().material = material3;
+				Material partMaterial = new Material(this.refitFrame.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(j).GetChild(0).GetComponent<Image>().material);
+				this.refitFrame.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(j).GetChild(0).GetComponent<Image>().material = partMaterial;
 			}
 		}
 		for (int k = 0; k < this.refitFrame.transform.GetChild(3).childCount; k++)
 		{
-			Material material4 = new Material(this.refitFrame.transform.GetChild(3).GetChild(k).GetChild(1).GetComponent<Image>().material);
-			this.refitFrame.transform.GetChild(3).GetChild(k).GetChild(1).GetComponent<Image>().material = material4;
+			Material slotMaterial = new Material(this.refitFrame.transform.GetChild(3).GetChild(k).GetChild(1).GetComponent<Image>().material);
+			this.refitFrame.transform.GetChild(3).GetChild(k).GetChild(1).GetComponent<Image>().material = slotMaterial;
 		}
 	}
 
