@@ -69,14 +69,14 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		clickMenu.transform.GetChild(13).gameObject.SetActive(value: false);
 		clickMenu.transform.GetChild(14).gameObject.SetActive(value: false);
 		clickMenu.transform.GetChild(15).gameObject.SetActive(value: false);
-		int num = 0;
+		int entryCount = 0;
 		if (ManagerBase<DataHub>.Instance.Item_UseList.Contains(AreaIDTransToDic(menuArea)[menuPos].modelID) || ManagerBase<DataHub>.Instance.Item_UseBookList.Contains(AreaIDTransToDic(menuArea)[menuPos].modelID))
 		{
 			if (area == 0 || area == 1)
 			{
 				clickMenu.transform.GetChild(0).gameObject.SetActive(value: true);
 				clickMenu.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(15);
-				num++;
+				entryCount++;
 				// Use is greyed out while in the depot as well as while trading. The other entries
 				// ignore isDepot.
 				if (!isSell && !isShopping && !isDepot && !isBlackShop)
@@ -108,7 +108,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(1).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(16);
-			num++;
+			entryCount++;
 			if (!isSell && !isShopping && !isBlackShop)
 			{
 				clickMenu.transform.GetChild(1).GetComponent<Button>().interactable = true;
@@ -124,7 +124,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(2).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(17);
-			num++;
+			entryCount++;
 			if (!isSell && !isShopping && !isBlackShop)
 			{
 				clickMenu.transform.GetChild(2).GetComponent<Button>().interactable = true;
@@ -142,7 +142,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(3).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(50);
-			num++;
+			entryCount++;
 			if (!isSell && !isShopping && !isBlackShop && !ManagerBase<TerrainManager>.Instance.GetCombatState())
 			{
 				clickMenu.transform.GetChild(3).GetComponent<Button>().interactable = true;
@@ -159,7 +159,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(4).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(19);
-			num++;
+			entryCount++;
 			if (!isSell && !isShopping && !isBlackShop)
 			{
 				clickMenu.transform.GetChild(4).GetComponent<Button>().interactable = true;
@@ -175,7 +175,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(5).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(20);
-			num++;
+			entryCount++;
 			if (!isSell && !isShopping && !isBlackShop)
 			{
 				clickMenu.transform.GetChild(5).GetComponent<Button>().interactable = true;
@@ -193,7 +193,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(6).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(239);
-			num++;
+			entryCount++;
 			if (ManagerBase<CurrentDataHub>.Instance.CheckBagItemIsNull(AreaIDTransToDic(menuArea)[menuPos].exBagDic))
 			{
 				clickMenu.transform.GetChild(6).GetComponent<Button>().interactable = false;
@@ -211,7 +211,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (area == 0)
 		{
 			clickMenu.transform.GetChild(7).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			if (ManagerBase<CurrentDataHub>.Instance.lockList.Contains(AreaIDTransToDic(menuArea)[menuPos].modelID))
 			{
 				clickMenu.transform.GetChild(7).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(241);
@@ -224,7 +224,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (area == 0)
 		{
 			clickMenu.transform.GetChild(8).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			if (ManagerBase<CurrentDataHub>.Instance.markList.Contains(AreaIDTransToDic(menuArea)[menuPos].modelID))
 			{
 				clickMenu.transform.GetChild(8).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(243);
@@ -238,7 +238,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(9).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(9).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(47);
-			num++;
+			entryCount++;
 			// Repair is enabled only while the durability reading is below 100. A full item shows
 			// the entry in red.
 			if (!isSell && !isShopping && !isBlackShop && AreaIDTransToDic(menuArea)[menuPos].GetDuration() < 100f)
@@ -261,7 +261,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (area == 0 && ManagerBase<CurrentDataHub>.Instance.CheckQuestGetSomeThing(AreaIDTransToDic(menuArea)[menuPos].modelID)[0] > 0)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -273,7 +273,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61013) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1017)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -282,7 +282,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61014) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1012)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -291,7 +291,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61015) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1037)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -300,7 +300,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61016) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1028)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -309,7 +309,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61017) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1013)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -318,7 +318,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61018) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1046)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -327,7 +327,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61019) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1034)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -336,7 +336,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61020) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1066)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -345,7 +345,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(61021) && AreaIDTransToDic(menuArea)[menuPos].modelID == 1102)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -354,7 +354,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60049) && AreaIDTransToDic(menuArea)[menuPos].modelID == 4726)
 		{
 			clickMenu.transform.GetChild(10).gameObject.SetActive(value: true);
-			num++;
+			entryCount++;
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
 				.text = ManagerBase<TextManager>.Instance.GetTextBySystem(367);
 			clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>()
@@ -367,331 +367,331 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		if (clickMenu.transform.GetChild(10).gameObject.activeSelf)
 		{
 			clickMenu.transform.GetChild(10).GetComponent<Button>().interactable = true;
-			bool flag = false;
+			bool requirementFailed = false;
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1017)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 50)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 78)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 42)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= 35)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				// This passes only if part 2126 sits in slot B, C or D; the slot it occupies makes
 				// no difference.
 				if (AreaIDTransToDic(menuArea)[menuPos].partsB != 2126 && AreaIDTransToDic(menuArea)[menuPos].partsC != 2126 && AreaIDTransToDic(menuArea)[menuPos].partsD != 2126)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1012)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 72)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 38)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 44)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= 82)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAmmoMax() < 30)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.silenceList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsA))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
-				// A light counts when it is in any of slots B, C or D. The flag is set only when
+				// A light counts when it is in any of slots B, C or D. requirementFailed is set only when
 				// none of the three holds one, and the laser check below works the same way.
 				if (!ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1037)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 79)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 43)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 39)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= 33)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAmmoMax() < 15)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1028)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 82)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 38)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 44)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= 26)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAmmoMax() < 45)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.silenceList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsA))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1013)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 84)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 32)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 72)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= 92)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAmmoMax() < 34)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.silenceList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsA))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1046)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetDamage() < 115)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetEffectiveRange() < 1600)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 100)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 112)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 38)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				// Ergonomics can be negative for this weapon, so the threshold is -58 rather than
 				// 0.
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= -58)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAmmoMax() < 8)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				// Slot F must hold one of exactly two part IDs. Either of them satisfies the
 				// check.
 				if (AreaIDTransToDic(menuArea)[menuPos].partsF != 2118 && AreaIDTransToDic(menuArea)[menuPos].partsF != 2119)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1034)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 78)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 46)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 72)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= 0)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAmmoMax() < 68)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].partsF != 2203 && AreaIDTransToDic(menuArea)[menuPos].partsF != 2204)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].partsG != 2099 && AreaIDTransToDic(menuArea)[menuPos].partsG != 2100)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].partsD != 2063 && AreaIDTransToDic(menuArea)[menuPos].partsD != 2064)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1066)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetDamage() < 40)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 100)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 42)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 80)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= 36)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAmmoMax() < 60)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.silenceList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsA))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1102)
 			{
 				if (AreaIDTransToDic(menuArea)[menuPos].GetDamage() < 150)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAccuracy() <= 110)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetRecoil() >= 105)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetStability() <= 48)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetErgoromics() <= -99)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].GetAmmoMax() < 10)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.silenceList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsA))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (AreaIDTransToDic(menuArea)[menuPos].partsF != 2275 && AreaIDTransToDic(menuArea)[menuPos].partsF != 2276)
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLightList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 				if (!ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsB) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsC) && !ManagerBase<DataHub>.Instance.weaponLaserList.Contains(AreaIDTransToDic(menuArea)[menuPos].partsD))
 				{
-					flag = true;
+					requirementFailed = true;
 				}
 			}
-			if (flag)
+			if (requirementFailed)
 			{
 				clickMenu.transform.GetChild(10).GetComponent<Button>().interactable = false;
 				clickMenu.transform.GetChild(10).GetChild(0).GetComponent<Text>().color = Color.red;
@@ -709,7 +709,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(11).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(11).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(79);
-			num++;
+			entryCount++;
 			if (!isSell && !isShopping && !isBlackShop && !ManagerBase<TerrainManager>.Instance.GetCombatState())
 			{
 				clickMenu.transform.GetChild(11).GetComponent<Button>().interactable = true;
@@ -728,7 +728,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(12).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(12).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(84);
-			num++;
+			entryCount++;
 			if (!isSell && !isShopping && !isBlackShop)
 			{
 				clickMenu.transform.GetChild(12).GetComponent<Button>().interactable = true;
@@ -744,7 +744,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(13).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(13).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(85);
-			num++;
+			entryCount++;
 			// This entry also requires at least one item 4749 somewhere across all depots.
 			if (!isSell && !isShopping && !isBlackShop && ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4749) > 0)
 			{
@@ -761,7 +761,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			clickMenu.transform.GetChild(14).gameObject.SetActive(value: true);
 			clickMenu.transform.GetChild(14).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(95);
-			num++;
+			entryCount++;
 			// The skin entry is disabled once the mapped skin is already owned, so it cannot be
 			// applied twice.
 			if (!isSell && !isShopping && !isBlackShop && !ManagerBase<CurrentDataHub>.Instance.CheckCharaSkin(ManagerBase<DataHub>.Instance.clothToSkinDic[AreaIDTransToDic(menuArea)[menuPos].modelID]))
@@ -779,22 +779,22 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		// fill-related entry is shown.
 		fillArea = menuArea;
 		fillPos = menuPos;
-		bool flag2 = true;
+		bool showDiscard = true;
 		// Discard is hidden for the item that is currently being modified. Its label is still
 		// written below, so the text is ready whenever the entry shows.
 		if (isRefitting && menuArea == refitArea && menuPos == refitPos)
 		{
-			flag2 = false;
+			showDiscard = false;
 		}
-		if (flag2)
+		if (showDiscard)
 		{
 			clickMenu.transform.GetChild(15).gameObject.SetActive(value: true);
 		}
 		clickMenu.transform.GetChild(15).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(21);
 		// Height grows by 37 per counted entry on top of a base of 40, so 3 entries give 40 + 3 *
-		// 37 = 151. The discard entry (child 15) never adds to num, so the base height has to make
-		// room for it. Every block that shows a child must increment num, or the panel will clip
+		// 37 = 151. The discard entry (child 15) never adds to entryCount, so the base height has to make
+		// room for it. Every block that shows a child must increment entryCount, or the panel will clip
 		// its last rows.
-		clickMenu.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(155f, 40 + num * 37);
+		clickMenu.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(155f, 40 + entryCount * 37);
 	}
 }
