@@ -578,11 +578,11 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
             // maxStack is read as a float so the division below is not integer division.
             float maxStack = ManagerBase<DataHub>.Instance.itemDataDic[ammoType].maxStack;
 
-            // number is the stack count, rounded up. Example: 75 rounds with maxStack 30 gives 3
+            // stackCount is the stack count, rounded up. Example: 75 rounds with maxStack 30 gives 3
             // stacks of 30, 30 and 15.
-            int number = ToolManager.FloatToInt_ByUp(ammoCount / maxStack);
+            int stackCount = ToolManager.FloatToInt_ByUp(ammoCount / maxStack);
 
-            for (int i = 0; i < number; i++)
+            for (int i = 0; i < stackCount; i++)
             {
                 if (ammoCount >= ManagerBase<DataHub>.Instance.itemDataDic[ammoType].maxStack)
                 {
@@ -782,13 +782,13 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                     {
                         repairItemID = 4150;
                     }
-                    int num = ManagerBase<CurrentDataHub>.Instance.CheckBagThings(repairItemID);
+                    int kitIndex = ManagerBase<CurrentDataHub>.Instance.CheckBagThings(repairItemID);
 
                     // CheckBagThings returns a bag index, and a negative value means no kit is
                     // held. In that case nothing happens. One kit is consumed per repair.
-                    if (num >= 0)
+                    if (kitIndex >= 0)
                     {
-                        ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(ManagerBase<CurrentDataHub>.Instance.myBag, num, -1);
+                        ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(ManagerBase<CurrentDataHub>.Instance.myBag, kitIndex, -1);
                         AreaIDTransToDic(menuArea)[targetPos].nowDurability = AreaIDTransToDic(menuArea)[targetPos].GetData().maxDurability;
                         ManagerBase<AudioManager>.Instance.PlayUIAudio(9024);
                     }
