@@ -173,25 +173,25 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                         if (AreaIDTransToDic(0)[endTouchPos].modelID == 1)
                         {
                             //小于最大堆叠则相加
-                            int tmp = ManagerBase<CurrentDataHub>.Instance.TransBagGoods(AreaIDTransToDic(startArea), originPos, AreaIDTransToDic(0), AreaIDTransToDic(0)[endTouchPos].id, AreaIDTransToDic(startArea)[originPos], true, isTouchRotate);
+                            int transResult = ManagerBase<CurrentDataHub>.Instance.TransBagGoods(AreaIDTransToDic(startArea), originPos, AreaIDTransToDic(0), AreaIDTransToDic(0)[endTouchPos].id, AreaIDTransToDic(startArea)[originPos], true, isTouchRotate);
                             //刷新数据
-                            if (tmp > 0)
+                            if (transResult > 0)
                             {
                                 // A positive return is written back as what remains of the dragged
                                 // stack after merging. Zero or less leaves the stack as it is.
-                                AreaIDTransToDic(startArea)[originPos].nowStack = tmp;
+                                AreaIDTransToDic(startArea)[originPos].nowStack = transResult;
                             }
-                            if (tmp >= 0)
+                            if (transResult >= 0)
                             {
                                 ManagerBase<AudioManager>.Instance.PlayUIAudio(9007);
                             }
                         }
                         else
                         {
-                            int tmp = ManagerBase<CurrentDataHub>.Instance.TransBagGoods(AreaIDTransToDic(startArea), originPos, AreaIDTransToDic(0), endTouchPos, AreaIDTransToDic(startArea)[originPos], true, isTouchRotate);
-                            if (tmp > 0)
+                            int transResult = ManagerBase<CurrentDataHub>.Instance.TransBagGoods(AreaIDTransToDic(startArea), originPos, AreaIDTransToDic(0), endTouchPos, AreaIDTransToDic(startArea)[originPos], true, isTouchRotate);
+                            if (transResult > 0)
                             {
-                                AreaIDTransToDic(startArea)[originPos].nowStack = tmp;
+                                AreaIDTransToDic(startArea)[originPos].nowStack = transResult;
                             }
                         }
                         ClickOver();
@@ -209,13 +209,13 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                                 {
                                     exDic = AreaIDTransToDic(0)[AreaIDTransToDic(0)[endTouchPos].id].exBagDic;
                                 }
-                                int tmp = ManagerBase<CurrentDataHub>.Instance.AllTrans(AreaIDTransToDic(startArea), originPos, exDic, AreaIDTransToDic(startArea)[originPos]);
-                                if (tmp > 0)
+                                int transResult = ManagerBase<CurrentDataHub>.Instance.AllTrans(AreaIDTransToDic(startArea), originPos, exDic, AreaIDTransToDic(startArea)[originPos]);
+                                if (transResult > 0)
                                 {
-                                    AreaIDTransToDic(startArea)[originPos].nowStack = tmp;
+                                    AreaIDTransToDic(startArea)[originPos].nowStack = transResult;
                                 }
                                 // A return of -1 from AllTrans shows message 4 and moves nothing.
-                                if (tmp == -1)
+                                if (transResult == -1)
                                 {
                                     ManagerBase<SystemMessageShow>.Instance.ShowMessage(ManagerBase<TextManager>.Instance.GetTextByTalk(4));
                                 }
@@ -497,7 +497,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                             }
                             else
                             {
-                                bool flag = false;
+                                bool outOfGrid = false;
                                 // The new origin is the release cell minus the grab offset taken
                                 // at pickup, so the item keeps the cell under the pointer.
                                 fakeOriginPosV2 = endTouchPosV2 - OffsetV2;
@@ -511,11 +511,11 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                                     {
                                         if (checkV2[i].x <= 0 || checkV2[i].x > 9 || checkV2[i].y <= 0 || checkV2[i].y > 13)
                                         {
-                                            flag = true;
+                                            outOfGrid = true;
                                             break;
                                         }
                                     }
-                                    if (!flag)
+                                    if (!outOfGrid)
                                     {
                                         bool getDone = true;
                                         for (int i = 0; i < checkV2.Count; i++)
@@ -665,15 +665,15 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                             if (goAhead)
                             {
                                 //进入发送移动数据
-                                int tmp = ManagerBase<CurrentDataHub>.Instance.AllTrans(AreaIDTransToDic(0), trueItemDicPos, AreaIDTransToDic(1), AreaIDTransToDic(0)[trueItemDicPos]);
+                                int transResult = ManagerBase<CurrentDataHub>.Instance.AllTrans(AreaIDTransToDic(0), trueItemDicPos, AreaIDTransToDic(1), AreaIDTransToDic(0)[trueItemDicPos]);
                                 //刷新数据
-                                if (tmp > 0)
+                                if (transResult > 0)
                                 {
                                     // The leftover is written into myBag directly, so area 0 is
                                     // assumed to be myBag here.
-                                    ManagerBase<CurrentDataHub>.Instance.myBag[trueItemDicPos].nowStack = tmp;
+                                    ManagerBase<CurrentDataHub>.Instance.myBag[trueItemDicPos].nowStack = transResult;
                                 }
-                                if (tmp == -1)
+                                if (transResult == -1)
                                 {
                                     ManagerBase<SystemMessageShow>.Instance.ShowMessage(ManagerBase<TextManager>.Instance.GetTextByTalk(4));
                                 }
@@ -857,11 +857,11 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
                                     {
                                         // A positive return is the amount that did not fit, kept
                                         // in the bag.
-                                        int tmp = ManagerBase<CurrentDataHub>.Instance.TransBagGoods(AreaIDTransToDic(0), trueItemDicPos, AreaIDTransToDic(2), 9 + i, AreaIDTransToDic(0)[trueItemDicPos], true);
+                                        int transResult = ManagerBase<CurrentDataHub>.Instance.TransBagGoods(AreaIDTransToDic(0), trueItemDicPos, AreaIDTransToDic(2), 9 + i, AreaIDTransToDic(0)[trueItemDicPos], true);
                                         //刷新数据
-                                        if (tmp > 0)
+                                        if (transResult > 0)
                                         {
-                                            AreaIDTransToDic(0)[trueItemDicPos].nowStack = tmp;
+                                            AreaIDTransToDic(0)[trueItemDicPos].nowStack = transResult;
                                         }
                                         if (ManagerBase<CurrentDataHub>.Instance.nowChara != null)
                                         {
