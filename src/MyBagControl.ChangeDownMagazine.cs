@@ -29,34 +29,34 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		this.reloadingPos = this.changingMagazinePos;
 		// Reset so a failed search leaves nothing pending for DownMagaConti to add.
 		this.reloadAmmoCount = 0;
-		// num is the round's modelID and num2 the reload time, both overridden per partsD below.
-		int num = 4024;
-		int num2 = 80; // 80
+		// roundId is the round's modelID and reloadTime the reload time, both overridden per partsD below.
+		int roundId = 4024;
+		int reloadTime = 80; // 80
 		if (ManagerBase<CurrentDataHub>.Instance.GetNowChoiceData().partsD == 2064 || ManagerBase<CurrentDataHub>.Instance.GetNowChoiceData().partsD == 2277)
 		{
-			num2 = 40;
+			reloadTime = 40;
 		}
 		// Checked after the 40 override, so partsD 2065 always ends with 4020 and 25.
 		if (ManagerBase<CurrentDataHub>.Instance.GetNowChoiceData().partsD == 2065)
 		{
-			num = 4020;
-			num2 = 25;
+			roundId = 4020;
+			reloadTime = 25;
 		}
-		bool flag = false;
-		// flag is always false here; the modelID > 1 check skips an empty equipment slot 4.
-		if (!flag && ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].modelID > 1)
+		bool roundFound = false;
+		// roundFound is always false here; the modelID > 1 check skips an empty equipment slot 4.
+		if (!roundFound && ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].modelID > 1)
 		{
 			for (int i = 0; i < ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic.Count; i++)
 			{
-				if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic[i].modelID == num)
+				if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic[i].modelID == roundId)
 				{
 					this.reloadAmmoCount = 1;
 					// The ammo type is recorded before the count drops, so the index i still
 					// points at the taken round.
 					this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].downAmmoType = ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic[i].modelID;
 					ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic, i, -1);
-					this.changingMagazineTime = num2;
-					flag = true;
+					this.changingMagazineTime = reloadTime;
+					roundFound = true;
 					// The sound is picked by the part on the weapon being reloaded, while the
 					// timing above used the currently chosen weapon's part.
 					if (this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].partsD != 2065)
@@ -69,29 +69,29 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 					}
 					this.kaka = true;
 					this.BeClosed();
-					// break leaves only the inner loop; flag stops the other sources from being
+					// break leaves only the inner loop; roundFound stops the other sources from being
 					// searched.
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!roundFound)
 		{
-			// !flag in the condition also stops the outer loop once an inner pouch loop finds a
+			// !roundFound in the condition also stops the outer loop once an inner pouch loop finds a
 			// round.
-			for (int j = 0; !flag && j < ManagerBase<CurrentDataHub>.Instance.myBag.Count; j++)
+			for (int j = 0; !roundFound && j < ManagerBase<CurrentDataHub>.Instance.myBag.Count; j++)
 			{
 				if (ManagerBase<CurrentDataHub>.Instance.myBag[j].modelID == 4660 || ManagerBase<CurrentDataHub>.Instance.myBag[j].modelID == 4661)
 				{
 					for (int k = 0; k < ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic.Count; k++)
 					{
-						if (ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic[k].modelID == num)
+						if (ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic[k].modelID == roundId)
 						{
 							this.reloadAmmoCount = 1;
 							this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].downAmmoType = ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic[k].modelID;
 							ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic, k, -1);
-							this.changingMagazineTime = num2;
-							flag = true;
+							this.changingMagazineTime = reloadTime;
+							roundFound = true;
 							if (this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].partsD != 2065)
 							{
 								ManagerBase<AudioManager>.Instance.PlayGameSound(9245).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
@@ -108,19 +108,19 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 				}
 			}
 		}
-		if (!flag)
+		if (!roundFound)
 		{
 			for (int l = 0; l < ManagerBase<CurrentDataHub>.Instance.myBag.Count; l++)
 			{
-				if (ManagerBase<CurrentDataHub>.Instance.myBag[l].modelID == num)
+				if (ManagerBase<CurrentDataHub>.Instance.myBag[l].modelID == roundId)
 				{
 					this.reloadAmmoCount = 1;
 					this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].downAmmoType = ManagerBase<CurrentDataHub>.Instance.myBag[l].modelID;
 					// Here the round is taken from the bag list itself rather than a pouch's
 					// contents.
 					ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(ManagerBase<CurrentDataHub>.Instance.myBag, l, -1);
-					this.changingMagazineTime = num2;
-					flag = true;
+					this.changingMagazineTime = reloadTime;
+					roundFound = true;
 					if (this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].partsD != 2065)
 					{
 						ManagerBase<AudioManager>.Instance.PlayGameSound(9245).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
@@ -135,7 +135,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 				}
 			}
 		}
-		if (!flag)
+		if (!roundFound)
 		{
 			// Shown only when no source had a round; reloadAmmoCount stays 0.
 			ManagerBase<SystemMessageShow>.Instance.ShowMessage(ManagerBase<TextManager>.Instance.GetTextByTalk(0));
@@ -161,28 +161,28 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].downAmmoCount += this.reloadAmmoCount;
 		// Cleared before the next search, so a failed search stops the chain.
 		this.reloadAmmoCount = 0;
-		int num;
-		bool flag;
+		int roundId;
+		bool roundFound;
 		ManagerBase<BattleMessage>.Instance.ShowAmmo();
 		// The count is read after the add above, so the limit of 3 counts the round just loaded.
 		if (ManagerBase<CurrentDataHub>.Instance.GetNowChoiceData().partsD == 2065 && this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].downAmmoCount < 3)
 		{
-			num = 4020;
-			int num2 = 25;
+			roundId = 4020;
+			int reloadTime = 25;
 			// Search order matches ChangeDownMagazine, but with a fixed round 4020, a fixed time
 			// of 25 and always sound 9192.
-			flag = false;
-			if (!flag && ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].modelID > 1)
+			roundFound = false;
+			if (!roundFound && ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].modelID > 1)
 			{
 				for (int i = 0; i < ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic.Count; i++)
 				{
-					if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic[i].modelID == num)
+					if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic[i].modelID == roundId)
 					{
 						this.reloadAmmoCount = 1;
 						this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].downAmmoType = ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic[i].modelID;
 						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(ManagerBase<CurrentDataHub>.Instance.equipmentBag[4].exBagDic, i, -1);
-						this.changingMagazineTime = num2;
-						flag = true;
+						this.changingMagazineTime = reloadTime;
+						roundFound = true;
 						this.kaka = true;
 						ManagerBase<AudioManager>.Instance.PlayGameSound(9192).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 						this.BeClosed();
@@ -190,21 +190,21 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 					}
 				}
 			}
-			if (!flag)
+			if (!roundFound)
 			{
-				for (int j = 0; !flag && j < ManagerBase<CurrentDataHub>.Instance.myBag.Count; j++)
+				for (int j = 0; !roundFound && j < ManagerBase<CurrentDataHub>.Instance.myBag.Count; j++)
 				{
 					if (ManagerBase<CurrentDataHub>.Instance.myBag[j].modelID == 4660 || ManagerBase<CurrentDataHub>.Instance.myBag[j].modelID == 4661)
 					{
 						for (int k = 0; k < ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic.Count; k++)
 						{
-							if (ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic[k].modelID == num)
+							if (ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic[k].modelID == roundId)
 							{
 								this.reloadAmmoCount = 1;
 								this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].downAmmoType = ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic[k].modelID;
 								ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(ManagerBase<CurrentDataHub>.Instance.myBag[j].exBagDic, k, -1);
-								this.changingMagazineTime = num2;
-								flag = true;
+								this.changingMagazineTime = reloadTime;
+								roundFound = true;
 								this.kaka = true;
 								ManagerBase<AudioManager>.Instance.PlayGameSound(9192).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 								this.BeClosed();
@@ -214,17 +214,17 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 					}
 				}
 			}
-			if (!flag)
+			if (!roundFound)
 			{
 				for (int l = 0; l < ManagerBase<CurrentDataHub>.Instance.myBag.Count; l++)
 				{
-					if (ManagerBase<CurrentDataHub>.Instance.myBag[l].modelID == num)
+					if (ManagerBase<CurrentDataHub>.Instance.myBag[l].modelID == roundId)
 					{
 						this.reloadAmmoCount = 1;
 						this.AreaIDTransToDic(this.reloadingArea)[this.reloadingPos].downAmmoType = ManagerBase<CurrentDataHub>.Instance.myBag[l].modelID;
 						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(ManagerBase<CurrentDataHub>.Instance.myBag, l, -1);
-						this.changingMagazineTime = num2;
-						flag = true;
+						this.changingMagazineTime = reloadTime;
+						roundFound = true;
 						this.kaka = true;
 						ManagerBase<AudioManager>.Instance.PlayGameSound(9192).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
 						this.BeClosed();
