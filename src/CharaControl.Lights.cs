@@ -286,10 +286,10 @@ public partial class CharaControl : MonoBehaviour
                 myWeapon.transform.GetComponent<LineRenderer>().SetPosition(0, startP);
                 // The end is 15 units along the normalised look direction. For example, a start of
                 // (0,0) and lookDir (3,4) give a direction of (0.6,0.8) and an end of (9,12).
-                endP = (Vector3)startP + lookDir.normalized * 15;
+                endP = startP + lookDir.normalized * 15;
                 // The second argument reduces to lookDir.normalized * 15, so only its direction
                 // matters. The ray is capped at 15 units and tests only the "Wall" layer.
-                RaycastHit2D hit = Physics2D.Raycast(startP, (Vector3)startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
+                RaycastHit2D hit = Physics2D.Raycast(startP, startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
                 // A hit on the Wall layer shortens the beam only if the object is tagged
                 // "Building". Any other hit leaves the full 15-unit length.
                 if (hit && hit.transform.tag == "Building")
@@ -318,8 +318,8 @@ public partial class CharaControl : MonoBehaviour
                     myWeapon.transform.GetChild(0).GetChild(6).GetComponent<LineRenderer>().startColor = Color.red;
                     myWeapon.transform.GetChild(0).GetChild(6).GetComponent<LineRenderer>().endColor = Color.red;
                     myWeapon.transform.GetChild(0).GetChild(6).GetComponent<LineRenderer>().SetPosition(0, startP);
-                    endP = (Vector3)startP + lookDir.normalized * 15;
-                    RaycastHit2D hit = Physics2D.Raycast(startP, (Vector3)startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
+                    endP = startP + lookDir.normalized * 15;
+                    RaycastHit2D hit = Physics2D.Raycast(startP, startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
                     if (hit && hit.transform.tag == "Building")
                     {
                         endP = hit.point;
@@ -336,8 +336,8 @@ public partial class CharaControl : MonoBehaviour
                     myWeapon.transform.GetChild(0).GetChild(6).GetComponent<LineRenderer>().startColor = Color.green;
                     myWeapon.transform.GetChild(0).GetChild(6).GetComponent<LineRenderer>().endColor = Color.green;
                     myWeapon.transform.GetChild(0).GetChild(6).GetComponent<LineRenderer>().SetPosition(0, startP);
-                    endP = (Vector3)startP + lookDir.normalized * 15;
-                    RaycastHit2D hit = Physics2D.Raycast(startP, (Vector3)startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
+                    endP = startP + lookDir.normalized * 15;
+                    RaycastHit2D hit = Physics2D.Raycast(startP, startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
                     if (hit && hit.transform.tag == "Building")
                     {
                         endP = hit.point;
@@ -363,8 +363,8 @@ public partial class CharaControl : MonoBehaviour
                     myWeapon.transform.GetChild(0).GetChild(7).GetComponent<LineRenderer>().startColor = Color.red;
                     myWeapon.transform.GetChild(0).GetChild(7).GetComponent<LineRenderer>().endColor = Color.red;
                     myWeapon.transform.GetChild(0).GetChild(7).GetComponent<LineRenderer>().SetPosition(0, startP);
-                    endP = (Vector3)startP + lookDir.normalized * 15;
-                    RaycastHit2D hit = Physics2D.Raycast(startP, (Vector3)startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
+                    endP = startP + lookDir.normalized * 15;
+                    RaycastHit2D hit = Physics2D.Raycast(startP, startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
                     if (hit && hit.transform.tag == "Building")
                     {
                         endP = hit.point;
@@ -381,8 +381,8 @@ public partial class CharaControl : MonoBehaviour
                     myWeapon.transform.GetChild(0).GetChild(7).GetComponent<LineRenderer>().startColor = Color.green;
                     myWeapon.transform.GetChild(0).GetChild(7).GetComponent<LineRenderer>().endColor = Color.green;
                     myWeapon.transform.GetChild(0).GetChild(7).GetComponent<LineRenderer>().SetPosition(0, startP);
-                    endP = (Vector3)startP + lookDir.normalized * 15;
-                    RaycastHit2D hit = Physics2D.Raycast(startP, (Vector3)startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
+                    endP = startP + lookDir.normalized * 15;
+                    RaycastHit2D hit = Physics2D.Raycast(startP, startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
                     if (hit && hit.transform.tag == "Building")
                     {
                         endP = hit.point;
@@ -406,8 +406,8 @@ public partial class CharaControl : MonoBehaviour
                     myWeapon.transform.GetChild(0).GetChild(8).GetComponent<LineRenderer>().startColor = Color.red;
                     myWeapon.transform.GetChild(0).GetChild(8).GetComponent<LineRenderer>().endColor = Color.red;
                     myWeapon.transform.GetChild(0).GetChild(8).GetComponent<LineRenderer>().SetPosition(0, startP);
-                    endP = (Vector3)startP + lookDir.normalized * 15;
-                    RaycastHit2D hit = Physics2D.Raycast(startP, (Vector3)startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
+                    endP = startP + lookDir.normalized * 15;
+                    RaycastHit2D hit = Physics2D.Raycast(startP, startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
                     if (hit && hit.transform.tag == "Building")
                     {
                         endP = hit.point;
@@ -424,8 +424,8 @@ public partial class CharaControl : MonoBehaviour
                     myWeapon.transform.GetChild(0).GetChild(8).GetComponent<LineRenderer>().startColor = Color.green;
                     myWeapon.transform.GetChild(0).GetChild(8).GetComponent<LineRenderer>().endColor = Color.green;
                     myWeapon.transform.GetChild(0).GetChild(8).GetComponent<LineRenderer>().SetPosition(0, startP);
-                    endP = (Vector3)startP + lookDir.normalized * 15;
-                    RaycastHit2D hit = Physics2D.Raycast(startP, (Vector3)startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
+                    endP = startP + lookDir.normalized * 15;
+                    RaycastHit2D hit = Physics2D.Raycast(startP, startP + lookDir.normalized * 15 - startP, 15, LayerMask.GetMask("Wall"));
                     if (hit && hit.transform.tag == "Building")
                     {
                         endP = hit.point;
