@@ -952,16 +952,16 @@ public class CharaState : MonoBehaviour
 
                     if (checkList.Count > 0)
                     {
-                        int pt = ToolManager.GetSingleRandomCount(checkList);
-                        if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[pt].nowDurability > 0)
+                        int hitSlot = ToolManager.GetSingleRandomCount(checkList);
+                        if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[hitSlot].nowDurability > 0)
                         {
-                            ManagerBase<CurrentDataHub>.Instance.equipmentBag[pt].nowDurability -= ToolManager.FloatToInt_ByUp(lostNum * 0.4f);
+                            ManagerBase<CurrentDataHub>.Instance.equipmentBag[hitSlot].nowDurability -= ToolManager.FloatToInt_ByUp(lostNum * 0.4f);
                             // Equipment is refreshed only on the hit that drives durability below
                             // zero. A hit that lands exactly on 0 leaves it at 0 without a
                             // refresh, and later hits on that slot skip the wear entirely.
-                            if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[pt].nowDurability < 0)
+                            if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[hitSlot].nowDurability < 0)
                             {
-                                ManagerBase<CurrentDataHub>.Instance.equipmentBag[pt].nowDurability = 0;
+                                ManagerBase<CurrentDataHub>.Instance.equipmentBag[hitSlot].nowDurability = 0;
                                 ManagerBase<CurrentDataHub>.Instance.RefreshCharaData(2);
                                 transform.GetComponent<CharaControl>().RefreshWeapon();
                                 transform.GetComponent<CharaControl>().RefreshEquipment();
@@ -1420,13 +1420,13 @@ public class CharaState : MonoBehaviour
 
         if (!myControl.CheckPlayer())
         {
-            int mm = GetModelData().modelID;
+            int modelID = GetModelData().modelID;
             // Mission 60060 finale: each death of model 646 lowers finalShow while it is above 3,
             // and reaching 3 starts the next dialogue. Killing model 508 at stage 2 ends the
             // finale.
             if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60060))
             {
-                if (mm == 646 && ManagerBase<TerrainManager>.Instance.finalShow > 3)
+                if (modelID == 646 && ManagerBase<TerrainManager>.Instance.finalShow > 3)
                 {
                     ManagerBase<TerrainManager>.Instance.finalShow--;
                     if (ManagerBase<TerrainManager>.Instance.finalShow <= 3)
@@ -1434,7 +1434,7 @@ public class CharaState : MonoBehaviour
                         ManagerBase<TerrainManager>.Instance.ConteTalk();
                     }
                 }
-                if (mm == 508 && ManagerBase<TerrainManager>.Instance.finalShow == 2)
+                if (modelID == 508 && ManagerBase<TerrainManager>.Instance.finalShow == 2)
                 {
                     ManagerBase<CurrentDataHub>.Instance.nowChara.GetComponent<CharaControl>().SwitchLaser(false);
                     ManagerBase<CurrentDataHub>.Instance.nowChara.GetComponent<CharaControl>().ClearLaser();
@@ -1446,45 +1446,45 @@ public class CharaState : MonoBehaviour
             // Models 511 and 508 leave no corpse. Quest models under their missions leave a
             // saveBody marker with a footpoint ID in place of the normal corpse.
             bool dead = true;
-            if (mm == 511 || mm == 508)
+            if (modelID == 511 || modelID == 508)
             {
                 dead = false;
             }
-            if (mm == 511)
+            if (modelID == 511)
             {
                 ManagerBase<FXManager>.Instance.CreateNewFX(8099, gameObject, 0, 0, 0, 0, 0, 5f, false, transform.position, Vector3.up, 0);
             }
-            if (mm == 512 && ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60026))
+            if (modelID == 512 && ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60026))
             {
                 dead = false;
                 GameObject mBody = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_saveBody);
                 mBody.GetComponent<FootPoint>().ResetID(60026);
                 mBody.transform.position = transform.position;
             }
-            if (mm == 515 || mm == 516 || mm == 517 || mm == 518 || mm == 519)
+            if (modelID == 515 || modelID == 516 || modelID == 517 || modelID == 518 || modelID == 519)
             {
                 if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60040))
                 {
                     dead = false;
                     GameObject mBody = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_saveBody);
                     int fid = 600401;
-                    if (mm == 515)
+                    if (modelID == 515)
                     {
                         fid = 600401;
                     }
-                    if (mm == 516)
+                    if (modelID == 516)
                     {
                         fid = 600402;
                     }
-                    if (mm == 517)
+                    if (modelID == 517)
                     {
                         fid = 600403;
                     }
-                    if (mm == 518)
+                    if (modelID == 518)
                     {
                         fid = 600404;
                     }
-                    if (mm == 519)
+                    if (modelID == 519)
                     {
                         fid = 600405;
                     }
@@ -1492,7 +1492,7 @@ public class CharaState : MonoBehaviour
                     mBody.transform.position = transform.position;
                 }
             }
-            if (mm == 502 && ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60045))
+            if (modelID == 502 && ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60045))
             {
                 dead = false;
                 GameObject mBody = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_saveBody);
@@ -1502,7 +1502,7 @@ public class CharaState : MonoBehaviour
             // Killing model 507 while term 0 of mission 60060 holds starts the finale instead of
             // dropping a corpse. The player is moved and fully restored, the area is cleared, and
             // the finale NPC and enemies are spawned around (150, 150).
-            if (mm == 507 && ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60060) && ManagerBase<CurrentDataHub>.Instance.CheckTerms(60060, 0))
+            if (modelID == 507 && ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60060) && ManagerBase<CurrentDataHub>.Instance.CheckTerms(60060, 0))
             {
                 dead = false;
                 ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position = new Vector3(151, 148, 0);
@@ -1525,14 +1525,14 @@ public class CharaState : MonoBehaviour
 
             if (dead)
             {
-                ManagerBase<MonsterManager>.Instance.CreateDeadBody(mm, transform.position);
+                ManagerBase<MonsterManager>.Instance.CreateDeadBody(modelID, transform.position);
             }
 
             // Human enemies, and models 500 to 503, drop the weapon they carry, except for the
             // listed models.
-            if (ManagerBase<DataHub>.Instance.humanEnemyList.Contains(mm) || (mm >= 500 && mm <= 503))
+            if (ManagerBase<DataHub>.Instance.humanEnemyList.Contains(modelID) || (modelID >= 500 && modelID <= 503))
             {
-                if (myControl.GetEnemyWeapon() != null && mm != 508 && mm != 511 && mm != 513 && mm != 645)
+                if (myControl.GetEnemyWeapon() != null && modelID != 508 && modelID != 511 && modelID != 513 && modelID != 645)
                 {
                     GameObject newDrop2 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
                     newDrop2.GetComponent<DropItem>().ResetData(myControl.GetEnemyWeapon());
@@ -1540,7 +1540,7 @@ public class CharaState : MonoBehaviour
                     ManagerBase<AudioManager>.Instance.PlayGameSound(9009).transform.position = transform.position;
                 }
             }
-            switch (mm)
+            switch (modelID)
             {
                 case 609:
                     // Two chained lotteries multiply. For example, 2 % then 70 % plus the
@@ -1591,7 +1591,7 @@ public class CharaState : MonoBehaviour
                     break;
                 case 500:
                 case 501:
-                    if (mm == 501)
+                    if (modelID == 501)
                     {
                         GameObject newDrop54 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
                         newDrop54.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4051, 1));
@@ -1781,7 +1781,7 @@ public class CharaState : MonoBehaviour
                     break;
                 case 504:
                 case 505:
-                    if (mm == 505)
+                    if (modelID == 505)
                     {
                         if (ToolManager.Lottery(75) && ToolManager.Lottery(80 + ManagerBase<DataHub>.Instance.GetDropRateByHard()))
                         {
@@ -1796,7 +1796,7 @@ public class CharaState : MonoBehaviour
                             newDrop2.transform.position = transform.position;
                         }
                     }
-                    else if (mm == 504)
+                    else if (modelID == 504)
                     {
                         if (ToolManager.Lottery(70) && ToolManager.Lottery(80 + ManagerBase<DataHub>.Instance.GetDropRateByHard()))
                         {
@@ -1807,7 +1807,7 @@ public class CharaState : MonoBehaviour
                     }
                     break;
                 case 506:
-                    if (mm == 506)
+                    if (modelID == 506)
                     {
                         GameObject newDrop2 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
                         newDrop2.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4396, 1));
@@ -1926,11 +1926,11 @@ public class CharaState : MonoBehaviour
                 if (finalDamageSource.tag == "Player")
                 {
                     ManagerBase<DataHub>.Instance.GetRecord(14, 1);
-                    if (mm == 504 || mm == 505 || mm == 506 || mm == 502)
+                    if (modelID == 504 || modelID == 505 || modelID == 506 || modelID == 502)
                     {
                         ManagerBase<DataHub>.Instance.GetRecord(15, 1);
                     }
-                    if (mm == 507)
+                    if (modelID == 507)
                     {
                         ManagerBase<DataHub>.Instance.GetRecord(36, 1);
                     }
