@@ -883,10 +883,10 @@ public class FXControl : MonoBehaviour
                     {
                         if (transform.GetComponent<TrailRenderer>())
                         {
-                            Color cl2 = new Color(1f, 0.8f, 0, 1f);
-                            transform.GetComponent<SpriteRenderer>().color = cl2;
-                            transform.GetComponent<TrailRenderer>().startColor = cl2;
-                            transform.GetComponent<TrailRenderer>().endColor = cl2 - (new Color(0, 0, 0, 0.9f));
+                            Color tracerColor = new Color(1f, 0.8f, 0, 1f);
+                            transform.GetComponent<SpriteRenderer>().color = tracerColor;
+                            transform.GetComponent<TrailRenderer>().startColor = tracerColor;
+                            transform.GetComponent<TrailRenderer>().endColor = tracerColor - (new Color(0, 0, 0, 0.9f));
                             transform.GetComponent<TrailRenderer>().startWidth = 0.07f;
                             transform.GetComponent<TrailRenderer>().endWidth = 0.04f;
                         }
@@ -895,10 +895,10 @@ public class FXControl : MonoBehaviour
                     {
                         if (transform.GetComponent<TrailRenderer>())
                         {
-                            Color cl2 = new Color(0.8f, 0.8f, 0.8f, 1f);
-                            transform.GetComponent<SpriteRenderer>().color = cl2;
-                            transform.GetComponent<TrailRenderer>().startColor = cl2;
-                            transform.GetComponent<TrailRenderer>().endColor = cl2 - (new Color(0, 0, 0, 0.9f));
+                            Color tracerColor = new Color(0.8f, 0.8f, 0.8f, 1f);
+                            transform.GetComponent<SpriteRenderer>().color = tracerColor;
+                            transform.GetComponent<TrailRenderer>().startColor = tracerColor;
+                            transform.GetComponent<TrailRenderer>().endColor = tracerColor - (new Color(0, 0, 0, 0.9f));
                             transform.GetComponent<TrailRenderer>().startWidth = 0.05f;
                             transform.GetComponent<TrailRenderer>().endWidth = 0.03f;
                         }
@@ -1033,10 +1033,10 @@ public class FXControl : MonoBehaviour
     {
         yield return new WaitForSeconds(waitTime);
         Vector3 extend = transform.position + transform.up * 3.6f;
-        RaycastHit2D hit2 = Physics2D.Raycast(transform.position, extend - transform.position, Vector2.Distance(transform.position, extend), LayerMask.GetMask("Wall"));
-        if (hit2 && hit2.transform.tag == "Building")
+        RaycastHit2D wallHit = Physics2D.Raycast(transform.position, extend - transform.position, Vector2.Distance(transform.position, extend), LayerMask.GetMask("Wall"));
+        if (wallHit && wallHit.transform.tag == "Building")
         {
-            extend = hit2.point;
+            extend = wallHit.point;
         }
         ManagerBase<FXManager>.Instance.CreateNewFX(8095, gameObject, myParty, 0, 0, 0, 0, 1f * ManagerBase<CurrentDataHub>.Instance.CheckSkill(80119), false, extend, Vector3.up, 0);
     }
@@ -1070,8 +1070,8 @@ public class FXControl : MonoBehaviour
                             // target, so explosions do not pass through walls.
                             if (myID >= 8004 && myID <= 8006 || myID >= 8013 && myID <= 8022)
                             {
-                                RaycastHit2D hit2 = Physics2D.Raycast(transform.position, collision.transform.position - transform.position, Vector2.Distance(collision.transform.position, transform.position), LayerMask.GetMask("Wall"));
-                                if (hit2 && hit2.transform.tag == "Building")
+                                RaycastHit2D wallHit = Physics2D.Raycast(transform.position, collision.transform.position - transform.position, Vector2.Distance(collision.transform.position, transform.position), LayerMask.GetMask("Wall"));
+                                if (wallHit && wallHit.transform.tag == "Building")
                                 {
                                     isBlock = true;
                                 }
@@ -1100,7 +1100,7 @@ public class FXControl : MonoBehaviour
                                     }
                                     if (myID >= 8016 && myID <= 8019 || myID == 8022)
                                     {
-                                        float dizzyTm = 5;
+                                        float dizzyTime = 5;
                                         // Falloff is linear with distance and clamped to between 0
                                         // and 1. With range 5 and distance 2, cutDown is 0.4, so
                                         // damage and dizzy time keep 60%.
@@ -1110,8 +1110,8 @@ public class FXControl : MonoBehaviour
                                         if (cutDown < 0)
                                             cutDown = 0;
                                         choppedDamage = ToolManager.FloatToInt_ByUp(choppedDamage * (1 - cutDown));
-                                        dizzyTm = dizzyTm * (1 - cutDown);
-                                        collision.GetComponent<CharaState>().AddStates_Dizzy(dizzyTm);
+                                        dizzyTime = dizzyTime * (1 - cutDown);
+                                        collision.GetComponent<CharaState>().AddStates_Dizzy(dizzyTime);
                                         ManagerBase<CameraFollow>.Instance.shakeDuration = 0.5f;
                                         if (myID == 8016 || myID == 8017)
                                         {
@@ -1317,12 +1317,12 @@ public class FXControl : MonoBehaviour
                                 // apply only when not blocked by a wall.
                                 if (myID == 8018 || myID == 8019)
                                 {
-                                    float dizzyTm = 5;
+                                    float blindTime = 5;
                                     if (myID == 8018)
                                     {
-                                        dizzyTm = 2;
+                                        blindTime = 2;
                                     }
-                                    float dzzTm = 10.5f;
+                                    float dizzyTime = 10.5f;
                                     float cutDown = Vector2.Distance(transform.position, collision.transform.position) / effectiveRange;
                                     if (cutDown > 1)
                                         cutDown = 1;
@@ -1332,9 +1332,9 @@ public class FXControl : MonoBehaviour
                                     // 97%, so the outer ring gets only 3% of full blinding time.
                                     if (cutDown > 0.8f && cutDown < 0.97f)
                                         cutDown = 0.97f;
-                                    dizzyTm = dizzyTm * (1 - cutDown);
-                                    dzzTm = dzzTm * (1 - cutDown);
-                                    collision.GetComponent<CharaState>().AddStates_Blinding(dizzyTm);
+                                    blindTime = blindTime * (1 - cutDown);
+                                    dizzyTime = dizzyTime * (1 - cutDown);
+                                    collision.GetComponent<CharaState>().AddStates_Blinding(blindTime);
                                     if (myID != 8018)
                                     {
                                         // Dizzy from 8019 is skipped when the second equipment
@@ -1348,7 +1348,7 @@ public class FXControl : MonoBehaviour
                                                 {
                                                     ManagerBase<AudioManager>.Instance.PlayUIAudio(9091);
                                                 }
-                                                collision.GetComponent<CharaState>().AddStates_Dizzy(dzzTm);
+                                                collision.GetComponent<CharaState>().AddStates_Dizzy(dizzyTime);
                                             }
                                         }
                                         else
@@ -1357,7 +1357,7 @@ public class FXControl : MonoBehaviour
                                             {
                                                 ManagerBase<AudioManager>.Instance.PlayUIAudio(9091);
                                             }
-                                            collision.GetComponent<CharaState>().AddStates_Dizzy(dzzTm);
+                                            collision.GetComponent<CharaState>().AddStates_Dizzy(dizzyTime);
                                         }
                                     }
                                 }
@@ -1418,8 +1418,8 @@ public class FXControl : MonoBehaviour
                         bool isBlock = false;
                         if (myID >= 8004 && myID <= 8006 || myID >= 8013 && myID <= 8022)
                         {
-                            RaycastHit2D hit2 = Physics2D.Raycast(transform.position, collision.transform.position - transform.position, Vector2.Distance(collision.transform.position, transform.position), LayerMask.GetMask("Wall"));
-                            if (hit2 && hit2.transform.tag == "Building")
+                            RaycastHit2D wallHit = Physics2D.Raycast(transform.position, collision.transform.position - transform.position, Vector2.Distance(collision.transform.position, transform.position), LayerMask.GetMask("Wall"));
+                            if (wallHit && wallHit.transform.tag == "Building")
                             {
                                 isBlock = true;
                             }
@@ -1582,26 +1582,26 @@ public class FXControl : MonoBehaviour
 
                             if (myID == 8018 || myID == 8019)
                             {
-                                float dizzyTm = 5;
+                                float blindTime = 5;
                                 if (myID == 8018)
                                 {
-                                    dizzyTm = 2.5f;
+                                    blindTime = 2.5f;
                                 }
-                                float dzzTm = 7;
+                                float dizzyTime = 7;
                                 float cutDown = Vector2.Distance(transform.position, collision.transform.position) / effectiveRange;
                                 if (cutDown > 1)
                                     cutDown = 1;
                                 if (cutDown < 0)
                                     cutDown = 0;
-                                dizzyTm = dizzyTm * (1 - cutDown);
-                                dzzTm = dzzTm * (1 - cutDown);
-                                if (dizzyTm < 2)
-                                    dizzyTm = 2;
-                                collision.GetComponent<CharaState>().AddStates_Blinding(dizzyTm);
+                                blindTime = blindTime * (1 - cutDown);
+                                dizzyTime = dizzyTime * (1 - cutDown);
+                                if (blindTime < 2)
+                                    blindTime = 2;
+                                collision.GetComponent<CharaState>().AddStates_Blinding(blindTime);
                                 collision.GetComponent<CharaControl>().LostTgt();
                                 if (myID != 8018)
                                 {
-                                    collision.GetComponent<CharaState>().AddStates_Dizzy(dzzTm);
+                                    collision.GetComponent<CharaState>().AddStates_Dizzy(dizzyTime);
                                 }
                                     
                             }
@@ -1907,15 +1907,15 @@ public class FXControl : MonoBehaviour
             {
                 // For these zones, 8071 and 8073 spare their own party. The other zone effects hit
                 // everyone inside, with no party check.
-                bool isFsd = true;
+                bool affectsTarget = true;
                 if (myID == 8071 || myID == 8073)
                 {
                     if(collision.GetComponent<CharaState>().CheckParty() == myParty)
                     {
-                        isFsd = false;
+                        affectsTarget = false;
                     }
                 }
-                if (isFsd)
+                if (affectsTarget)
                 {
                     if (!cldList.Contains(collision.gameObject))
                     {
@@ -1952,12 +1952,12 @@ public class FXControl : MonoBehaviour
                         if (myID == 8071 || myID == 8072)
                         {
                             // Poison chance per pass is 1%, or 4% for 8071.
-                            int ranNum = 1;
+                            int poisonChance = 1;
                             if (myID == 8071)
                             {
-                                ranNum += 3;
+                                poisonChance += 3;
                             }
-                            if (ToolManager.Lottery(ranNum))
+                            if (ToolManager.Lottery(poisonChance))
                             {
                                 collision.GetComponent<CharaState>().AddStates_Poisoning(5);
                             }
@@ -2029,15 +2029,15 @@ public class FXControl : MonoBehaviour
         {
             if (collision.tag == "Player")
             {
-                bool isFsd = true;
+                bool affectsTarget = true;
                 if (myID == 8089 || myID == 8078 || myID == 8079 || myID == 8086 || myID == 8087 || myID == 8091)
                 {
                     if (collision.GetComponent<CharaState>().CheckParty() == myParty)
                     {
-                        isFsd = false;
+                        affectsTarget = false;
                     }
                 }
-                if (isFsd)
+                if (affectsTarget)
                 {
                     if (!cldList.Contains(collision.gameObject))
                     {
@@ -2091,15 +2091,15 @@ public class FXControl : MonoBehaviour
             }
             if (collision.tag == "Enemy")
             {
-                bool isFsd = true;
+                bool affectsTarget = true;
                 if (myID == 8089 || myID == 8078 || myID == 8079 || myID == 8086 || myID == 8087 || myID == 8095)
                 {
                     if (collision.GetComponent<CharaState>().CheckParty() == myParty)
                     {
-                        isFsd = false;
+                        affectsTarget = false;
                     }
                 }
-                if (isFsd)
+                if (affectsTarget)
                 {
                     if (!cldList.Contains(collision.gameObject))
                     {
