@@ -5,105 +5,105 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 {
 	/// <summary>
 	/// Resolves the selected slot: modelID 1 marks a slot that points at another slot through its
-	/// id, so num becomes that id; modelID above 1 means the slot holds the item itself. Every
+	/// id, so slotPos becomes that id; modelID above 1 means the slot holds the item itself. Every
 	/// action below repeats this resolution before acting.
 	/// </summary>
 	private void UseItem()
 	{
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 0)
 		{
-			int num = 0;
+			int slotPos = 0;
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 			{
-				num = AreaIDTransToDic(menuArea)[menuPos].id;
+				slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 			}
 			if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 			{
-				num = menuPos;
+				slotPos = menuPos;
 			}
 			// Re-checks at the resolved index, since a pointer slot's target must itself hold a
 			// real item before anything is consumed.
-			if (AreaIDTransToDic(menuArea)[num].modelID > 1)
+			if (AreaIDTransToDic(menuArea)[slotPos].modelID > 1)
 			{
 				// Items 3066 and 3069 are used only if some equipped item in slots 0 to 8 has lost
 				// durability, so one is never spent with nothing to restore.
-				if (AreaIDTransToDic(menuArea)[num].modelID == 3066 || AreaIDTransToDic(menuArea)[num].modelID == 3069)
+				if (AreaIDTransToDic(menuArea)[slotPos].modelID == 3066 || AreaIDTransToDic(menuArea)[slotPos].modelID == 3069)
 				{
-					bool flag = false;
+					bool anyWorn = false;
 					// Stops at the first worn piece; one is enough to allow use.
 					for (int i = 0; i < 9; i++)
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].modelID > 1 && ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].nowDurability < ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].GetData().maxDurability)
 						{
-							flag = true;
+							anyWorn = true;
 							break;
 						}
 					}
 					// When nothing is worn the method returns without consuming the item and
 					// without closing the menu.
-					if (flag)
+					if (anyWorn)
 					{
-						ManagerBase<GameManager>.Instance.UseItem(AreaIDTransToDic(menuArea)[num].modelID);
-						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), num, -1);
+						ManagerBase<GameManager>.Instance.UseItem(AreaIDTransToDic(menuArea)[slotPos].modelID);
+						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), slotPos, -1);
 						RefreshAll();
 						BeClosed();
 						return;
 					}
 				}
-				else if (AreaIDTransToDic(menuArea)[num].modelID == 3067)
+				else if (AreaIDTransToDic(menuArea)[slotPos].modelID == 3067)
 				{
-					bool flag2 = false;
+					bool anyWorn = false;
 					// Item 3067 checks only equipment slots 6 to 8.
 					for (int j = 6; j < 9; j++)
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[j].modelID > 1 && ManagerBase<CurrentDataHub>.Instance.equipmentBag[j].nowDurability < ManagerBase<CurrentDataHub>.Instance.equipmentBag[j].GetData().maxDurability)
 						{
-							flag2 = true;
+							anyWorn = true;
 							break;
 						}
 					}
-					if (flag2)
+					if (anyWorn)
 					{
-						ManagerBase<GameManager>.Instance.UseItem(AreaIDTransToDic(menuArea)[num].modelID);
-						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), num, -1);
+						ManagerBase<GameManager>.Instance.UseItem(AreaIDTransToDic(menuArea)[slotPos].modelID);
+						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), slotPos, -1);
 						RefreshAll();
 						BeClosed();
 						return;
 					}
 				}
-				else if (AreaIDTransToDic(menuArea)[num].modelID == 3068)
+				else if (AreaIDTransToDic(menuArea)[slotPos].modelID == 3068)
 				{
-					bool flag3 = false;
+					bool anyWorn = false;
 					// Item 3068 checks only equipment slots 0 to 5, so 3067 and 3068 cover
 					// disjoint parts of the equipment bag.
 					for (int k = 0; k < 6; k++)
 					{
 						if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[k].modelID > 1 && ManagerBase<CurrentDataHub>.Instance.equipmentBag[k].nowDurability < ManagerBase<CurrentDataHub>.Instance.equipmentBag[k].GetData().maxDurability)
 						{
-							flag3 = true;
+							anyWorn = true;
 							break;
 						}
 					}
-					if (flag3)
+					if (anyWorn)
 					{
-						ManagerBase<GameManager>.Instance.UseItem(AreaIDTransToDic(menuArea)[num].modelID);
-						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), num, -1);
+						ManagerBase<GameManager>.Instance.UseItem(AreaIDTransToDic(menuArea)[slotPos].modelID);
+						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), slotPos, -1);
 						RefreshAll();
 						BeClosed();
 						return;
 					}
 				}
-				else if (ManagerBase<DataHub>.Instance.Item_UseBookList.Contains(AreaIDTransToDic(menuArea)[num].modelID))
+				else if (ManagerBase<DataHub>.Instance.Item_UseBookList.Contains(AreaIDTransToDic(menuArea)[slotPos].modelID))
 				{
 					// Book items teach a skill; only skill IDs of 80100 or above are learned here,
 					// and only while the current level is below the maximum.
-					int skillByBook = ManagerBase<DataHub>.Instance.GetSkillByBook(AreaIDTransToDic(menuArea)[num].modelID);
+					int skillByBook = ManagerBase<DataHub>.Instance.GetSkillByBook(AreaIDTransToDic(menuArea)[slotPos].modelID);
 					// skillDic is indexed directly, so a skill ID with no entry throws rather than
 					// falling through to the message.
 					if (skillByBook >= 80100 && ManagerBase<CurrentDataHub>.Instance.skillDic[skillByBook] < ManagerBase<DataHub>.Instance.GetSkillMaxLevel(skillByBook))
 					{
 						ManagerBase<CurrentDataHub>.Instance.GetSkill(skillByBook);
-						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), num, -1);
+						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), slotPos, -1);
 						RefreshAll();
 						// Base data, depot and skills are all saved right away, so the learned
 						// skill and the spent book are stored together. Unlike the other branches,
@@ -120,8 +120,8 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 				else
 				{
 					// Any other usable item is spent one at a time with no precondition.
-					ManagerBase<GameManager>.Instance.UseItem(AreaIDTransToDic(menuArea)[num].modelID);
-					ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), num, -1);
+					ManagerBase<GameManager>.Instance.UseItem(AreaIDTransToDic(menuArea)[slotPos].modelID);
+					ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), slotPos, -1);
 					RefreshAll();
 					BeClosed();
 				}
@@ -163,25 +163,25 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
 		// Needs a stack of at least 2 so each half gets at least one.
-		if (AreaIDTransToDic(menuArea)[num].modelID > 1 && AreaIDTransToDic(menuArea)[num].nowStack > 1)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID > 1 && AreaIDTransToDic(menuArea)[slotPos].nowStack > 1)
 		{
 			// Rounds down: a stack of 7 moves 3 into a new slot and keeps 4.
-			int v = ToolManager.FloatToInt_ByDown(AreaIDTransToDic(menuArea)[num].nowStack * 0.5f);
+			int halfCount = ToolManager.FloatToInt_ByDown(AreaIDTransToDic(menuArea)[slotPos].nowStack * 0.5f);
 			// The source stack shrinks only after the new slot is created; if there is no room the
 			// stack is left whole and a message is shown.
-			if (ManagerBase<CurrentDataHub>.Instance.GetNewBagGoods(AreaIDTransToDic(menuArea), AreaIDTransToDic(menuArea)[num].modelID, v))
+			if (ManagerBase<CurrentDataHub>.Instance.GetNewBagGoods(AreaIDTransToDic(menuArea), AreaIDTransToDic(menuArea)[slotPos].modelID, halfCount))
 			{
-				AreaIDTransToDic(menuArea)[num].nowStack -= v;
+				AreaIDTransToDic(menuArea)[slotPos].nowStack -= halfCount;
 				ManagerBase<AudioManager>.Instance.PlayUIAudio(9226);
 				RefreshAll();
 			}
@@ -208,16 +208,16 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
-		if (AreaIDTransToDic(menuArea)[num].modelID > 1)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID > 1)
 		{
 			OpenNotesWindow();
 		}
@@ -243,21 +243,21 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
-		if (AreaIDTransToDic(menuArea)[num].modelID > 1)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID > 1)
 		{
 			// InputField.text is not expected to be null, so the empty-note branch is a fallback.
 			if (notesWindow.transform.GetChild(0).GetChild(1).GetComponent<InputField>().text != null)
 			{
-				AreaIDTransToDic(menuArea)[num].notes = notesWindow.transform.GetChild(0).GetChild(1).GetComponent<InputField>().text;
+				AreaIDTransToDic(menuArea)[slotPos].notes = notesWindow.transform.GetChild(0).GetChild(1).GetComponent<InputField>().text;
 				RefreshAll();
 				// Saving is skipped during combat; the note stays in memory until a later save.
 				if (!ManagerBase<TerrainManager>.Instance.GetCombatState())
@@ -268,7 +268,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 			}
 			else
 			{
-				AreaIDTransToDic(menuArea)[num].notes = "";
+				AreaIDTransToDic(menuArea)[slotPos].notes = "";
 			}
 		}
 		CloseNotesWindow();
@@ -280,28 +280,28 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
-		if (AreaIDTransToDic(menuArea)[num].modelID <= 1)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID <= 1)
 		{
 			return;
 		}
 		// 1000 to 1999 opens skins in mode 0 and 2000 to 2999 in mode 1; other model IDs do
 		// nothing.
-		if (AreaIDTransToDic(menuArea)[num].modelID >= 1000 && AreaIDTransToDic(menuArea)[num].modelID < 2000)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID >= 1000 && AreaIDTransToDic(menuArea)[slotPos].modelID < 2000)
 		{
-			ManagerBase<SkinControl>.Instance.BeOpened(AreaIDTransToDic(menuArea)[num], 0);
+			ManagerBase<SkinControl>.Instance.BeOpened(AreaIDTransToDic(menuArea)[slotPos], 0);
 		}
-		if (AreaIDTransToDic(menuArea)[num].modelID >= 2000 && AreaIDTransToDic(menuArea)[num].modelID < 3000)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID >= 2000 && AreaIDTransToDic(menuArea)[slotPos].modelID < 3000)
 		{
-			ManagerBase<SkinControl>.Instance.BeOpened(AreaIDTransToDic(menuArea)[num], 1);
+			ManagerBase<SkinControl>.Instance.BeOpened(AreaIDTransToDic(menuArea)[slotPos], 1);
 		}
 	}
 
@@ -311,26 +311,26 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
-		if (AreaIDTransToDic(menuArea)[num].modelID <= 1)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID <= 1)
 		{
 			return;
 		}
 		// Recolouring works only on 1000 to 2999 and only when a skin is already applied; skin 0
 		// shows a message instead.
-		if (AreaIDTransToDic(menuArea)[num].modelID >= 1000 && AreaIDTransToDic(menuArea)[num].modelID < 3000)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID >= 1000 && AreaIDTransToDic(menuArea)[slotPos].modelID < 3000)
 		{
-			if (AreaIDTransToDic(menuArea)[num].skin > 0)
+			if (AreaIDTransToDic(menuArea)[slotPos].skin > 0)
 			{
-				AreaIDTransToDic(menuArea)[num].skin = ManagerBase<ToolManager>.Instance.GetNewColor(AreaIDTransToDic(menuArea)[num].skin);
+				AreaIDTransToDic(menuArea)[slotPos].skin = ManagerBase<ToolManager>.Instance.GetNewColor(AreaIDTransToDic(menuArea)[slotPos].skin);
 				// Each recolour removes one item 4749 from the depot. The new colour is assigned
 				// before this removal, and the code does not check whether one is there.
 				ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThing(4749, 1);
@@ -355,24 +355,24 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
 		// Only clothes that map to a skin ID of 900000 or more unlock a character skin. The
 		// dictionary is indexed directly, so a model ID with no entry throws.
-		if (AreaIDTransToDic(menuArea)[num].modelID > 1 && ManagerBase<DataHub>.Instance.clothToSkinDic != null && ManagerBase<DataHub>.Instance.clothToSkinDic[AreaIDTransToDic(menuArea)[num].modelID] >= 900000)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID > 1 && ManagerBase<DataHub>.Instance.clothToSkinDic != null && ManagerBase<DataHub>.Instance.clothToSkinDic[AreaIDTransToDic(menuArea)[slotPos].modelID] >= 900000)
 		{
-			ManagerBase<CurrentDataHub>.Instance.GetCharaSkin(ManagerBase<DataHub>.Instance.clothToSkinDic[AreaIDTransToDic(menuArea)[num].modelID]);
+			ManagerBase<CurrentDataHub>.Instance.GetCharaSkin(ManagerBase<DataHub>.Instance.clothToSkinDic[AreaIDTransToDic(menuArea)[slotPos].modelID]);
 			ManagerBase<CurrentDataHub>.Instance.SaveSkill();
-			ManagerBase<GetSkinMessage>.Instance.ShowGet(ManagerBase<DataHub>.Instance.clothToSkinDic[AreaIDTransToDic(menuArea)[num].modelID]);
+			ManagerBase<GetSkinMessage>.Instance.ShowGet(ManagerBase<DataHub>.Instance.clothToSkinDic[AreaIDTransToDic(menuArea)[slotPos].modelID]);
 			// The cloth is consumed only after the skin is granted and saved.
-			ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), num, -1);
+			ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), slotPos, -1);
 			RefreshAll();
 		}
 	}
@@ -449,22 +449,22 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 			}
 			else
 			{
-				// For other items the generic quest lookup reports in array[0] whether one
-				// applies, with the quest in array[1] and the term index in array[2].
-				int[] array = ManagerBase<CurrentDataHub>.Instance.CheckQuestGetSomeThing(AreaIDTransToDic(menuArea)[menuPos].modelID);
-				if (array[0] > 0)
+				// For other items the generic quest lookup reports in questNeed[0] whether one
+				// applies, with the quest in questNeed[1] and the term index in questNeed[2].
+				int[] questNeed = ManagerBase<CurrentDataHub>.Instance.CheckQuestGetSomeThing(AreaIDTransToDic(menuArea)[menuPos].modelID);
+				if (questNeed[0] > 0)
 				{
 					// Hands in only what the term still needs: with 10 required, 7 counted and a
 					// stack of 5, 3 are handed in and 2 are kept.
-					int num = ManagerBase<CurrentDataHub>.Instance.allMissionDic[array[1]].qstTermsList[array[2]].maxCount - ManagerBase<CurrentDataHub>.Instance.allMissionDic[array[1]].qstTermsList[array[2]].nowCount;
-					if (AreaIDTransToDic(menuArea)[menuPos].nowStack >= num)
+					int needCount = ManagerBase<CurrentDataHub>.Instance.allMissionDic[questNeed[1]].qstTermsList[questNeed[2]].maxCount - ManagerBase<CurrentDataHub>.Instance.allMissionDic[questNeed[1]].qstTermsList[questNeed[2]].nowCount;
+					if (AreaIDTransToDic(menuArea)[menuPos].nowStack >= needCount)
 					{
-						ManagerBase<CurrentDataHub>.Instance.QuestTermsOver(array[1], array[2], num);
-						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), menuPos, -num);
+						ManagerBase<CurrentDataHub>.Instance.QuestTermsOver(questNeed[1], questNeed[2], needCount);
+						ManagerBase<CurrentDataHub>.Instance.BagGoodsCountChange(AreaIDTransToDic(menuArea), menuPos, -needCount);
 					}
 					else
 					{
-						ManagerBase<CurrentDataHub>.Instance.QuestTermsOver(array[1], array[2], AreaIDTransToDic(menuArea)[menuPos].nowStack);
+						ManagerBase<CurrentDataHub>.Instance.QuestTermsOver(questNeed[1], questNeed[2], AreaIDTransToDic(menuArea)[menuPos].nowStack);
 						ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(AreaIDTransToDic(menuArea), menuPos);
 					}
 				}
@@ -480,31 +480,31 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
 		// Sells the contents of the selected container, skipping any model ID on the lock list.
-		if (AreaIDTransToDic(menuArea)[num].modelID > 1 && !ManagerBase<CurrentDataHub>.Instance.CheckBagItemIsNull(AreaIDTransToDic(menuArea)[num].exBagDic))
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID > 1 && !ManagerBase<CurrentDataHub>.Instance.CheckBagItemIsNull(AreaIDTransToDic(menuArea)[slotPos].exBagDic))
 		{
-			for (int i = 0; i < AreaIDTransToDic(menuArea)[num].exBagDic.Count; i++)
+			for (int i = 0; i < AreaIDTransToDic(menuArea)[slotPos].exBagDic.Count; i++)
 			{
-				if (AreaIDTransToDic(menuArea)[num].exBagDic[i].modelID > 1 && !ManagerBase<CurrentDataHub>.Instance.lockList.Contains(AreaIDTransToDic(menuArea)[num].exBagDic[i].modelID))
+				if (AreaIDTransToDic(menuArea)[slotPos].exBagDic[i].modelID > 1 && !ManagerBase<CurrentDataHub>.Instance.lockList.Contains(AreaIDTransToDic(menuArea)[slotPos].exBagDic[i].modelID))
 				{
 					// A positive return means only part moved, and that amount becomes the
 					// remaining stack; -1 stops the loop with a message, and items already moved
 					// stay moved.
-					int num2 = ManagerBase<CurrentDataHub>.Instance.AllTrans(AreaIDTransToDic(menuArea)[num].exBagDic, i, AreaIDTransToDic(1), AreaIDTransToDic(menuArea)[num].exBagDic[i]);
-					if (num2 > 0)
+					int leftStack = ManagerBase<CurrentDataHub>.Instance.AllTrans(AreaIDTransToDic(menuArea)[slotPos].exBagDic, i, AreaIDTransToDic(1), AreaIDTransToDic(menuArea)[slotPos].exBagDic[i]);
+					if (leftStack > 0)
 					{
-						AreaIDTransToDic(menuArea)[num].exBagDic[i].nowStack = num2;
+						AreaIDTransToDic(menuArea)[slotPos].exBagDic[i].nowStack = leftStack;
 					}
-					if (num2 == -1)
+					if (leftStack == -1)
 					{
 						ManagerBase<SystemMessageShow>.Instance.ShowMessage(ManagerBase<TextManager>.Instance.GetTextByTalk(4));
 						break;
@@ -522,20 +522,20 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
-		if (AreaIDTransToDic(menuArea)[num].modelID > 1)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID > 1)
 		{
 			// Locking and marking act on the model ID, so every stack of that model is affected,
 			// not just this slot.
-			ManagerBase<CurrentDataHub>.Instance.LockSomeThing(AreaIDTransToDic(menuArea)[num].modelID);
+			ManagerBase<CurrentDataHub>.Instance.LockSomeThing(AreaIDTransToDic(menuArea)[slotPos].modelID);
 		}
 		RefreshAllGrid();
 		ManagerBase<DataHub>.Instance.SaveMarkAndLock();
@@ -547,18 +547,18 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 		{
 			return;
 		}
-		int num = 0;
+		int slotPos = 0;
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID == 1)
 		{
-			num = AreaIDTransToDic(menuArea)[menuPos].id;
+			slotPos = AreaIDTransToDic(menuArea)[menuPos].id;
 		}
 		if (AreaIDTransToDic(menuArea)[menuPos].modelID > 1)
 		{
-			num = menuPos;
+			slotPos = menuPos;
 		}
-		if (AreaIDTransToDic(menuArea)[num].modelID > 1)
+		if (AreaIDTransToDic(menuArea)[slotPos].modelID > 1)
 		{
-			ManagerBase<CurrentDataHub>.Instance.MarkSomeThing(AreaIDTransToDic(menuArea)[num].modelID);
+			ManagerBase<CurrentDataHub>.Instance.MarkSomeThing(AreaIDTransToDic(menuArea)[slotPos].modelID);
 		}
 		RefreshAllGrid();
 		ManagerBase<DataHub>.Instance.SaveMarkAndLock();
