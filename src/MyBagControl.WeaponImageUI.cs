@@ -137,48 +137,48 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 			// later magazine part E that uses slot 1 overwrites this sprite.
 			if (uiDT.modelID == 1055 && uiDT.nowAmmoCount > 0)
 			{
-				int num = 4031;
+				int ammoImageID = 4031;
 				switch (uiDT.nowAmmoType)
 				{
 				case 0:
-					num = 4031;
+					ammoImageID = 4031;
 					break;
 				case 1:
 				case 2:
-					num = 4032;
+					ammoImageID = 4032;
 					break;
 				case 3:
-					num = 4033;
+					ammoImageID = 4033;
 					break;
 				}
 				if (!(uiPA.transform.GetChild(0).GetChild(1) as RectTransform).gameObject.activeSelf)
 				{
 					(uiPA.transform.GetChild(0).GetChild(1) as RectTransform).gameObject.SetActive(value: true);
 				}
-				(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[num];
+				(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ammoImageID];
 				(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
 				// Part positions from DataHub are multiplied by 100 to turn them into UI units.
 				// For example, (0.12, -0.05) becomes (12, -5).
-				Vector3 v = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
-				(uiPA.transform.GetChild(0).GetChild(1).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v;
-				float x = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-				float y = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-				// Both terms cancel, so v2 is always zero and the round sits centered on its slot.
+				Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
+				(uiPA.transform.GetChild(0).GetChild(1).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+				float width = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+				float height = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+				// Both terms cancel, so pivotOffset is always zero and the round sits centered on its slot.
 				// Its pivot is effectively an offset of (0.5, 0.5).
-				Vector3 v2 = new Vector3(x * 0.5f - x * 0.5f, y * 0.5f - y * 0.5f, 0f);
-				(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v2;
+				Vector3 pivotOffset = new Vector3(width * 0.5f - width * 0.5f, height * 0.5f - height * 0.5f, 0f);
+				(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 				(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).Rotate(0f, 0f, 90f);
 			}
 			// A part ID of 1 or below means nothing is fitted. The muzzle is drawn only when its
 			// ID is listed in muzzleShow.
 			if (uiDT.partsA > 1 && ManagerBase<DataHub>.Instance.muzzleShow.Contains(uiDT.partsA))
 			{
-				int num = uiDT.partsA;
+				int muzzleID = uiDT.partsA;
 				if (!(uiPA.transform.GetChild(0).GetChild(3) as RectTransform).gameObject.activeSelf)
 				{
 					(uiPA.transform.GetChild(0).GetChild(3) as RectTransform).gameObject.SetActive(value: true);
 				}
-				(uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num]];
+				(uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[muzzleID]];
 				if (uiDT.skinA > 0)
 				{
 					try
@@ -202,31 +202,31 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 				}
 				(uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
 				// Slot index 1 in GetWeaponPartsPos is the muzzle mount on this model.
-				Vector3 v3 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 1).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 1).y * 100f, 0f);
-				(uiPA.transform.GetChild(0).GetChild(3).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v3;
-				float x2 = (uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-				float y2 = (uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+				Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 1).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 1).y * 100f, 0f);
+				(uiPA.transform.GetChild(0).GetChild(3).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+				float width = (uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+				float height = (uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
 				// This shifts the sprite so that the fractional point o returned by
 				// GetWeaponPartsOffset lands on the mount point. For example, width 40 and o.x
 				// 0.25 give 20 − 40×0.75 = −10, so the sprite moves +10 and its left quarter point
 				// sits on the mount. With o = (0.5, 0.5) the shift is zero.
-				Vector3 v4 = new Vector3(x2 * 0.5f - x2 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num).x), y2 * 0.5f - y2 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num).y), 0f);
-				(uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v4;
+				Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(muzzleID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(muzzleID).y), 0f);
+				(uiPA.transform.GetChild(0).GetChild(3).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 			}
 			if (uiDT.partsB > 1)
 			{
-				int num2 = uiDT.partsB;
+				int partBID = uiDT.partsB;
 				// Part B with ID 2213 uses the 2813 entry, while part D with the same ID uses
 				// 2913. The same item therefore maps to a different image per slot.
-				if (num2 == 2213)
+				if (partBID == 2213)
 				{
-					num2 = 2813;
+					partBID = 2813;
 				}
 				if (!(uiPA.transform.GetChild(0).GetChild(6) as RectTransform).gameObject.activeSelf)
 				{
 					(uiPA.transform.GetChild(0).GetChild(6) as RectTransform).gameObject.SetActive(value: true);
 				}
-				(uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num2]];
+				(uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[partBID]];
 				if (uiDT.skinB > 0)
 				{
 					try
@@ -249,33 +249,33 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 					}
 				}
 				(uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-				Vector3 v5 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 2).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 2).y * 100f, 0f);
-				(uiPA.transform.GetChild(0).GetChild(6).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v5;
-				float x3 = (uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-				float y3 = (uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-				Vector3 v6 = new Vector3(x3 * 0.5f - x3 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num2).x), y3 * 0.5f - y3 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num2).y), 0f);
-				(uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v6;
+				Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 2).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 2).y * 100f, 0f);
+				(uiPA.transform.GetChild(0).GetChild(6).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+				float width = (uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+				float height = (uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+				Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partBID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partBID).y), 0f);
+				(uiPA.transform.GetChild(0).GetChild(6).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 			}
 			if (uiDT.partsC > 1)
 			{
-				int num3 = uiDT.partsC;
+				int partCID = uiDT.partsC;
 				// C IDs 2193 and 2194 are mapped to 2993 and 2994 before the image lookup.
-				if (num3 == 2193 || num3 == 2194)
+				if (partCID == 2193 || partCID == 2194)
 				{
-					if (num3 == 2193)
+					if (partCID == 2193)
 					{
-						num3 = 2993;
+						partCID = 2993;
 					}
-					if (num3 == 2194)
+					if (partCID == 2194)
 					{
-						num3 = 2994;
+						partCID = 2994;
 					}
 				}
 				if (!(uiPA.transform.GetChild(0).GetChild(8) as RectTransform).gameObject.activeSelf)
 				{
 					(uiPA.transform.GetChild(0).GetChild(8) as RectTransform).gameObject.SetActive(value: true);
 				}
-				(uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num3]];
+				(uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[partCID]];
 				if (uiDT.skinC > 0)
 				{
 					try
@@ -298,29 +298,29 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 					}
 				}
 				(uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-				Vector3 v7 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 3).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 3).y * 100f, 0f);
-				(uiPA.transform.GetChild(0).GetChild(8).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v7;
-				float x4 = (uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-				float y4 = (uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-				Vector3 v8 = new Vector3(x4 * 0.5f - x4 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num3).x), y4 * 0.5f - y4 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num3).y), 0f);
-				(uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v8;
+				Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 3).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 3).y * 100f, 0f);
+				(uiPA.transform.GetChild(0).GetChild(8).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+				float width = (uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+				float height = (uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+				Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partCID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partCID).y), 0f);
+				(uiPA.transform.GetChild(0).GetChild(8).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 			}
 			if (uiDT.partsD > 1)
 			{
-				int num4 = uiDT.partsD;
-				if (num4 == 2213)
+				int partDID = uiDT.partsD;
+				if (partDID == 2213)
 				{
-					num4 = 2913;
+					partDID = 2913;
 				}
 				// D part 2066 goes into slot 0, which sits behind the weapon. Every other D part
 				// goes into slot 7. Both use mount index 4.
-				if (num4 == 2066)
+				if (partDID == 2066)
 				{
 					if (!(uiPA.transform.GetChild(0).GetChild(0) as RectTransform).gameObject.activeSelf)
 					{
 						(uiPA.transform.GetChild(0).GetChild(0) as RectTransform).gameObject.SetActive(value: true);
 					}
-					(uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num4]];
+					(uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[partDID]];
 					if (uiDT.skinD > 0)
 					{
 						try
@@ -343,12 +343,12 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 						}
 					}
 					(uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-					Vector3 v9 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 4).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 4).y * 100f, 0f);
-					(uiPA.transform.GetChild(0).GetChild(0).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v9;
-					float x5 = (uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-					float y5 = (uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-					Vector3 v10 = new Vector3(x5 * 0.5f - x5 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num4).x), y5 * 0.5f - y5 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num4).y), 0f);
-					(uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v10;
+					Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 4).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 4).y * 100f, 0f);
+					(uiPA.transform.GetChild(0).GetChild(0).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+					float width = (uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+					float height = (uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+					Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partDID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partDID).y), 0f);
+					(uiPA.transform.GetChild(0).GetChild(0).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 				}
 				else
 				{
@@ -356,7 +356,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 					{
 						(uiPA.transform.GetChild(0).GetChild(7) as RectTransform).gameObject.SetActive(value: true);
 					}
-					(uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num4]];
+					(uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[partDID]];
 					if (uiDT.skinD > 0)
 					{
 						try
@@ -379,21 +379,21 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 						}
 					}
 					(uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-					Vector3 v11 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 4).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 4).y * 100f, 0f);
-					(uiPA.transform.GetChild(0).GetChild(7).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v11;
-					float x6 = (uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-					float y6 = (uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-					Vector3 v12 = new Vector3(x6 * 0.5f - x6 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num4).x), y6 * 0.5f - y6 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num4).y), 0f);
+					Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 4).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 4).y * 100f, 0f);
+					(uiPA.transform.GetChild(0).GetChild(7).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+					float width = (uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+					float height = (uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+					Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partDID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partDID).y), 0f);
 					// With itemPos 2, parts 2049 and 2060 are pushed further along x. The extra
 					// 0.35×width amounts to 14 for a width of 40.
-					if (uiDT.GetData().itemPos == 2 && (num4 == 2049 || num4 == 2060))
+					if (uiDT.GetData().itemPos == 2 && (partDID == 2049 || partDID == 2060))
 					{
-						v12 -= new Vector3(x6 * 0.5f - x6 * 0.85f, 0f, 0f);
+						pivotOffset -= new Vector3(width * 0.5f - width * 0.85f, 0f, 0f);
 					}
-					(uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v12;
+					(uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 					// On models 1028, 1029 and 1066 the 2913 part is pinned to x = 0, which
 					// discards the computed horizontal offset.
-					if ((uiDT.modelID == 1028 || uiDT.modelID == 1029 || uiDT.modelID == 1066) && num4 == 2913)
+					if ((uiDT.modelID == 1028 || uiDT.modelID == 1029 || uiDT.modelID == 1066) && partDID == 2913)
 					{
 						(uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, (uiPA.transform.GetChild(0).GetChild(7).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition.y);
 					}
@@ -401,16 +401,16 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 			}
 			if (uiDT.partsE > 1)
 			{
-				int num5 = uiDT.partsE;
+				int partEID = uiDT.partsE;
 				// E parts 2075 and 2076 use slot 9. Other E parts use slot 1 and appear only when
-				// flag is set.
-				if (num5 == 2075 || num5 == 2076)
+				// showMagazine is set.
+				if (partEID == 2075 || partEID == 2076)
 				{
 					if (!(uiPA.transform.GetChild(0).GetChild(9) as RectTransform).gameObject.activeSelf)
 					{
 						(uiPA.transform.GetChild(0).GetChild(9) as RectTransform).gameObject.SetActive(value: true);
 					}
-					(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num5]];
+					(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[partEID]];
 					if (uiDT.skinE > 0)
 					{
 						try
@@ -433,65 +433,65 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 						}
 					}
 					(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-					Vector3 v13 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
-					(uiPA.transform.GetChild(0).GetChild(9).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v13;
-					float x7 = (uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-					float y7 = (uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-					Vector3 v14 = new Vector3(x7 * 0.5f - x7 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num5).x), y7 * 0.5f - y7 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num5).y), 0f);
-					(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v14;
+					Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
+					(uiPA.transform.GetChild(0).GetChild(9).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+					float width = (uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+					float height = (uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+					Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partEID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partEID).y), 0f);
+					(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 				}
 				else
 				{
-					bool flag = false;
-					if ((num5 >= 2070 && num5 <= 2074) || (num5 >= 2238 && num5 <= 2246))
+					bool showMagazine = false;
+					if ((partEID >= 2070 && partEID <= 2074) || (partEID >= 2238 && partEID <= 2246))
 					{
-						flag = true;
+						showMagazine = true;
 					}
 					// The standard magazines 2067–2069 are skipped for models in noMagazineShow
 					// and for itemPos 1. Models in spMagazineShow and models 1013 and 1071 remap
 					// them to their own image IDs.
-					if ((num5 == 2069 || num5 == 2067 || num5 == 2068) && !ManagerBase<DataHub>.Instance.noMagazineShow.Contains(uiDT.modelID) && uiDT.GetData().itemPos != 1)
+					if ((partEID == 2069 || partEID == 2067 || partEID == 2068) && !ManagerBase<DataHub>.Instance.noMagazineShow.Contains(uiDT.modelID) && uiDT.GetData().itemPos != 1)
 					{
 						if (ManagerBase<DataHub>.Instance.spMagazineShow.Contains(uiDT.modelID))
 						{
-							flag = true;
-							if (num5 == 2067)
+							showMagazine = true;
+							if (partEID == 2067)
 							{
-								num5 = 2967;
+								partEID = 2967;
 							}
-							if (num5 == 2068)
+							if (partEID == 2068)
 							{
-								num5 = 2968;
+								partEID = 2968;
 							}
 						}
 						else if (uiDT.modelID == 1013 || uiDT.modelID == 1071)
 						{
-							flag = true;
-							if (num5 == 2067)
+							showMagazine = true;
+							if (partEID == 2067)
 							{
-								num5 = 2867;
+								partEID = 2867;
 							}
-							if (num5 == 2068)
+							if (partEID == 2068)
 							{
-								num5 = 2868;
+								partEID = 2868;
 							}
-							if (num5 == 2069)
+							if (partEID == 2069)
 							{
-								num5 = 2869;
+								partEID = 2869;
 							}
 						}
 						else
 						{
-							flag = true;
+							showMagazine = true;
 						}
 					}
-					if (flag)
+					if (showMagazine)
 					{
 						if (!(uiPA.transform.GetChild(0).GetChild(1) as RectTransform).gameObject.activeSelf)
 						{
 							(uiPA.transform.GetChild(0).GetChild(1) as RectTransform).gameObject.SetActive(value: true);
 						}
-						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num5]];
+						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[partEID]];
 						if (uiDT.skinE > 0)
 						{
 							try
@@ -514,19 +514,19 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 							}
 						}
 						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-						Vector3 v15 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
-						(uiPA.transform.GetChild(0).GetChild(1).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v15;
-						float x8 = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-						float y8 = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-						Vector3 v16 = new Vector3(x8 * 0.5f - x8 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num5).x), y8 * 0.5f - y8 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num5).y), 0f);
-						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v16;
+						Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
+						(uiPA.transform.GetChild(0).GetChild(1).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+						float width = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+						float height = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+						Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partEID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partEID).y), 0f);
+						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 					}
 				}
 			}
 			else
 			{
-				int num6 = ManagerBase<DataHub>.Instance.GetMagazineImage(uiDT.modelID);
-				if (num6 != 0)
+				int magazineImageID = ManagerBase<DataHub>.Instance.GetMagazineImage(uiDT.modelID);
+				if (magazineImageID != 0)
 				{
 					if (uiDT.modelID == 1050 || uiDT.modelID == 1051 || uiDT.modelID == 1052 || uiDT.modelID == 1097 || uiDT.modelID == 1098 || uiDT.modelID == 1099 || uiDT.modelID == 1100)
 					{
@@ -534,7 +534,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 						{
 							(uiPA.transform.GetChild(0).GetChild(9) as RectTransform).gameObject.SetActive(value: true);
 						}
-						(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num6]];
+						(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[magazineImageID]];
 						if (uiDT.skinE > 0)
 						{
 							try
@@ -557,12 +557,12 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 							}
 						}
 						(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-						Vector3 v17 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
-						(uiPA.transform.GetChild(0).GetChild(9).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v17;
-						float x9 = (uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-						float y9 = (uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-						Vector3 v18 = new Vector3(x9 * 0.5f - x9 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num6).x), y9 * 0.5f - y9 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num6).y), 0f);
-						(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v18;
+						Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
+						(uiPA.transform.GetChild(0).GetChild(9).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+						float width = (uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+						float height = (uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+						Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(magazineImageID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(magazineImageID).y), 0f);
+						(uiPA.transform.GetChild(0).GetChild(9).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 					}
 					else
 					{
@@ -570,7 +570,7 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 						{
 							(uiPA.transform.GetChild(0).GetChild(1) as RectTransform).gameObject.SetActive(value: true);
 						}
-						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num6]];
+						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[magazineImageID]];
 						if (uiDT.skinE > 0)
 						{
 							try
@@ -593,23 +593,23 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 							}
 						}
 						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-						Vector3 v19 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
-						(uiPA.transform.GetChild(0).GetChild(1).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v19;
-						float x10 = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-						float y10 = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-						Vector3 v20 = new Vector3(x10 * 0.5f - x10 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num6).x), y10 * 0.5f - y10 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num6).y), 0f);
-						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v20;
+						Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 5).y * 100f, 0f);
+						(uiPA.transform.GetChild(0).GetChild(1).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+						float width = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+						float height = (uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+						Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(magazineImageID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(magazineImageID).y), 0f);
+						(uiPA.transform.GetChild(0).GetChild(1).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 					}
 				}
 			}
 			if (uiDT.partsF > 1)
 			{
-				int num7 = uiDT.partsF;
+				int partFID = uiDT.partsF;
 				if (!(uiPA.transform.GetChild(0).GetChild(5) as RectTransform).gameObject.activeSelf)
 				{
 					(uiPA.transform.GetChild(0).GetChild(5) as RectTransform).gameObject.SetActive(value: true);
 				}
-				(uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num7]];
+				(uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[partFID]];
 				if (uiDT.skinF > 0)
 				{
 					try
@@ -632,24 +632,24 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 					}
 				}
 				(uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-				Vector3 v21 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 6).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 6).y * 100f, 0f);
-				(uiPA.transform.GetChild(0).GetChild(5).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v21;
-				float x11 = (uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-				float y11 = (uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-				Vector3 v22 = new Vector3(x11 * 0.5f - x11 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num7).x), y11 * 0.5f - y11 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num7).y), 0f);
-				(uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v22;
+				Vector3 mountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 6).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 6).y * 100f, 0f);
+				(uiPA.transform.GetChild(0).GetChild(5).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = mountPos;
+				float width = (uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+				float height = (uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+				Vector3 pivotOffset = new Vector3(width * 0.5f - width * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partFID).x), height * 0.5f - height * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partFID).y), 0f);
+				(uiPA.transform.GetChild(0).GetChild(5).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - pivotOffset;
 			}
 			// Part G is handled last, so this early return skips nothing else.
 			if (uiDT.partsG <= 1)
 			{
 				return;
 			}
-			int num8 = uiDT.partsG;
+			int partGID = uiDT.partsG;
 			if (!(uiPA.transform.GetChild(0).GetChild(4) as RectTransform).gameObject.activeSelf)
 			{
 				(uiPA.transform.GetChild(0).GetChild(4) as RectTransform).gameObject.SetActive(value: true);
 			}
-			(uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[num8]];
+			(uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<Image>().sprite = ResourcesHub.Instance.imageDic[ManagerBase<DataHub>.Instance.partsToFinalPartsDic[partGID]];
 			if (uiDT.skinG > 0)
 			{
 				try
@@ -672,15 +672,15 @@ public partial class MyBagControl : ManagerBase<MyBagControl>
 				}
 			}
 			(uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<Image>().SetNativeSize();
-			Vector3 v23 = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 7).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 7).y * 100f, 0f);
-			(uiPA.transform.GetChild(0).GetChild(4).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = v23;
-			float x12 = (uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
-			float y12 = (uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
-			Vector3 v24 = new Vector3(x12 * 0.5f - x12 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num8).x), y12 * 0.5f - y12 * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(num8).y), 0f);
-			(uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - v24;
+			Vector3 partGMountPos = new Vector3(ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 7).x * 100f, ManagerBase<DataHub>.Instance.GetWeaponPartsPos(uiDT.modelID, 7).y * 100f, 0f);
+			(uiPA.transform.GetChild(0).GetChild(4).transform as RectTransform).GetComponent<RectTransform>().anchoredPosition = partGMountPos;
+			float partGWidth = (uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.x;
+			float partGHeight = (uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<RectTransform>().sizeDelta.y;
+			Vector3 partGPivotOffset = new Vector3(partGWidth * 0.5f - partGWidth * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partGID).x), partGHeight * 0.5f - partGHeight * (1f - ManagerBase<DataHub>.Instance.GetWeaponPartsOffset(partGID).y), 0f);
+			(uiPA.transform.GetChild(0).GetChild(4).GetChild(0) as RectTransform).GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, 0f, 0f) - partGPivotOffset;
 			// G parts 2230 and 2231 shrink their slot to 0.85. Every other part sets the scale
 			// back to 1, since the slot may keep the smaller scale from a previous item.
-			if (num8 == 2230 || num8 == 2231)
+			if (partGID == 2230 || partGID == 2231)
 			{
 				(uiPA.transform.GetChild(0).GetChild(4) as RectTransform).transform.localScale = new Vector3(0.85f, 0.85f, 0.85f);
 			}
