@@ -37,54 +37,54 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if (leftSizeX >= 22 && leftSizeY>=22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
                         // position is world space, so the building lands at startPos + (2, 0, 0)
                         // whatever this object's own transform is. Setting the parent first does
                         // not shift it.
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
                         // Every prefab id used in this method must carry BuildingGroupControl on
                         // its root. Otherwise GetComponent returns null and this call throws. The
                         // reset runs on every placement, since the instance comes from the pool,
                         // and it runs before GetBuildingObs registers the building.
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
                         // Registers the obstacle with the prefab id and the world position just
                         // set. The id must match the prefab that was spawned, which is why the
-                        // random cases pass num and not a literal.
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        // random cases pass buildingID and not a literal.
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 24;
                         moveX += 24;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 24;
                         moveX += 24;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 24;
                         moveX += 24;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 24;
                         moveX += 24;
                         // The fourth 727 ends the lot, so the 726 step below is only reached when
@@ -97,11 +97,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                         break;
@@ -113,44 +113,44 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 24;
                         moveX += 24;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 24;
                         moveX += 24;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 24;
                         moveX += 24;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 24;
                         moveX += 24;
                         break;
@@ -167,7 +167,7 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                         // The list repeats ids to weight the draw. 716, 717 and 724 appear five
                         // times each, and 718, 719, 720 and 721 once each, for 19 entries in all.
                         // The draw happens even when a mission override below replaces its result.
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                         ,719,720,721,724,724,724,724,724});
                         //random building
                         if (CurrentDataHub.Instance.myMission.Contains(60012)&&CurrentDataHub.Instance.bdRefresh>0)
@@ -176,18 +176,18 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                             // the random pick and spends one bdRefresh. The three checks run in
                             // turn, so several active missions can spend several refreshes in one
                             // call, and the last one to match decides the building. With 60012 and
-                            // 60014 active and bdRefresh at 2, both spend one, num ends as 720 and
+                            // 60014 active and bdRefresh at 2, both spend one, buildingID ends as 720 and
                             // bdRefresh reaches 0. With bdRefresh at 1, only 60012 spends it and
-                            // num stays 718.
+                            // buildingID stays 718.
                             CurrentDataHub.Instance.bdRefresh--;
-                            num = 718;
+                            buildingID = 718;
                         }
                         if (CurrentDataHub.Instance.myMission.Contains(60014)&&CurrentDataHub.Instance.bdRefresh>0)
                         {
                             // Runs after the 60012 check and replaces its choice, but only while a
                             // refresh is still left after that check.
                             CurrentDataHub.Instance.bdRefresh--;
-                            num = 720;
+                            buildingID = 720;
                         }
                         if (CurrentDataHub.Instance.myMission.Contains(60021)&&CurrentDataHub.Instance.bdRefresh>0)
                         {
@@ -195,27 +195,27 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                             // earlier ones. Only the first building of a type-1 lot can be forced.
                             // The second one is always drawn at random.
                             CurrentDataHub.Instance.bdRefresh--;
-                            num = 716;
+                            buildingID = 716;
                         }
                         
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     // This second random building is never subject to the mission override.
                     if (leftSizeX >= 14)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
@@ -225,11 +225,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -239,11 +239,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12 && leftSizeY>=20)
                     {
                         //big square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -255,11 +255,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=22 && leftSizeY>=10)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -273,36 +273,36 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                 {
                     if (leftSizeX >= 14)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 14)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp, num,tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building, buildingID,building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -312,11 +312,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -328,44 +328,44 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -380,36 +380,36 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                 {
                     if (leftSizeX >= 14)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 14)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -419,11 +419,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -436,36 +436,36 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                 {
                     if (leftSizeX >= 14)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 14)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -475,11 +475,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -489,44 +489,44 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -543,35 +543,35 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // and a random building at 21, leaving 22, and a 727 goes at 35.
                     if (leftSizeX >= 19 && leftSizeY>=23)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[722]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,722, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[722]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,722, building.transform.position);
                         leftSizeX -= 19;
                         moveX += 19;
                     }
                     // Only one random building follows in this case, not two.
                     if (leftSizeX >= 14)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -580,11 +580,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -599,11 +599,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // The first building is always 721 here, not a random draw.
                     if (leftSizeX >= 14)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[721]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,721, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[721]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,721, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
@@ -612,24 +612,24 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // and a random building at 16, leaving 22, and a 727 goes at 36.
                     if (leftSizeX >= 20&& leftSizeY>=24)
                     {
-                        int num = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
+                        int buildingID = ToolManager.GetSingleRandomCount(new []{716,716,716,716,716,717,717,717,717,717,718
                             ,719,720,721,724,724,724,724,724});
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 20;
                         moveX += 20;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -638,11 +638,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -652,44 +652,44 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -706,34 +706,34 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // 22, and a 727 goes at 45.
                     if (leftSizeX >= 29&& leftSizeY>=33)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[710]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,710, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[710]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,710, building.transform.position);
                         leftSizeX -= 29;
                         moveX += 29;
                     }
                     if (leftSizeX >= 14&& leftSizeY>=19)
                     {
                         // This is a fixed 724, not a weighted draw.
-                        int num = 724;
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        int buildingID = 724;
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -743,11 +743,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12 && leftSizeY>=20)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -764,34 +764,34 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // the remaining 8 ends the row.
                     if (leftSizeX >= 29&& leftSizeY>=16)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[711]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,711, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[711]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,711, building.transform.position);
                         leftSizeX -= 29;
                         moveX += 29;
                     }
                     if (leftSizeX >= 14 && leftSizeY>=19)
                     {
                         // This is a fixed 724, as in case 7.
-                        int num = 724;
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        int buildingID = 724;
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 14;
                         moveX += 14;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -800,11 +800,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -815,44 +815,44 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -868,22 +868,22 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // 29: 731 goes at 2, leaving 22, and a 727 goes at 24.
                     if (leftSizeX >= 22&& leftSizeY>=29)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[731]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,731, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[731]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,731, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -892,11 +892,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -913,23 +913,23 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     {
                         // Unity's integer Random.Range excludes the upper bound, so this picks 733
                         // or 734.
-                        int num = Random.Range(733, 735);
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[num]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,num, tmp.transform.position);
+                        int buildingID = Random.Range(733, 735);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[buildingID]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,buildingID, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -938,11 +938,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -953,44 +953,44 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                     }
                     if (leftSizeX >= 22)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -1005,32 +1005,32 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // depth 27: 707 goes at 2 and 23, leaving 22, and a 727 goes at 44.
                     if (leftSizeX >= 21&& leftSizeY>=27)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[707]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,707, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[707]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,707, building.transform.position);
                         leftSizeX -= 21;
                         moveX += 21;
                     }
                     if (leftSizeX >= 21&& leftSizeY>=27)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[707]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,707, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[707]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,707, building.transform.position);
                         leftSizeX -= 21;
                         moveX += 21;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -1040,11 +1040,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12&& leftSizeY>=20)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -1054,11 +1054,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=22 && leftSizeY>=10)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -1074,32 +1074,32 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // 20: 705 goes at 2 and 17, leaving 22, and a 727 goes at 32.
                     if (leftSizeX >= 15 && leftSizeY>=20)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[705]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,705, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[705]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,705, building.transform.position);
                         leftSizeX -= 15;
                         moveX += 15;
                     }
                     if (leftSizeX >= 15 && leftSizeY>=20)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[705]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,705, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[705]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,705, building.transform.position);
                         leftSizeX -= 15;
                         moveX += 15;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -1108,11 +1108,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12 && leftSizeY>=20)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -1123,11 +1123,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=22 && leftSizeY>=10)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,725, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[725]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,725, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
@@ -1144,32 +1144,32 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // here where case 11 places a 725.
                     if (leftSizeX >= 21&& leftSizeY>=27)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[707]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+0,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,707, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[707]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+0,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,707, building.transform.position);
                         leftSizeX -= 21;
                         moveX += 21;
                     }
                     if (leftSizeX >= 21&& leftSizeY>=27)
                     {
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[707]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,707, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[707]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,707, building.transform.position);
                         leftSizeX -= 21;
                         moveX += 21;
                     }
                     if (leftSizeX >= 22 && leftSizeY>=20)
                     {
                         //black dust
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,727, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[727]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,727, building.transform.position);
                         leftSizeX -= 22;
                         moveX += 22;
                         break;
@@ -1177,11 +1177,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     if(leftSizeX>=12)
                     {
                         //square
-                        var tmp = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
-                        tmp.transform.parent = transform;
-                        tmp.transform.position= startPos+new Vector3Int(2+moveX,0,0);
-                        tmp.transform.GetComponent<BuildingGroupControl>().ResetData();
-                        GetBuildingObs(tmp,726, tmp.transform.position);
+                        var building = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Building[726]);
+                        building.transform.parent = transform;
+                        building.transform.position= startPos+new Vector3Int(2+moveX,0,0);
+                        building.transform.GetComponent<BuildingGroupControl>().ResetData();
+                        GetBuildingObs(building,726, building.transform.position);
                         leftSizeX -= 12;
                         moveX += 12;
                         break;
