@@ -224,11 +224,11 @@ public partial class BuildingControl : MonoBehaviour
                 {
                     // CheckBagThings returns the key's slot index, or a negative value when the
                     // main bag has no key.
-                    int num = ManagerBase<CurrentDataHub>.Instance.CheckBagThings(ManagerBase<DataHub>.Instance.GetDoorKey(myID));
-                    if (num >= 0)
+                    int keyPos = ManagerBase<CurrentDataHub>.Instance.CheckBagThings(ManagerBase<DataHub>.Instance.GetDoorKey(myID));
+                    if (keyPos >= 0)
                     {
                         lootCount = 0;
-                        ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, num);
+                        ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, keyPos);
                         // Ids 7030, 7034 to 7047 and 7051 use a different unlock sound from the
                         // other doors.
                         if (myID >= 7034 && myID <= 7047 || myID == 7030 || myID == 7051)
@@ -251,18 +251,18 @@ public partial class BuildingControl : MonoBehaviour
                         {
                             if (ManagerBase<CurrentDataHub>.Instance.myBag[i].modelID == 4614 || ManagerBase<CurrentDataHub>.Instance.myBag[i].modelID == 4615)
                             {
-                                num = ManagerBase<CurrentDataHub>.Instance.CheckOtherBagThings(ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, ManagerBase<DataHub>.Instance.GetDoorKey(myID));
-                                if (num >= 0)
+                                keyPos = ManagerBase<CurrentDataHub>.Instance.CheckOtherBagThings(ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, ManagerBase<DataHub>.Instance.GetDoorKey(myID));
+                                if (keyPos >= 0)
                                 {
                                     lootCount = 0;
-                                    ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, num);
+                                    ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, keyPos);
                                     break;
                                 }
                             }
                         }
-                        // num keeps the last search result, so it is negative here only when no
+                        // keyPos keeps the last search result, so it is negative here only when no
                         // inner bag had the key.
-                        if (num >= 0)
+                        if (keyPos >= 0)
                         {
                             if (myID >= 7034 && myID <= 7047 || myID == 7030 || myID == 7051)
                             {
@@ -314,11 +314,11 @@ public partial class BuildingControl : MonoBehaviour
                         }
                         // Same key search as doors, but success sets lootCount to 1, so the next
                         // use starts the search.
-                        int num = ManagerBase<CurrentDataHub>.Instance.CheckBagThings(ManagerBase<DataHub>.Instance.GetDoorKey(myID));
-                        if (num >= 0)
+                        int keyPos = ManagerBase<CurrentDataHub>.Instance.CheckBagThings(ManagerBase<DataHub>.Instance.GetDoorKey(myID));
+                        if (keyPos >= 0)
                         {
                             lootCount = 1;
-                            ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, num);
+                            ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, keyPos);
                             if (myID >= 510 && myID <= 518 || myID >= 522 && myID <= 525)
                             {
                                 ManagerBase<AudioManager>.Instance.PlayGameSound(9225).transform.position = base.transform.position;
@@ -336,17 +336,17 @@ public partial class BuildingControl : MonoBehaviour
                             {
                                 if (ManagerBase<CurrentDataHub>.Instance.myBag[i].modelID == 4614 || ManagerBase<CurrentDataHub>.Instance.myBag[i].modelID == 4615)
                                 {
-                                    num = ManagerBase<CurrentDataHub>.Instance.CheckOtherBagThings(ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, ManagerBase<DataHub>.Instance.GetDoorKey(myID));
-                                    if (num < 0)
+                                    keyPos = ManagerBase<CurrentDataHub>.Instance.CheckOtherBagThings(ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, ManagerBase<DataHub>.Instance.GetDoorKey(myID));
+                                    if (keyPos < 0)
                                     {
                                         continue;
                                     }
                                     lootCount = 1;
-                                    ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, num);
+                                    ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, keyPos);
                                     break;
                                 }
                             }
-                            if (num >= 0)
+                            if (keyPos >= 0)
                             {
                                 if (myID >= 510 && myID <= 518 || myID >= 522 && myID <= 525)
                                 {
@@ -398,18 +398,18 @@ public partial class BuildingControl : MonoBehaviour
             case 6:
                 if (!ManagerBase<MyBagControl>.Instance.isOpen)
                 {
-                    bool flag2 = true;
+                    bool openShop = true;
                     // A pending step of mission 60062 turns this use into dialogue and camp
                     // gathering; the shop opens only on later uses.
                     if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60062) && !ManagerBase<CurrentDataHub>.Instance.CheckTerms(60062, 0))
                     {
                         ManagerBase<CurrentDataHub>.Instance.AddTermsCount(60062, 0, 1);
-                        flag2 = false;
+                        openShop = false;
                         ManagerBase<TalkSystem>.Instance.InputString(70441);
                         ManagerBase<TerrainManager>.Instance.everyBodyGather = true;
                         ManagerBase<TerrainManager>.Instance.CampRefresh = true;
                     }
-                    if (flag2)
+                    if (openShop)
                     {
                         ManagerBase<MyBagControl>.Instance.ChangeShopping(true);
                         ManagerBase<MyBagControl>.Instance.ChangeBlackShop(true);
@@ -426,40 +426,40 @@ public partial class BuildingControl : MonoBehaviour
             case 8:
                 if (!ManagerBase<MyBagControl>.Instance.isOpen)
                 {
-                    bool flag = true;
+                    bool openShop = true;
                     // Only the first unmet mission step in this order is advanced per use; the
                     // shop opens only when none is pending.
                     if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60009) && !ManagerBase<CurrentDataHub>.Instance.CheckTerms(60009, 0))
                     {
                         ManagerBase<CurrentDataHub>.Instance.AddTermsCount(60009, 0, 1);
-                        flag = false;
+                        openShop = false;
                         ManagerBase<TalkSystem>.Instance.InputString(70020);
                     }
                     else if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60010) && !ManagerBase<CurrentDataHub>.Instance.CheckTerms(60010, 0))
                     {
                         ManagerBase<CurrentDataHub>.Instance.AddTermsCount(60010, 0, 1);
-                        flag = false;
+                        openShop = false;
                         ManagerBase<TalkSystem>.Instance.InputString(70024);
                     }
                     else if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60011) && !ManagerBase<CurrentDataHub>.Instance.CheckTerms(60011, 0))
                     {
                         ManagerBase<CurrentDataHub>.Instance.AddTermsCount(60011, 0, 1);
-                        flag = false;
+                        openShop = false;
                         ManagerBase<TalkSystem>.Instance.InputString(70029);
                     }
                     else if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60035) && !ManagerBase<CurrentDataHub>.Instance.CheckTerms(60035, 0))
                     {
                         ManagerBase<CurrentDataHub>.Instance.AddTermsCount(60035, 0, 1);
-                        flag = false;
+                        openShop = false;
                         ManagerBase<TalkSystem>.Instance.InputString(70145);
                     }
                     else if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60061) && !ManagerBase<CurrentDataHub>.Instance.CheckTerms(60061, 0))
                     {
                         ManagerBase<CurrentDataHub>.Instance.AddTermsCount(60061, 0, 1);
-                        flag = false;
+                        openShop = false;
                         ManagerBase<TalkSystem>.Instance.InputString(70434);
                     }
-                    if (flag)
+                    if (openShop)
                     {
                         ManagerBase<MyBagControl>.Instance.ChangeShopping(true);
                         OpenBag();
