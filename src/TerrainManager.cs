@@ -323,32 +323,32 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     // ones.
                     if(hardCode >= 5)
                     {
-                        GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_Low_Prison));
-                        wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                        GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_Low_Prison));
+                        enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
                         // isWave marks the enemy as part of a wave. The same flag is set in every
                         // branch.
-                        wow.GetComponent<CharaControl>().isWave = true;
+                        enemy.GetComponent<CharaControl>().isWave = true;
                     }
                     else
                     {
-                        GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_Low));
-                        wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                        wow.GetComponent<CharaControl>().isWave = true;
+                        GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_Low));
+                        enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                        enemy.GetComponent<CharaControl>().isWave = true;
                     }
                 }
                 else
                 {
                     if (hardCode >= 5)
                     {
-                        GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_Low_Prison));
-                        wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                        wow.GetComponent<CharaControl>().isWave = true;
+                        GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_Low_Prison));
+                        enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                        enemy.GetComponent<CharaControl>().isWave = true;
                     }
                     else
                     {
-                        GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_Low));
-                        wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                        wow.GetComponent<CharaControl>().isWave = true;
+                        GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_Low));
+                        enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                        enemy.GetComponent<CharaControl>().isWave = true;
                     }
                 }
             }
@@ -362,30 +362,30 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     {
                         if (hardCode >= 5)
                         {
-                            GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_Mid_Prison));
-                            wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                            wow.GetComponent<CharaControl>().isWave = true;
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_Mid_Prison));
+                            enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                            enemy.GetComponent<CharaControl>().isWave = true;
                         }
                         else
                         {
-                            GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_Mid));
-                            wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                            wow.GetComponent<CharaControl>().isWave = true;
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_Mid));
+                            enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                            enemy.GetComponent<CharaControl>().isWave = true;
                         }
                     }
                     else
                     {
                         if (hardCode >= 5)
                         {
-                            GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_Mid_Prison));
-                            wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                            wow.GetComponent<CharaControl>().isWave = true;
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_Mid_Prison));
+                            enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                            enemy.GetComponent<CharaControl>().isWave = true;
                         }
                         else
                         {
-                            GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_Mid));
-                            wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                            wow.GetComponent<CharaControl>().isWave = true;
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_Mid));
+                            enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                            enemy.GetComponent<CharaControl>().isWave = true;
                         }
                     }
                 }
@@ -395,30 +395,30 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                     {
                         if (hardCode >= 5)
                         {
-                            GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_High_Prison));
-                            wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                            wow.GetComponent<CharaControl>().isWave = true;
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_High_Prison));
+                            enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                            enemy.GetComponent<CharaControl>().isWave = true;
                         }
                         else
                         {
-                            GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_High));
-                            wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                            wow.GetComponent<CharaControl>().isWave = true;
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieMelee_High));
+                            enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                            enemy.GetComponent<CharaControl>().isWave = true;
                         }
                     }
                     else
                     {
                         if (hardCode >= 5)
                         {
-                            GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_High_Prison));
-                            wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                            wow.GetComponent<CharaControl>().isWave = true;
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_High_Prison));
+                            enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                            enemy.GetComponent<CharaControl>().isWave = true;
                         }
                         else
                         {
-                            GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_High));
-                            wow.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
-                            wow.GetComponent<CharaControl>().isWave = true;
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(ManagerBase<DataHub>.Instance.zombieRange_High));
+                            enemy.transform.position = helicopter.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 10f;
+                            enemy.GetComponent<CharaControl>().isWave = true;
                         }
                     }
                 }
@@ -484,11 +484,11 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                 if (ToolManager.Lottery(96 - hardCode * 5))
                 {
                     //大嚎
-                    GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(new int[] { 600, 601, 602, 603, 604 }));
-                    wow.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 12f;
+                    GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(new int[] { 600, 601, 602, 603, 604 }));
+                    enemy.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 12f;
                     // GetCloseTgt is given the player right away, so each summoned enemy targets
                     // them on spawn.
-                    wow.GetComponent<CharaControl>().GetCloseTgt(ManagerBase<CurrentDataHub>.Instance.nowChara);
+                    enemy.GetComponent<CharaControl>().GetCloseTgt(ManagerBase<CurrentDataHub>.Instance.nowChara);
 
                     // Indoors, the ring position is replaced with one inside a 90-degree arc
                     // pointing along -Y, rotated from straight down by -45 to 45 degrees.
@@ -498,47 +498,47 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
                         // their 360-degree rotation from the down vector, which still covers the
                         // full ring.
                         up = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, -1f, 0f) - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
-                        wow.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(-45f, 45f)).normalized * 12f;
+                        enemy.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(-45f, 45f)).normalized * 12f;
                     }
                 }
                 else
                 {
                     //大嚎王
-                    GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(new int[] { 616 }));
-                    wow.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 12f;
-                    wow.GetComponent<CharaControl>().GetCloseTgt(ManagerBase<CurrentDataHub>.Instance.nowChara);
+                    GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(new int[] { 616 }));
+                    enemy.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 12f;
+                    enemy.GetComponent<CharaControl>().GetCloseTgt(ManagerBase<CurrentDataHub>.Instance.nowChara);
 
                     if (ManagerBase<CurrentDataHub>.Instance.isIndoor)
                     {
                         up = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, -1f, 0f) - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
-                        wow.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(-45f, 45f)).normalized * 12f;
+                        enemy.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(-45f, 45f)).normalized * 12f;
                     }
                 }
             }
             else if(ToolManager.Lottery(96 - hardCode * 3))
             {
                 //短嚎
-                GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(new int[] { 605, 606, 607 }));
-                wow.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 12f;
-                wow.GetComponent<CharaControl>().GetCloseTgt(ManagerBase<CurrentDataHub>.Instance.nowChara);
+                GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(new int[] { 605, 606, 607 }));
+                enemy.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 12f;
+                enemy.GetComponent<CharaControl>().GetCloseTgt(ManagerBase<CurrentDataHub>.Instance.nowChara);
 
                 if (ManagerBase<CurrentDataHub>.Instance.isIndoor)
                 {
                     up = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, -1f, 0f) - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
-                    wow.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(-45f, 45f)).normalized * 12f;
+                    enemy.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(-45f, 45f)).normalized * 12f;
                 }
             }
             else
             {
                 //短嚎王
-                GameObject wow = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(new int[] { 617 }));
-                wow.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 12f;
-                wow.GetComponent<CharaControl>().GetCloseTgt(ManagerBase<CurrentDataHub>.Instance.nowChara);
+                GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(2, ToolManager.GetSingleRandomCount(new int[] { 617 }));
+                enemy.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(0f, 360f)).normalized * 12f;
+                enemy.GetComponent<CharaControl>().GetCloseTgt(ManagerBase<CurrentDataHub>.Instance.nowChara);
 
                 if (ManagerBase<CurrentDataHub>.Instance.isIndoor)
                 {
                     up = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, -1f, 0f) - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
-                    wow.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(-45f, 45f)).normalized * 12f;
+                    enemy.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + ManagerBase<ToolManager>.Instance.RotateVec(up, UnityEngine.Random.Range(-45f, 45f)).normalized * 12f;
                 }
             }
         }
@@ -764,35 +764,35 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
 
         // Step count is distance/10 rounded up, at least 4. The loop starts at 1, so at 4 there
         // are 3 groups at 10, 20 and 30 units.
-        int iim = ToolManager.FloatToInt_ByUp(dis / 10f);
-        if(iim < 4)
+        int stepCount = ToolManager.FloatToInt_ByUp(dis / 10f);
+        if(stepCount < 4)
         {
-            iim = 4;
+            stepCount = 4;
         }
 
         // The extra enemies per group are capped at 4, so a group holds 2 + min(hardCode, 4).
         // hardCode 6 gives 6.
-        int jjm = hardCode;
+        int extraPerGroup = hardCode;
 
-        if(jjm > 4)
+        if(extraPerGroup > 4)
         {
-            jjm = 4;
+            extraPerGroup = 4;
         }
 
-        for (int i = 1; i < iim; i++)
+        for (int i = 1; i < stepCount; i++)
         {
             // The group closest to the player scatters within ±4. Farther groups scatter within
             // ±9.
             if (i == 1)
             {
-                for (int j = 0; j < 2 + jjm; j++)
+                for (int j = 0; j < 2 + extraPerGroup; j++)
                 {
                     ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(oriPos + nowPos * (i * 10) + new Vector3(UnityEngine.Random.Range(-4f, 4f), UnityEngine.Random.Range(-4f, 4f), 0));
                 }
             }
             else
             {
-                for (int j = 0; j < 2 + jjm; j++)
+                for (int j = 0; j < 2 + extraPerGroup; j++)
                 {
                     ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(oriPos + nowPos * (i * 10) + new Vector3(UnityEngine.Random.Range(-9f, 9f), UnityEngine.Random.Range(-9f, 9f), 0));
                 }
@@ -800,8 +800,8 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
         }
 
 
-        // The landing zone gets its own cluster of 3 + jjm enemies within ±10 on each axis.
-        for(int i = 0;i < 3 + jjm;i++)
+        // The landing zone gets its own cluster of 3 + extraPerGroup enemies within ±10 on each axis.
+        for(int i = 0;i < 3 + extraPerGroup;i++)
         {
             ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(helicopterPos + new Vector3(UnityEngine.Random.Range(-10f, 10f), UnityEngine.Random.Range(-10f, 10f), 0));
         }
@@ -865,31 +865,31 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
         Vector3 oriPos = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
         Vector3 nowPos = (helicopterPos - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position).normalized;
 
-        int iim = ToolManager.FloatToInt_ByUp(dis / 10f);
-        if (iim < 4)
+        int stepCount = ToolManager.FloatToInt_ByUp(dis / 10f);
+        if (stepCount < 4)
         {
-            iim = 4;
+            stepCount = 4;
         }
 
-        int jjm = hardCode;
+        int extraPerGroup = hardCode;
 
-        if (jjm > 4)
+        if (extraPerGroup > 4)
         {
-            jjm = 4;
+            extraPerGroup = 4;
         }
 
-        for (int i = 1; i < iim; i++)
+        for (int i = 1; i < stepCount; i++)
         {
             if (i == 1)
             {
-                for (int j = 0; j < 2 + jjm; j++)
+                for (int j = 0; j < 2 + extraPerGroup; j++)
                 {
                     ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(oriPos + nowPos * (i * 10) + new Vector3(UnityEngine.Random.Range(-4f, 4f), UnityEngine.Random.Range(-4f, 4f), 0));
                 }
             }
             else
             {
-                for (int j = 0; j < 2 + jjm; j++)
+                for (int j = 0; j < 2 + extraPerGroup; j++)
                 {
                     ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(oriPos + nowPos * (i * 10) + new Vector3(UnityEngine.Random.Range(-9f, 9f), UnityEngine.Random.Range(-9f, 9f), 0));
                 }
@@ -897,7 +897,7 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
         }
 
 
-        for (int i = 0; i < 3 + jjm; i++)
+        for (int i = 0; i < 3 + extraPerGroup; i++)
         {
             ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(helicopterPos + new Vector3(UnityEngine.Random.Range(-10f, 10f), UnityEngine.Random.Range(-10f, 10f), 0));
         }
@@ -946,32 +946,32 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
         Vector3 oriPos = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
         Vector3 nowPos = (helicopterPos - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position).normalized;
 
-        int iim = ToolManager.FloatToInt_ByUp(dis / 10f);
+        int stepCount = ToolManager.FloatToInt_ByUp(dis / 10f);
 
-        if(iim < 4)
+        if(stepCount < 4)
         {
-            iim = 4;
+            stepCount = 4;
         }
 
-        int jjm = hardCode;
+        int extraPerGroup = hardCode;
 
-        if(jjm > 4)
+        if(extraPerGroup > 4)
         {
-            jjm = 4;
+            extraPerGroup = 4;
         }
 
-        for (int i = 1; i < iim; i++)
+        for (int i = 1; i < stepCount; i++)
         {
             if (i == 1)
             {
-                for (int j = 0; j < 2 + jjm; j++)
+                for (int j = 0; j < 2 + extraPerGroup; j++)
                 {
                     ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(oriPos + nowPos * (i * 10) + new Vector3(UnityEngine.Random.Range(-4f, 4f), UnityEngine.Random.Range(-4f, 4f), 0));
                 }
             }
             else
             {
-                for (int j = 0; j < 2 + jjm; j++)
+                for (int j = 0; j < 2 + extraPerGroup; j++)
                 {
                     ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(oriPos + nowPos * (i * 10) + new Vector3(UnityEngine.Random.Range(-9f, 9f), UnityEngine.Random.Range(-9f, 9f), 0));
                 }
@@ -979,7 +979,7 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
         }
 
 
-        for(int i = 0;i < 3 + jjm;i++)
+        for(int i = 0;i < 3 + extraPerGroup;i++)
         {
             ManagerBase<MonsterManager>.Instance.CreateHeliPathEnemy(helicopterPos + new Vector3(UnityEngine.Random.Range(-10f, 10f), UnityEngine.Random.Range(-10f, 10f), 0));
         }
@@ -1016,9 +1016,9 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
 
         ManagerBase<TalkMessageControl>.Instance.ShowMessage(ManagerBase<TextManager>.Instance.GetTextByTalk(28), 028);
 
-        GameObject they = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_saveBody);
-        they.transform.GetComponent<FootPoint>().ResetID(60038);
-        they.transform.position = heli.transform.position + new Vector3(0, -0.5f, 0);
+        GameObject body = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_saveBody);
+        body.transform.GetComponent<FootPoint>().ResetID(60038);
+        body.transform.position = heli.transform.position + new Vector3(0, -0.5f, 0);
         echoShow = true;
     }
 
@@ -1065,9 +1065,9 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
     {
         yield return new WaitForSeconds(12f);
 
-        GameObject wow = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_supBox);
-        wow.transform.position = pos;
-        wow.GetComponent<BuildingControl>().ReSetData();
+        GameObject supplyBox = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_supBox);
+        supplyBox.transform.position = pos;
+        supplyBox.GetComponent<BuildingControl>().ReSetData();
     }
 
     #endregion
@@ -1098,7 +1098,7 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
         {
             // Random.Range with int arguments excludes the upper bound, so offsets fall in -5 to
             // 4. The two effects use independent offsets.
-            GameObject fw = ManagerBase<FXManager>.Instance.CreateNewFX(8015, ManagerBase<CurrentDataHub>.Instance.nowChara, 5, 0, 0, 0, 0, 120 / 40f, false, pos + new Vector3(UnityEngine.Random.Range(-5, 5), UnityEngine.Random.Range(-5, 5), 0), Vector3.up, 0);
+            GameObject strikeFX = ManagerBase<FXManager>.Instance.CreateNewFX(8015, ManagerBase<CurrentDataHub>.Instance.nowChara, 5, 0, 0, 0, 0, 120 / 40f, false, pos + new Vector3(UnityEngine.Random.Range(-5, 5), UnityEngine.Random.Range(-5, 5), 0), Vector3.up, 0);
 
             ManagerBase<FXManager>.Instance.CreateNewFX(8017, ManagerBase<CurrentDataHub>.Instance.nowChara, 5, 120, 0, 0, 0, 120 / 40f, false, pos + new Vector3(UnityEngine.Random.Range(-5, 5), UnityEngine.Random.Range(-5, 5), 0), Vector3.up, 0);
 
@@ -1106,7 +1106,7 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
             ManagerBase<AudioManager>.Instance.PlayGameSound(UnityEngine.Random.Range(9242, 9244)).transform.position = pos;
             
             // The camera only shakes when this strike lands within 50 units of the character.
-            if(Vector2.Distance(fw.transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position) < 50)
+            if(Vector2.Distance(strikeFX.transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position) < 50)
             {
                 Camera.main.transform.GetComponent<CameraFollow>().Shake(0.5f, 0.5f);
             }
