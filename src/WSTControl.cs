@@ -2237,13 +2237,13 @@ public class WSTControl : ManagerBase<WSTControl>
         {
             // This copies the loop index. Without the copy, every listener would share one
             // variable and read its final value, 20, when clicked.
-            int c = i;
+            int headIndex = i;
 
             // Head button i calls ClickHead(i), so a head's sibling order is its case number in
             // ClickHead.
             headListContent.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(delegate ()
             {
-                ClickHead(c);
+                ClickHead(headIndex);
             });
         }
     }
