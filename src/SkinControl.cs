@@ -60,12 +60,12 @@ public class SkinControl : ManagerBase<SkinControl>
     {
         ManagerBase<AudioManager>.Instance.PlayUIAudio(9000);
         weaponChangeFrame.gameObject.SetActive(true);
-        int oldNum;
+        int oldEntryCount;
         {
             // Child 0 is the fixed default entry, so only children from index 1 up are counted and
             // recycled.
-            oldNum = weaponListWindow.transform.childCount - 1;
-            for (int i = 0; i < oldNum; i++)
+            oldEntryCount = weaponListWindow.transform.childCount - 1;
+            for (int i = 0; i < oldEntryCount; i++)
             {
                 // Each pass always takes index 1, so the loop runs childCount - 1 times rather
                 // than walking the indices.
@@ -90,26 +90,26 @@ public class SkinControl : ManagerBase<SkinControl>
             int skinID = (11 + i) * 10000 + sourceDT.modelID;
             if (ManagerBase<CurrentDataHub>.Instance.CheckWeaponSkin(skinID))
             {
-                GameObject teGo = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_skinWeapon);
-                teGo.transform.SetParent(weaponListWindow.transform);
-                teGo.GetComponent<SkinButton>().InputData(skinID, sourceDT);
-                teGo.GetComponent<EXMessageShow>().ResetData(skinID, 4, null);
-                teGo.GetComponent<Image>().color = ManagerBase<ToolManager>.Instance.GetSkinColor_High(skinID);
+                GameObject skinButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_skinWeapon);
+                skinButton.transform.SetParent(weaponListWindow.transform);
+                skinButton.GetComponent<SkinButton>().InputData(skinID, sourceDT);
+                skinButton.GetComponent<EXMessageShow>().ResetData(skinID, 4, null);
+                skinButton.GetComponent<Image>().color = ManagerBase<ToolManager>.Instance.GetSkinColor_High(skinID);
                 // Child 1 of an entry is the in-use label. It is hidden first because pooled
                 // objects can keep the state from an earlier opening.
-                teGo.transform.GetChild(1).gameObject.SetActive(false);
+                skinButton.transform.GetChild(1).gameObject.SetActive(false);
                 // The label marks the tier that matches the level of the skin currently fitted.
                 if (ManagerBase<ToolManager>.Instance.GetSkinLevel(sourceDT.skin) == 11 + i)
                 {
-                    teGo.transform.GetChild(1).gameObject.SetActive(true);
-                    teGo.transform.GetChild(1).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(92);
+                    skinButton.transform.GetChild(1).gameObject.SetActive(true);
+                    skinButton.transform.GetChild(1).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(92);
                 }
             }
         }
         // This count includes the default entry, and each row is 160 high. Three owned looks give
         // 4 * 160 = 640.
-        int newNum = weaponListWindow.transform.childCount;
-        weaponListWindow.GetComponent<RectTransform>().sizeDelta = new Vector2(0f, 160 * newNum);
+        int entryCount = weaponListWindow.transform.childCount;
+        weaponListWindow.GetComponent<RectTransform>().sizeDelta = new Vector2(0f, 160 * entryCount);
         // The scroll position goes back to the top on every opening.
         weaponListWindow.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 0f);
     }
@@ -118,10 +118,10 @@ public class SkinControl : ManagerBase<SkinControl>
     {
         ManagerBase<AudioManager>.Instance.PlayUIAudio(9000);
         partsChangeFrame.gameObject.SetActive(true);
-        int oldNum;
+        int oldEntryCount;
         {
-            oldNum = partsListWindow.transform.childCount - 1;
-            for (int i = 0; i < oldNum; i++)
+            oldEntryCount = partsListWindow.transform.childCount - 1;
+            for (int i = 0; i < oldEntryCount; i++)
             {
                 if (partsListWindow.transform.GetChild(1) != null)
                 {
@@ -137,28 +137,28 @@ public class SkinControl : ManagerBase<SkinControl>
         {
             // The parts list maps the model to a skin base id before packing, unlike weapons,
             // which use modelID directly. The same id is looked up on every pass.
-            int teID = ManagerBase<ToolManager>.Instance.PartsCheckSkinList(sourceDT.modelID);
-            int skinID = (11 + i) * 10000 + teID;
+            int skinBaseID = ManagerBase<ToolManager>.Instance.PartsCheckSkinList(sourceDT.modelID);
+            int skinID = (11 + i) * 10000 + skinBaseID;
             // Parts skins are checked through the same ownership call as weapon skins.
             if (ManagerBase<CurrentDataHub>.Instance.CheckWeaponSkin(skinID))
             {
-                GameObject teGo = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_skinParts);
-                teGo.transform.SetParent(partsListWindow.transform);
-                teGo.GetComponent<SkinButton>().InputData(skinID, sourceDT);
-                teGo.GetComponent<EXMessageShow>().ResetData(skinID, 4, null);
-                teGo.GetComponent<Image>().color = ManagerBase<ToolManager>.Instance.GetSkinColor_High(skinID);
-                teGo.transform.GetChild(1).gameObject.SetActive(false);
+                GameObject skinButton = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_skinParts);
+                skinButton.transform.SetParent(partsListWindow.transform);
+                skinButton.GetComponent<SkinButton>().InputData(skinID, sourceDT);
+                skinButton.GetComponent<EXMessageShow>().ResetData(skinID, 4, null);
+                skinButton.GetComponent<Image>().color = ManagerBase<ToolManager>.Instance.GetSkinColor_High(skinID);
+                skinButton.transform.GetChild(1).gameObject.SetActive(false);
                 if (ManagerBase<ToolManager>.Instance.GetSkinLevel(sourceDT.skin) == 11 + i)
                 {
-                    teGo.transform.GetChild(1).gameObject.SetActive(true);
-                    teGo.transform.GetChild(1).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(92);
+                    skinButton.transform.GetChild(1).gameObject.SetActive(true);
+                    skinButton.transform.GetChild(1).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(92);
                 }
             }
         }
         // Parts sit 7 to a row, and the row count rounds up, with the default entry counted.
         // Fifteen children give ceil(15 / 7) = 3 rows, so 3 * 120 = 360.
-        int newNum = ToolManager.FloatToInt_ByUp(partsListWindow.transform.childCount / 7f);
-        partsListWindow.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(0f, 120 * newNum);
+        int rowCount = ToolManager.FloatToInt_ByUp(partsListWindow.transform.childCount / 7f);
+        partsListWindow.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(0f, 120 * rowCount);
         partsListWindow.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 0f);
     }
 
