@@ -70,41 +70,41 @@ public class SettingManager : ManagerBase<SettingManager>
 
         // Each slider or toggle listener reads the control's current value back instead of using
         // the lambda argument. The result is the same, because Unity passes the new value.
-        music_TXT.transform.GetChild(0).GetComponent<Slider>().onValueChanged.AddListener((float a) =>
+        music_TXT.transform.GetChild(0).GetComponent<Slider>().onValueChanged.AddListener((float value) =>
         {
             ChangeBGMVolume(music_TXT.transform.GetChild(0).GetComponent<Slider>().value);
         });
-        audio_TXT.transform.GetChild(0).GetComponent<Slider>().onValueChanged.AddListener((float a) =>
+        audio_TXT.transform.GetChild(0).GetComponent<Slider>().onValueChanged.AddListener((float value) =>
         {
             ChangeSoundVolume(audio_TXT.transform.GetChild(0).GetComponent<Slider>().value);
         });
-        ui_TXT.transform.GetChild(0).GetComponent<Slider>().onValueChanged.AddListener((float a) =>
+        ui_TXT.transform.GetChild(0).GetComponent<Slider>().onValueChanged.AddListener((float value) =>
         {
             ChangeUISoundVolume(ui_TXT.transform.GetChild(0).GetComponent<Slider>().value);
         });
 
-        screen_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool a) =>
+        screen_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool isOn) =>
          {
              ChangeToggle(0, screen_TXT.transform.GetChild(0).GetComponent<Toggle>().isOn);
          });
-        pause_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool a) =>
+        pause_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool isOn) =>
         {
             ChangeToggle(1, pause_TXT.transform.GetChild(0).GetComponent<Toggle>().isOn);
         });
-        death_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool a) =>
+        death_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool isOn) =>
         {
             ChangeToggle(2, death_TXT.transform.GetChild(0).GetComponent<Toggle>().isOn);
         });
 
-        autoReloading_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool a) =>
+        autoReloading_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool isOn) =>
         {
             ChangeToggle(3, autoReloading_TXT.transform.GetChild(0).GetComponent<Toggle>().isOn);
         });
-        autoToBag_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool a) =>
+        autoToBag_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool isOn) =>
         {
             ChangeToggle(4, autoToBag_TXT.transform.GetChild(0).GetComponent<Toggle>().isOn);
         });
-        autoRotate_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool a) =>
+        autoRotate_TXT.transform.GetChild(0).GetComponent<Toggle>().onValueChanged.AddListener((bool isOn) =>
         {
             ChangeToggle(5, autoRotate_TXT.transform.GetChild(0).GetComponent<Toggle>().isOn);
         });
@@ -566,12 +566,12 @@ public class SettingManager : ManagerBase<SettingManager>
 
   /// <summary>
   /// 开关设置改变 、
-  /// iddd:0
+  /// toggleID:0
   /// is:bool
   /// </summary>
-    private void ChangeToggle(int iddd,bool isOK)
+    private void ChangeToggle(int toggleID,bool isOK)
     {
-        switch (iddd)
+        switch (toggleID)
         {
             case 0:
                 ManagerBase<GameManager>.Instance.fullScreen = isOK;
@@ -633,11 +633,11 @@ public class SettingManager : ManagerBase<SettingManager>
         ManagerBase<DataHub>.Instance.SaveSetting();
     }
 
-    private void ChangeLanguage(int iddd)
+    private void ChangeLanguage(int languageID)
     {
         // The shortcut display and this panel's texts are refreshed at once. The key window's
         // labels only change the next time it is opened.
-        ManagerBase<GameManager>.Instance.language = iddd;
+        ManagerBase<GameManager>.Instance.language = languageID;
         ManagerBase<BattleMessage>.Instance.RefreshShotCut();
         ManagerBase<DataHub>.Instance.SaveSetting();
         RefreshMessage();
