@@ -132,16 +132,16 @@ public class PCManager : ManagerBase<PCManager>
 
     public bool CheckWindowOpen()
     {
-        bool hDbg=false;
+        bool anyOpen=false;
         // The loop has no early exit, so any single active window makes the result true.
         for (int d0 = 0; d0 < windowAll.transform.childCount; d0++)
         {
             if (windowAll.transform.GetChild(d0).gameObject.activeSelf == true)
             {
-                hDbg= true;
+                anyOpen= true;
             }
         }
-        return hDbg;
+        return anyOpen;
     }
 
     public bool CheckMiniGame()
@@ -225,7 +225,7 @@ public class PCManager : ManagerBase<PCManager>
         for (int d0 = 0; d0 < windowAll.transform.childCount; d0++)
         {
             // The lambda does not use d0, so capturing the loop variable is harmless here. The
-            // loops below copy it into d1 because there the index is used.
+            // loops below copy it into slotIndex because there the index is used.
             windowAll.transform.GetChild(d0).GetChild(2).GetComponent<Button>().onClick.AddListener(delegate ()
             {
                 CloseAllWindow();
@@ -301,20 +301,20 @@ public class PCManager : ManagerBase<PCManager>
         {
             // A copy is needed because the lambda runs later. Capturing d0 directly would give
             // every button the final value, 8.
-            int d1 = d0;
+            int slotIndex = d0;
             windowAll.transform.GetChild(3).GetChild(3).GetChild(d0).GetChild(7).GetComponent<Button>().onClick.AddListener(delegate ()
             {
-                ShoppingBuy(d1);
+                ShoppingBuy(slotIndex);
             });
         }
 
         //petshop
         for (int d0 = 0; d0 < 8; d0++)
         {
-            int d1 = d0;
+            int slotIndex = d0;
             windowAll.transform.GetChild(4).GetChild(3).GetChild(d0).GetChild(7).GetComponent<Button>().onClick.AddListener(delegate ()
             {
-                PetBuy(d1);
+                PetBuy(slotIndex);
             });
         }
 
@@ -436,13 +436,13 @@ public class PCManager : ManagerBase<PCManager>
                 // several pages.
                 if (pageCountDown <= 0)
                 {
-                    float getID1 = Input.GetAxis("Mouse ScrollWheel");
-                    if (getID1 > 0)
+                    float wheelDelta = Input.GetAxis("Mouse ScrollWheel");
+                    if (wheelDelta > 0)
                     {
                         PageUp();
                         pageCountDown = 3;
                     }
-                    if (getID1 < 0)
+                    if (wheelDelta < 0)
                     {
                         PageDown();
                         pageCountDown = 3;
@@ -469,13 +469,13 @@ public class PCManager : ManagerBase<PCManager>
 
             if (pageCountDown <= 0)
             {
-                float getID1 = Input.GetAxis("Mouse ScrollWheel");
-                if (getID1 > 0)
+                float wheelDelta = Input.GetAxis("Mouse ScrollWheel");
+                if (wheelDelta > 0)
                 {
                     CharaPageUp();
                     pageCountDown = 3;
                 }
-                if (getID1 < 0)
+                if (wheelDelta < 0)
                 {
                     CharaPageDown();
                     pageCountDown = 3;
@@ -822,21 +822,21 @@ public class PCManager : ManagerBase<PCManager>
 
             // All three costs are checked before anything is taken, so a failed check never
             // deducts anything. A cost of 0 always passes.
-            bool hDbg = true;
+            bool canPay = true;
             if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4056) < needItemCount)
             {
-                hDbg = false;
+                canPay = false;
             }
             if (ManagerBase<CurrentDataHub>.Instance.CheckPC(103) < needWpCount)
             {
-                hDbg = false;
+                canPay = false;
             }
             if (ManagerBase<DataHub>.Instance.CheckMyGP() < needMyGPCount)
             {
-                hDbg = false;
+                canPay = false;
             }
 
-            if (hDbg == true)
+            if (canPay == true)
             {
                 // All three deductions run even when two of them are zero, so the calls must
                 // accept a count of zero.
@@ -1106,15 +1106,15 @@ public class PCManager : ManagerBase<PCManager>
         {
             if (shoppingIDList[d0] > 0)
             {
-                bool hDbg = true;
+                bool onSale = true;
                 // The first two slots are always for sale. Slots from index 2 onward stay hidden
                 // and unbuyable until quest 60038 is done.
                 if (d0 > 1 && ManagerBase<CurrentDataHub>.Instance.CheckQuestState(60038) == false)
                 {
-                    hDbg = false;
+                    onSale = false;
                 }
 
-                if (hDbg == true)
+                if (onSale == true)
                 {
                     windowAll.transform.GetChild(3).GetChild(3).GetChild(d0).GetChild(0).GetChild(0).GetComponent<Image>().enabled = true;
                     windowAll.transform.GetChild(3).GetChild(3).GetChild(d0).GetChild(1).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextByItems(shoppingIDList[d0]);
@@ -1155,17 +1155,17 @@ public class PCManager : ManagerBase<PCManager>
 
     private void ShoppingBuy(int pos)
     {
-        int theID = shoppingIDList[pos];
+        int goodsID = shoppingIDList[pos];
 
         // Empty slots hold 0, so they never buy. A locked slot's button is disabled in
         // RefreshShooping, so this path does not check the quest again.
-        if (theID > 1)
+        if (goodsID > 1)
         {
-            int thePriceA = ManagerBase<DataHub>.Instance.GetItemBPPrice(theID);
-            int thePriceB = ManagerBase<DataHub>.Instance.GetItemExpressPrice(theID);
+            int bpPrice = ManagerBase<DataHub>.Instance.GetItemBPPrice(goodsID);
+            int expressPrice = ManagerBase<DataHub>.Instance.GetItemExpressPrice(goodsID);
 
             // The item price and delivery price are paid together as one BP charge.
-            if (ManagerBase<CurrentDataHub>.Instance.CheckPC(102) >= thePriceA + thePriceB)
+            if (ManagerBase<CurrentDataHub>.Instance.CheckPC(102) >= bpPrice + expressPrice)
             {
                 ManagerBase<NPCControl>.Instance.GetExpressBoxCount();
                 // The check is strictly under 100 because this purchase adds one more item to the
@@ -1174,12 +1174,12 @@ public class PCManager : ManagerBase<PCManager>
                 {
                     // IDs outside 1000–5999 pass the checks but are never delivered and never
                     // charged.
-                    if (theID >= 1000 && theID < 6000)
+                    if (goodsID >= 1000 && goodsID < 6000)
                     {
-                        ManagerBase<NPCControl>.Instance.PutItemToExpressBox(theID);
+                        ManagerBase<NPCControl>.Instance.PutItemToExpressBox(goodsID);
                         ManagerBase<AudioManager>.Instance.PlayUIAudio(9017);
 
-                        ManagerBase<CurrentDataHub>.Instance.DelBP(thePriceA + thePriceB);
+                        ManagerBase<CurrentDataHub>.Instance.DelBP(bpPrice + expressPrice);
                         OpenLoading();
                     }
                 }
@@ -1244,15 +1244,15 @@ public class PCManager : ManagerBase<PCManager>
         {
             if (petShopIDList[d0] > 0)
             {
-                bool hDbg = true;
+                bool isOwned = true;
                 // A pet that is already owned shows as a black silhouette with a disabled button,
                 // so each pet is bought once.
                 if (ManagerBase<CurrentDataHub>.Instance.petSkinList.Contains(petShopIDList[d0]) == false)
                 {
-                    hDbg = false;
+                    isOwned = false;
                 }
 
-                if (hDbg == false)
+                if (isOwned == false)
                 {
                     windowAll.transform.GetChild(4).GetChild(3).GetChild(d0).GetChild(0).GetChild(0).GetComponent<Image>().color= Color.white;
                     windowAll.transform.GetChild(4).GetChild(3).GetChild(d0).GetChild(1).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextByItems(petShopIDList[d0]);
@@ -1292,20 +1292,20 @@ public class PCManager : ManagerBase<PCManager>
 
     private void PetBuy(int pos)
     {
-        int theID = petShopIDList[pos];
+        int goodsID = petShopIDList[pos];
 
-        if (theID > 1)
+        if (goodsID > 1)
         {
-            int thePriceA = ManagerBase<DataHub>.Instance.GetItemBPPrice(theID);
-            int thePriceB = ManagerBase<DataHub>.Instance.GetItemExpressPrice(theID);
+            int bpPrice = ManagerBase<DataHub>.Instance.GetItemBPPrice(goodsID);
+            int expressPrice = ManagerBase<DataHub>.Instance.GetItemExpressPrice(goodsID);
 
             // Pets skip the delivery box: the skin is granted immediately after the combined price
             // is paid.
-            if (ManagerBase<CurrentDataHub>.Instance.CheckPC(102) >= thePriceA + thePriceB)
+            if (ManagerBase<CurrentDataHub>.Instance.CheckPC(102) >= bpPrice + expressPrice)
             {
                 ManagerBase<AudioManager>.Instance.PlayUIAudio(9017);
-                ManagerBase<CurrentDataHub>.Instance.DelBP(thePriceA + thePriceB);
-                ManagerBase<CurrentDataHub>.Instance.GetNewPetSkin(theID);
+                ManagerBase<CurrentDataHub>.Instance.DelBP(bpPrice + expressPrice);
+                ManagerBase<CurrentDataHub>.Instance.GetNewPetSkin(goodsID);
                 OpenLoading();
             }
             else
@@ -1386,10 +1386,10 @@ public class PCManager : ManagerBase<PCManager>
         // the roll IDs, with index 0 being the parts roll.
         for (int d0 = 0; d0 < windowAll.transform.GetChild(5).GetChild(3).GetChild(3).childCount; d0++)
         {
-            int tempID = d0;
+            int rollID = d0;
             windowAll.transform.GetChild(5).GetChild(3).GetChild(3).GetChild(d0).GetComponent<Button>().onClick.AddListener(delegate ()
             {
-                SwitchRollID(tempID);
+                SwitchRollID(rollID);
             });
         }
 
@@ -1427,21 +1427,21 @@ public class PCManager : ManagerBase<PCManager>
         });
         for (int d0 = 0; d0 < 6; d0++)
         {
-            int tempID = d0;
+            int slotIndex = d0;
             // The 6-slot weapon grid and the 15-slot parts grid both call WantToChange. The slot
             // index is resolved against whichever grid nowWindow selects.
             changeSkinWindow.transform.GetChild(0).GetChild(d0).GetComponent<Button>().onClick.AddListener(delegate ()
             {
-                WantToChange(tempID);
+                WantToChange(slotIndex);
             });
         }
 
         for (int d0 = 0; d0 < 15; d0++)
         {
-            int tempID = d0;
+            int slotIndex = d0;
             changeSkinWindow.transform.GetChild(1).GetChild(d0).GetComponent<Button>().onClick.AddListener(delegate ()
             {
-                WantToChange(tempID);
+                WantToChange(slotIndex);
             });
         }
 
@@ -1462,15 +1462,15 @@ public class PCManager : ManagerBase<PCManager>
 
     private void WantToRollSKin()
     {
-        bool hDbg = false;
+        bool paid = false;
         // The charge happens before the roll starts, and nothing is refunded.
         if (ManagerBase<CurrentDataHub>.Instance.CheckPC(102) >= ManagerBase<ToolManager>.Instance.GetSkinBP_Weapon(skinRollID))
         {
             ManagerBase<CurrentDataHub>.Instance.DelBP(ManagerBase<ToolManager>.Instance.GetSkinBP_Weapon(skinRollID));
-            hDbg = true;
+            paid = true;
         }
 
-        if (hDbg == true)
+        if (paid == true)
         {
             ManagerBase<AudioManager>.Instance.PlayUIAudio(9029);
             StartRollSkin();
@@ -1554,14 +1554,14 @@ public class PCManager : ManagerBase<PCManager>
                 needCount = 3;
             }
 
-            CurrentItemData tempData = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4749, needCount);
+            CurrentItemData duplicateItem = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4749, needCount);
             // When the bag has no room, the items drop at the character's feet, so nothing is
             // lost.
-            if (ManagerBase<CurrentDataHub>.Instance.DataPushToBagOutPos(ManagerBase<CurrentDataHub>.Instance.myBag, tempData) < 0)
+            if (ManagerBase<CurrentDataHub>.Instance.DataPushToBagOutPos(ManagerBase<CurrentDataHub>.Instance.myBag, duplicateItem) < 0)
             {
-                GameObject newObject = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-                newObject.transform.GetComponent<DropItem>().ResetData(tempData);
-                newObject.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+                GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+                dropItem.transform.GetComponent<DropItem>().ResetData(duplicateItem);
+                dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
                 ManagerBase<SystemMessageShow>.Instance.ShowMessage(ManagerBase<TextManager>.Instance.GetTextByTalk(26));
             }
 
@@ -1578,8 +1578,8 @@ public class PCManager : ManagerBase<PCManager>
 
         // Random.Range with ints excludes the upper bound, so 0–4 maps to the five animation
         // variants and the default case never runs.
-        int getID = Random.Range(0, 5);
-        switch (getID)
+        int animVariant = Random.Range(0, 5);
+        switch (animVariant)
         {
             case 0:
                 rollContentList.GetComponent<Animator>().SetTrigger("goA");
@@ -1710,11 +1710,11 @@ public class PCManager : ManagerBase<PCManager>
     /// Switching roll type hides any open roll or result window. A roll in progress has already
     /// paid out.
     /// </summary>
-    private void SwitchRollID(int iddd)
+    private void SwitchRollID(int rollID)
     {
         CloseRollSkin();
         CloseGetSkinWindow();
-        skinRollID = iddd;
+        skinRollID = rollID;
         RefreshGunsmithMessage();
         ResetWeaponBox();
     }
@@ -1894,21 +1894,21 @@ public class PCManager : ManagerBase<PCManager>
                 changeSkinWindow.transform.GetChild(0).GetChild(d0).GetChild(1).gameObject.SetActive(true);
                 changeSkinWindow.transform.GetChild(0).GetChild(d0).GetChild(2).gameObject.SetActive(true);
 
-                int tempID = wpSkinList[((nowPage_Skin - 1) * 6) + d0];
-                changeSkinWindow.transform.GetChild(0).GetChild(d0).GetComponent<EXMessageShow>().ResetData(tempID, 4, null);
-                changeSkinWindow.transform.GetChild(0).GetChild(d0).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[tempID];
+                int skinID = wpSkinList[((nowPage_Skin - 1) * 6) + d0];
+                changeSkinWindow.transform.GetChild(0).GetChild(d0).GetComponent<EXMessageShow>().ResetData(skinID, 4, null);
+                changeSkinWindow.transform.GetChild(0).GetChild(d0).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[skinID];
                 changeSkinWindow.transform.GetChild(0).GetChild(d0).GetChild(0).GetComponent<Image>().SetNativeSize();
 
-                changeSkinWindow.transform.GetChild(0).GetChild(d0).GetChild(2).GetComponent<Text>().text = ToolManager.StringSplicing("x",ManagerBase<ToolManager>.Instance.GetSkinPrice(tempID).ToString());
+                changeSkinWindow.transform.GetChild(0).GetChild(d0).GetChild(2).GetComponent<Text>().text = ToolManager.StringSplicing("x",ManagerBase<ToolManager>.Instance.GetSkinPrice(skinID).ToString());
                 // Unaffordable skins get a red price and a disabled button. Owned skins below
                 // override this with the owned text and stay disabled.
-                if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4749) < ManagerBase<ToolManager>.Instance.GetSkinPrice(tempID))
+                if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4749) < ManagerBase<ToolManager>.Instance.GetSkinPrice(skinID))
                 {
                     changeSkinWindow.transform.GetChild(0).GetChild(d0).GetChild(2).GetComponent<Text>().color = Color.red;
                     changeSkinWindow.transform.GetChild(0).GetChild(d0).GetComponent<Button>().interactable = false;
                 }
 
-                if (ManagerBase<CurrentDataHub>.Instance.weaponSkinDic.Contains(tempID) == true)
+                if (ManagerBase<CurrentDataHub>.Instance.weaponSkinDic.Contains(skinID) == true)
                 {
                     changeSkinWindow.transform.GetChild(0).GetChild(d0).GetComponent<Image>().color = Color.white;
                     changeSkinWindow.transform.GetChild(0).GetChild(d0).GetComponent<Button>().interactable = false;
@@ -1951,20 +1951,20 @@ public class PCManager : ManagerBase<PCManager>
                 changeSkinWindow.transform.GetChild(1).GetChild(d0).GetChild(1).gameObject.SetActive(true);
                 changeSkinWindow.transform.GetChild(1).GetChild(d0).GetChild(2).gameObject.SetActive(true);
 
-                int tempID = ptSkinList[((nowPage_Skin - 1) * 15) + d0];
-                changeSkinWindow.transform.GetChild(1).GetChild(d0).GetComponent<EXMessageShow>().ResetData(tempID, 4, null);
-                changeSkinWindow.transform.GetChild(1).GetChild(d0).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[tempID];
+                int skinID = ptSkinList[((nowPage_Skin - 1) * 15) + d0];
+                changeSkinWindow.transform.GetChild(1).GetChild(d0).GetComponent<EXMessageShow>().ResetData(skinID, 4, null);
+                changeSkinWindow.transform.GetChild(1).GetChild(d0).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[skinID];
                 changeSkinWindow.transform.GetChild(1).GetChild(d0).GetChild(0).GetComponent<Image>().SetNativeSize();
 
                 // Parts skins cost GetSkinPriceHalf, and ChangeOK must charge that same function.
-                changeSkinWindow.transform.GetChild(1).GetChild(d0).GetChild(2).GetComponent<Text>().text = ToolManager.StringSplicing("x", ManagerBase<ToolManager>.Instance.GetSkinPriceHalf(tempID).ToString());
-                if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4749) < ManagerBase<ToolManager>.Instance.GetSkinPriceHalf(tempID))
+                changeSkinWindow.transform.GetChild(1).GetChild(d0).GetChild(2).GetComponent<Text>().text = ToolManager.StringSplicing("x", ManagerBase<ToolManager>.Instance.GetSkinPriceHalf(skinID).ToString());
+                if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4749) < ManagerBase<ToolManager>.Instance.GetSkinPriceHalf(skinID))
                 {
                     changeSkinWindow.transform.GetChild(1).GetChild(d0).GetChild(2).GetComponent<Text>().color = Color.red;
                     changeSkinWindow.transform.GetChild(1).GetChild(d0).GetComponent<Button>().interactable = false;
                 }
 
-                if (ManagerBase<CurrentDataHub>.Instance.weaponSkinDic.Contains(tempID) == true)
+                if (ManagerBase<CurrentDataHub>.Instance.weaponSkinDic.Contains(skinID) == true)
                 {
                     changeSkinWindow.transform.GetChild(1).GetChild(d0).GetComponent<Image>().color = Color.white;
                     changeSkinWindow.transform.GetChild(1).GetChild(d0).GetComponent<Button>().interactable = false;
@@ -2096,11 +2096,11 @@ public class PCManager : ManagerBase<PCManager>
 
         for (int d0 = 0; d0 < 8; d0++)
         {
-            int tempA = d0;
+            int skinType = d0;
             // Slot buttons sit at children 1–8 in charaSkinType order, so child 1+t opens type t.
             windowAll.transform.GetChild(6).GetChild(3).GetChild(1 + d0).GetComponent<Button>().onClick.AddListener(delegate ()
             {
-                OpenCharaSkinListWindow(tempA);
+                OpenCharaSkinListWindow(skinType);
             });
         }
 
@@ -2108,19 +2108,19 @@ public class PCManager : ManagerBase<PCManager>
         // formula.
         for (int d0 = 0; d0 < 28; d0++)
         {
-            int tempA = d0;
+            int cellIndex = d0;
             skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).GetComponent<Button>().onClick.AddListener(delegate
             {
-                ClickCharaSkin(tempA);
+                ClickCharaSkin(cellIndex);
             });
         }
 
         for (int d0 = 0; d0 < 8; d0++)
         {
-            int tempA = d0;
+            int skinType = d0;
             windowAll.transform.GetChild(6).GetChild(3).GetChild(10).GetChild(d0).GetComponent<Button>().onClick.AddListener(delegate ()
             {
-                ClearCharaSkin(tempA);
+                ClearCharaSkin(skinType);
             });
         }
 
@@ -2395,19 +2395,19 @@ public class PCManager : ManagerBase<PCManager>
         //createList
         for (int d0 = 0; d0 < 28; d0++)
         {
-            int tempPos = ((charaSkinNowPage - 1) * 28) + d0;
+            int listPos = ((charaSkinNowPage - 1) * 28) + d0;
             // For example, hair (type 0), page 2, cell 3: pos 31 → 910031. Type 7 drops 10000 so
             // foot B reads the foot A block at 970000+. ClickCharaSkin must build the same ID.
-            int tempID = 900000+((charaSkinType+1)* 10000) + tempPos;
+            int charaSkinID = 900000+((charaSkinType+1)* 10000) + listPos;
             if (charaSkinType == 7)
             {
-                tempID -= 10000;
+                charaSkinID -= 10000;
             }
 
-            if (tempPos < charaSkinMaxCount)
+            if (listPos < charaSkinMaxCount)
             {
                 skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).gameObject.SetActive(true);
-                skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[tempID];
+                skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[charaSkinID];
 
                 //resetMaxSize
                 switch (charaSkinType)
@@ -2439,7 +2439,7 @@ public class PCManager : ManagerBase<PCManager>
                 }
 
                 // With DebugController.isDbg set, every skin is selectable, owned or not.
-                if (ManagerBase<CurrentDataHub>.Instance.CheckCharaSkin(tempID) == true|| ManagerBase<DebugController>.Instance.isDbg== true)
+                if (ManagerBase<CurrentDataHub>.Instance.CheckCharaSkin(charaSkinID) == true|| ManagerBase<DebugController>.Instance.isDbg== true)
                 {
                     skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).GetComponent<Image>().color = Color.white;
                     skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).GetComponent<Button>().interactable = true;
@@ -2458,14 +2458,14 @@ public class PCManager : ManagerBase<PCManager>
                 // slot numbers from 0.
                 for (int d1 = 0; d1 < ManagerBase<CurrentDataHub>.Instance.charaSkinNowDic.Count; d1++)
                 {
-                    if (ManagerBase<CurrentDataHub>.Instance.charaSkinNowDic[d1] == tempID)
+                    if (ManagerBase<CurrentDataHub>.Instance.charaSkinNowDic[d1] == charaSkinID)
                     {
                         skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).GetChild(1).gameObject.SetActive(true);
                     }
                 }
 
                 skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).GetChild(2).gameObject.SetActive(false);
-                if (ManagerBase<CurrentDataHub>.Instance.CheckNewGet(tempID) == true)
+                if (ManagerBase<CurrentDataHub>.Instance.CheckNewGet(charaSkinID) == true)
                 {
                     skinListWindow.transform.GetChild(0).GetChild(0).GetChild(d0).GetChild(2).gameObject.SetActive(true);
                 }
@@ -2513,14 +2513,14 @@ public class PCManager : ManagerBase<PCManager>
     {
         // Must match the formula in RefreshCharaSkinList, or a cell would select a different skin
         // from the one it shows.
-        int tempID = 900000 + ((charaSkinType + 1) * 10000) + ((charaSkinNowPage - 1) * 28) + ps;
+        int charaSkinID = 900000 + ((charaSkinType + 1) * 10000) + ((charaSkinNowPage - 1) * 28) + ps;
         if (charaSkinType == 7)
         {
-            tempID -= 10000;
+            charaSkinID -= 10000;
         }
 
         // Only the working copy changes; nothing is stored until SaveCharaSkin.
-        charaSkinTempDic[charaSkinType] = tempID;
+        charaSkinTempDic[charaSkinType] = charaSkinID;
 
         ManagerBase<AudioManager>.Instance.PlayUIAudio(9000);
 
