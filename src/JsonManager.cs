@@ -415,21 +415,21 @@ public partial class JsonManager : ManagerBase<JsonManager>
                 // Slot 1 gets the summed difficulty, and slots 2 to 4 start at zero for a fresh
                 // archive. This only fills the in-memory dictionary, and nothing is written to
                 // disk here.
-                int a = 0;
+                int difficultySumA = 0;
                 for (int i = 0; i <= 11; i++)
                 {
                     // Each of entries 0 through 11 adds its value minus one, so an entry of 1 adds
                     // nothing. For example, twelve entries of 2 give 12, and entry 12 equal to 1
                     // raises that to 19.
-                    a += ManagerBase<MenuMessage>.Instance.hardLevelDic[i] - 1;
+                    difficultySumA += ManagerBase<MenuMessage>.Instance.hardLevelDic[i] - 1;
                 }
                 // Entry 12 is checked only for the value 1. When it is 1 it adds a flat 7 to the
                 // sum, and line 403 also stores it by itself in slot 11.
-                if (ManagerBase<MenuMessage>.Instance.hardLevelDic[12] == 1) a += 7;
+                if (ManagerBase<MenuMessage>.Instance.hardLevelDic[12] == 1) difficultySumA += 7;
 
 
 
-                ManagerBase<CurrentDataHub>.Instance.fileA[1] = a;
+                ManagerBase<CurrentDataHub>.Instance.fileA[1] = difficultySumA;
                 ManagerBase<CurrentDataHub>.Instance.fileA[2] = 0;
                 ManagerBase<CurrentDataHub>.Instance.fileA[3] = 0;
                 ManagerBase<CurrentDataHub>.Instance.fileA[4] = 0;
@@ -444,15 +444,15 @@ public partial class JsonManager : ManagerBase<JsonManager>
                 break;
             // Same layout as case 1, but written to fileB.
             case 2:
-                int b = 0;
+                int difficultySumB = 0;
                 for (int i = 0; i <= 11; i++)
                 {
-                    b += ManagerBase<MenuMessage>.Instance.hardLevelDic[i] - 1;
+                    difficultySumB += ManagerBase<MenuMessage>.Instance.hardLevelDic[i] - 1;
                 }
-                if (ManagerBase<MenuMessage>.Instance.hardLevelDic[12] == 1) b += 7;
+                if (ManagerBase<MenuMessage>.Instance.hardLevelDic[12] == 1) difficultySumB += 7;
 
 
-                ManagerBase<CurrentDataHub>.Instance.fileB[1] = b;
+                ManagerBase<CurrentDataHub>.Instance.fileB[1] = difficultySumB;
                 ManagerBase<CurrentDataHub>.Instance.fileB[2] = 0;
                 ManagerBase<CurrentDataHub>.Instance.fileB[3] = 0;
                 ManagerBase<CurrentDataHub>.Instance.fileB[4] = 0;
@@ -467,15 +467,15 @@ public partial class JsonManager : ManagerBase<JsonManager>
                 break;
             // Same layout as case 1, but written to fileC.
             case 3:
-                int c = 0;
+                int difficultySumC = 0;
                 for (int i = 0; i <= 11; i++)
                 {
-                    c += ManagerBase<MenuMessage>.Instance.hardLevelDic[i] - 1;
+                    difficultySumC += ManagerBase<MenuMessage>.Instance.hardLevelDic[i] - 1;
                 }
-                if (ManagerBase<MenuMessage>.Instance.hardLevelDic[12] == 1) c += 7;
+                if (ManagerBase<MenuMessage>.Instance.hardLevelDic[12] == 1) difficultySumC += 7;
 
 
-                ManagerBase<CurrentDataHub>.Instance.fileC[1] = c;
+                ManagerBase<CurrentDataHub>.Instance.fileC[1] = difficultySumC;
                 ManagerBase<CurrentDataHub>.Instance.fileC[2] = 0;
                 ManagerBase<CurrentDataHub>.Instance.fileC[3] = 0;
                 ManagerBase<CurrentDataHub>.Instance.fileC[4] = 0;
