@@ -193,8 +193,8 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string p = Application.dataPath + "/C1201/set.txt";
         StreamWriter sw = new StreamWriter(p);
 
-        string jsonStr2 = JsonMapper.ToJson(data);
-        sw.WriteLine(jsonStr2);
+        string jsonStr = JsonMapper.ToJson(data);
+        sw.WriteLine(jsonStr);
         sw.AutoFlush = true;//保存当前值
         sw.Close();
         sw.Dispose();
@@ -286,10 +286,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
             string p = Application.dataPath + nowFile + "/gw.txt";
 
             StreamWriter sw = new StreamWriter(p);
-            string jsonStr2 = JsonMapper.ToJson(data);
-            if (jsonStr2.Length > 1)
+            string jsonStr = JsonMapper.ToJson(data);
+            if (jsonStr.Length > 1)
             {
-                sw.WriteLine(jsonStr2);
+                sw.WriteLine(jsonStr);
                 sw.AutoFlush = true;
                 sw.Close();
                 sw.Dispose();
@@ -356,8 +356,8 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string p = Application.dataPath + nowFile + "/gw.txt";
         StreamWriter sw = new StreamWriter(p);
 
-        string jsonStr2 = JsonMapper.ToJson(data);
-        sw.WriteLine(jsonStr2);
+        string jsonStr = JsonMapper.ToJson(data);
+        sw.WriteLine(jsonStr);
         sw.AutoFlush = true;//保存当前值
         sw.Close();
         sw.Dispose();
@@ -416,8 +416,8 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string p = Application.dataPath + GetSomeFileString(ps) + "/gw.txt";
         StreamWriter sw = new StreamWriter(p);
 
-        string jsonStr2 = JsonMapper.ToJson(data);
-        sw.WriteLine(jsonStr2);
+        string jsonStr = JsonMapper.ToJson(data);
+        sw.WriteLine(jsonStr);
         sw.AutoFlush = true;//保存当前值
         sw.Close();
         sw.Dispose();
@@ -467,10 +467,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
             string p = Application.dataPath + nowFile + "/cor.txt";
 
             StreamWriter sw = new StreamWriter(p);
-            string jsonStr2 = JsonMapper.ToJson(data);
-            if (jsonStr2.Length > 1)
+            string jsonStr = JsonMapper.ToJson(data);
+            if (jsonStr.Length > 1)
             {
-                sw.WriteLine(jsonStr2);
+                sw.WriteLine(jsonStr);
                 sw.AutoFlush = true;
                 sw.Close();
                 sw.Dispose();
@@ -515,10 +515,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
             string p = Application.dataPath + GetSomeFileString(ps) + "/cor.txt";
 
             StreamWriter sw = new StreamWriter(p);
-            string jsonStr2 = JsonMapper.ToJson(data);
-            if (jsonStr2.Length > 1)
+            string jsonStr = JsonMapper.ToJson(data);
+            if (jsonStr.Length > 1)
             {
-                sw.WriteLine(jsonStr2);
+                sw.WriteLine(jsonStr);
                 sw.AutoFlush = true;
                 sw.Close();
                 sw.Dispose();
@@ -633,8 +633,8 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string p = Application.dataPath + nowFile + "/cor.txt";
         StreamWriter sw = new StreamWriter(p);
 
-        string jsonStr2 = JsonMapper.ToJson(data);
-        sw.WriteLine(jsonStr2);
+        string jsonStr = JsonMapper.ToJson(data);
+        sw.WriteLine(jsonStr);
         sw.AutoFlush = true;//保存当前值
         sw.Close();
         sw.Dispose();
@@ -739,8 +739,8 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string p = Application.dataPath + GetSomeFileString(ps) + "/cor.txt";
         StreamWriter sw = new StreamWriter(p);
 
-        string jsonStr2 = JsonMapper.ToJson(data);
-        sw.WriteLine(jsonStr2);
+        string jsonStr = JsonMapper.ToJson(data);
+        sw.WriteLine(jsonStr);
         sw.AutoFlush = true;//保存当前值
         sw.Close();
         sw.Dispose();
