@@ -186,10 +186,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
         // The data is read back from disk instead of reusing json_SaveData, so questDataSource_JD
         // comes from the same parse path as LoadMainQuest.
         StreamReader file = new StreamReader(filePath);
-        string str = file.ReadToEnd();
+        string jsonStr = file.ReadToEnd();
         file.Close();
 
-        questDataSource_JD = JsonMapper.ToObject(str);
+        questDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
     /// <summary>
     /// Same defaults as ResetMainQuest, but written into the slot chosen by ps. questDataSource_JD
@@ -257,10 +257,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
     private void LoadMainQuest()
     {
         StreamReader file = new StreamReader(Application.dataPath + this.nowFile + "/mq.txt");
-        string str = file.ReadToEnd();
+        string jsonStr = file.ReadToEnd();
         file.Close();
 
-        this.questDataSource_JD = JsonMapper.ToObject(str);
+        this.questDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
     #endregion
 
@@ -326,10 +326,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
         fileJson_SD.Dispose();
 
         StreamReader file = new StreamReader(filePath);
-        string str = file.ReadToEnd();
+        string jsonStr = file.ReadToEnd();
         file.Close();
 
-        this.pcDataSource_JD = JsonMapper.ToObject(str);
+        this.pcDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
     /// <summary>
     /// Writes the oc.txt defaults into the slot chosen by ps without touching pcDataSource_JD.
@@ -356,10 +356,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
     private void LoadPCData()
     {
         StreamReader file = new StreamReader(Application.dataPath + this.nowFile + "/oc.txt");
-        string str = file.ReadToEnd();
+        string jsonStr = file.ReadToEnd();
         file.Close();
 
-        this.pcDataSource_JD = JsonMapper.ToObject(str);
+        this.pcDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
     #endregion
 
@@ -480,10 +480,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
         fileJson_SD.Dispose();
 
         StreamReader file = new StreamReader(filePath);
-        string str = file.ReadToEnd();
+        string jsonStr = file.ReadToEnd();
         file.Close();
 
-        this.skillDataSource_JD = JsonMapper.ToObject(str);
+        this.skillDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
     /// <summary>
     /// Writes the sk.txt defaults into the slot chosen by ps without touching skillDataSource_JD.
@@ -524,10 +524,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
     private void LoadSkillData()
     {
         StreamReader file = new StreamReader(Application.dataPath + this.nowFile + "/sk.txt");
-        string str = file.ReadToEnd();
+        string jsonStr = file.ReadToEnd();
         file.Close();
 
-        this.skillDataSource_JD = JsonMapper.ToObject(str);
+        this.skillDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
     #endregion
 
