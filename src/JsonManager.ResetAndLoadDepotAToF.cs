@@ -78,11 +78,11 @@ public partial class JsonManager : ManagerBase<JsonManager>
         // nowFile is appended straight after dataPath with no separator, so it must carry its own
         // leading "/". For example, a value of "/S1" gives <dataPath>/S1/dpA.txt. The folder must
         // already exist. An existing dpA.txt is overwritten, not appended to.
-        string fileName = Application.dataPath + nowFile + "/" + "dpA" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
+        string path = Application.dataPath + nowFile + "/" + "dpA" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
         // The whole tree is serialized as one JSON text, and WriteLine adds a line break after it.
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         // The writer must be closed before the StreamReader below opens the same path. Otherwise
@@ -90,12 +90,12 @@ public partial class JsonManager : ManagerBase<JsonManager>
         sw.Close();
         sw.Dispose();
 
-        StreamReader sr = new StreamReader(fileName);
-        string st = sr.ReadToEnd();
+        StreamReader sr = new StreamReader(path);
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
         // The in-memory depot is parsed back from the file text instead of reusing
         // baseNewJsonData. What the game then holds is exactly what was saved.
-        depotADataSource_JD = JsonMapper.ToObject(st);
+        depotADataSource_JD = JsonMapper.ToObject(jsonStr);
         // Only the A reset raises isFirstOpen. Resetting any of B to F on its own leaves the flag
         // as it was.
         CurrentDataHub.Instance.isFirstOpen = true;
@@ -155,20 +155,20 @@ public partial class JsonManager : ManagerBase<JsonManager>
         }
 
         // Same path rule as ResetDepotA: nowFile must begin with a separator.
-        string fileName = Application.dataPath + nowFile + "/" + "dpB" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + nowFile + "/" + "dpB" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         sw.Close();
         sw.Dispose();
 
-        StreamReader sr = new StreamReader(fileName);
-        string st = sr.ReadToEnd();
+        StreamReader sr = new StreamReader(path);
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
         // Memory is refreshed from the file just written, so it matches the saved text.
-        depotBDataSource_JD = JsonMapper.ToObject(st);
+        depotBDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     //仓库C重置
@@ -225,20 +225,20 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + nowFile + "/" + "dpC" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + nowFile + "/" + "dpC" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         // Closed before the reader below opens the same path.
         sw.Close();
         sw.Dispose();
 
-        StreamReader sr = new StreamReader(fileName);
-        string st = sr.ReadToEnd();
+        StreamReader sr = new StreamReader(path);
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotCDataSource_JD = JsonMapper.ToObject(st);
+        depotCDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     //仓库D重置
@@ -295,20 +295,20 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + nowFile + "/" + "dpD" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + nowFile + "/" + "dpD" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         // Closed before the reader below opens the same path.
         sw.Close();
         sw.Dispose();
 
-        StreamReader sr = new StreamReader(fileName);
-        string st = sr.ReadToEnd();
+        StreamReader sr = new StreamReader(path);
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotDDataSource_JD = JsonMapper.ToObject(st);
+        depotDDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     //仓库E重置
@@ -365,20 +365,20 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + nowFile + "/" + "dpE" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + nowFile + "/" + "dpE" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         // Closed before the reader below opens the same path.
         sw.Close();
         sw.Dispose();
 
-        StreamReader sr = new StreamReader(fileName);
-        string st = sr.ReadToEnd();
+        StreamReader sr = new StreamReader(path);
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotEDataSource_JD = JsonMapper.ToObject(st);
+        depotEDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     //仓库F重置
@@ -435,20 +435,20 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + nowFile + "/" + "dpF" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + nowFile + "/" + "dpF" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         // Closed before the reader below opens the same path.
         sw.Close();
         sw.Dispose();
 
-        StreamReader sr = new StreamReader(fileName);
-        string st = sr.ReadToEnd();
+        StreamReader sr = new StreamReader(path);
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotFDataSource_JD = JsonMapper.ToObject(st);
+        depotFDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     /// <summary>
@@ -509,10 +509,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
 
         // The result of GetSomeFileString(ps) sits where nowFile does in ResetDepotA, so it needs
         // the same leading separator.
-        string fileName = Application.dataPath + GetSomeFileString(ps) + "/" + "dpA" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + GetSomeFileString(ps) + "/" + "dpA" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         // No reader follows in this method; closing here only releases the file for later loads.
@@ -574,10 +574,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + GetSomeFileString(ps) + "/" + "dpB" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + GetSomeFileString(ps) + "/" + "dpB" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         sw.Close();
@@ -638,10 +638,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + GetSomeFileString(ps) + "/" + "dpC" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + GetSomeFileString(ps) + "/" + "dpC" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         sw.Close();
@@ -702,10 +702,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + GetSomeFileString(ps) + "/" + "dpD" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + GetSomeFileString(ps) + "/" + "dpD" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         sw.Close();
@@ -766,10 +766,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + GetSomeFileString(ps) + "/" + "dpE" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + GetSomeFileString(ps) + "/" + "dpE" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         sw.Close();
@@ -830,10 +830,10 @@ public partial class JsonManager : ManagerBase<JsonManager>
             baseNewJsonData[i.ToString()][25] = 0;
         }
 
-        string fileName = Application.dataPath + GetSomeFileString(ps) + "/" + "dpF" + ".txt";
-        StreamWriter sw = new StreamWriter(fileName);
-        string s = JsonMapper.ToJson(baseNewJsonData);
-        sw.WriteLine(s);
+        string path = Application.dataPath + GetSomeFileString(ps) + "/" + "dpF" + ".txt";
+        StreamWriter sw = new StreamWriter(path);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
+        sw.WriteLine(jsonString);
         //立即释放资源
         sw.AutoFlush = true;
         sw.Close();
@@ -848,11 +848,11 @@ public partial class JsonManager : ManagerBase<JsonManager>
     void LoadDepotA()
     {
         StreamReader sr = new StreamReader(Application.dataPath + nowFile + "/" + "dpA" + ".txt");
-        string st = sr.ReadToEnd();
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
         // The whole depot object is swapped, not merged, so any unsaved changes to depot A in
         // memory are lost.
-        depotADataSource_JD = JsonMapper.ToObject(st);
+        depotADataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     /// <summary>
@@ -862,9 +862,9 @@ public partial class JsonManager : ManagerBase<JsonManager>
     void LoadDepotB()
     {
         StreamReader sr = new StreamReader(Application.dataPath + nowFile + "/" + "dpB" + ".txt");
-        string st = sr.ReadToEnd();
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotBDataSource_JD = JsonMapper.ToObject(st);
+        depotBDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     /// <summary>
@@ -874,9 +874,9 @@ public partial class JsonManager : ManagerBase<JsonManager>
     void LoadDepotC()
     {
         StreamReader sr = new StreamReader(Application.dataPath + nowFile + "/" + "dpC" + ".txt");
-        string st = sr.ReadToEnd();
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotCDataSource_JD = JsonMapper.ToObject(st);
+        depotCDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     /// <summary>
@@ -886,9 +886,9 @@ public partial class JsonManager : ManagerBase<JsonManager>
     void LoadDepotD()
     {
         StreamReader sr = new StreamReader(Application.dataPath + nowFile + "/" + "dpD" + ".txt");
-        string st = sr.ReadToEnd();
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotDDataSource_JD = JsonMapper.ToObject(st);
+        depotDDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     /// <summary>
@@ -898,9 +898,9 @@ public partial class JsonManager : ManagerBase<JsonManager>
     void LoadDepotE()
     {
         StreamReader sr = new StreamReader(Application.dataPath + nowFile + "/" + "dpE" + ".txt");
-        string st = sr.ReadToEnd();
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotEDataSource_JD = JsonMapper.ToObject(st);
+        depotEDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
     /// <summary>
@@ -910,9 +910,9 @@ public partial class JsonManager : ManagerBase<JsonManager>
     void LoadDepotF()
     {
         StreamReader sr = new StreamReader(Application.dataPath + nowFile + "/" + "dpF" + ".txt");
-        string st = sr.ReadToEnd();
+        string jsonStr = sr.ReadToEnd();
         sr.Close();
-        depotFDataSource_JD = JsonMapper.ToObject(st);
+        depotFDataSource_JD = JsonMapper.ToObject(jsonStr);
     }
 
 }
