@@ -8,58 +8,58 @@ public partial class JsonManager : ManagerBase<JsonManager>
     {
         // Builds a fresh depot with 117 rows. Each row is keyed by its index as a string, "0" to
         // "116", so the root becomes a JSON object, not an array.
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         // The row count, 117, must match what the readers of depotGDataSource_JD expect. Changing
         // it here alone leaves the other five depots and the ByFile resets with a different shape.
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()] = new JsonData();
             // The row has to become an array before Add is called, so that each later Add appends
             // a slot at the next index.
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
                 // Add must come before the indexed assignment. Writing [j] on a shorter array
                 // would go past its end. The value passed to Add is overwritten on the next line,
                 // so only the count of Adds matters.
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
             // Slot 14 is appended as a number, then retyped on the next line into an empty array.
             // That makes it the one nested list in the row.
-            newD[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()].Add(14);
             // SetJsonType replaces the placeholder 14 with an empty array. Without it the slot
             // would be saved as the number 14.
-            newD[i.ToString()][14].SetJsonType(JsonType.Array); 
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array); 
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
             // Slot 17 is the row's only text slot and starts as an empty string. Every other
             // scalar slot starts at 0.
-            newD[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()][17] = "";
             // Slots 18 to 25 are appended first and assigned afterwards. All eight Adds must run
             // before any of the assignments below, or the indexed writes fall outside the array.
             // Each finished row has 26 entries: 0 to 13 are 0, 14 is [], 15 and 16 are 0, 17 is
             // "", and 18 to 25 are 0.
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
@@ -69,7 +69,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string path = Application.dataPath +nowFile+ "/dpG.txt";//可读可写路径
         StreamWriter sw = new StreamWriter(path);//创建写入流  
         // The whole depot is serialised to one JSON line and written in a single call.
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         // The writer is closed before the file is reopened for reading below. Otherwise the reader
@@ -91,41 +91,41 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotH()
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
@@ -133,7 +133,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string path = Application.dataPath +nowFile+ "/dpH.txt";//可读可写路径
 
         StreamWriter sw = new StreamWriter(path);//创建写入流  
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();//关闭当前文件  
@@ -150,41 +150,41 @@ public partial class JsonManager : ManagerBase<JsonManager>
     }
     void ResetDepotI()
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
@@ -192,7 +192,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string path = Application.dataPath +nowFile+ "/dpI.txt";//可读可写路径
 
         StreamWriter sw = new StreamWriter(path);//创建写入流  
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();//关闭当前文件  
@@ -211,41 +211,41 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotJ()
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
@@ -253,7 +253,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string path = Application.dataPath +nowFile+ "/dpJ.txt";//可读可写路径
 
         StreamWriter sw = new StreamWriter(path);//创建写入流  
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();//关闭当前文件  
@@ -273,41 +273,41 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotK()
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
@@ -315,7 +315,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string path = Application.dataPath +nowFile+ "/dpK.txt";//可读可写路径
 
         StreamWriter sw = new StreamWriter(path);//创建写入流  
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();//关闭当前文件  
@@ -335,41 +335,41 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotL()
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
@@ -377,7 +377,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
         string path = Application.dataPath +nowFile+ "/dpL.txt";//可读可写路径
 
         StreamWriter sw = new StreamWriter(path);//创建写入流  
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();//关闭当前文件  
@@ -400,41 +400,41 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotGByFile(int ps)
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
@@ -442,7 +442,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
         // differ from the one in use.
         string path = Application.dataPath +GetSomeFileString(ps)+ "/dpG.txt";
         StreamWriter sw = new StreamWriter(path);
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();
@@ -457,48 +457,48 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotHByFile(int ps)
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
         // The save folder is chosen by ps through GetSomeFileString.
         string path = Application.dataPath +GetSomeFileString(ps)+ "/dpH.txt";
         StreamWriter sw = new StreamWriter(path);
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();
@@ -507,48 +507,48 @@ public partial class JsonManager : ManagerBase<JsonManager>
     }
     void ResetDepotIByFile(int ps)
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
         // The save folder is chosen by ps through GetSomeFileString.
         string path = Application.dataPath +GetSomeFileString(ps)+ "/dpI.txt";
         StreamWriter sw = new StreamWriter(path);
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();
@@ -561,48 +561,48 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotJByFile(int ps)
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
         // The save folder is chosen by ps through GetSomeFileString.
         string path = Application.dataPath +GetSomeFileString(ps)+ "/dpJ.txt";
         StreamWriter sw = new StreamWriter(path);
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();
@@ -615,48 +615,48 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotKByFile(int ps)
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
         // The save folder is chosen by ps through GetSomeFileString.
         string path = Application.dataPath +GetSomeFileString(ps)+ "/dpK.txt";
         StreamWriter sw = new StreamWriter(path);
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();
@@ -669,48 +669,48 @@ public partial class JsonManager : ManagerBase<JsonManager>
     /// </summary>
     void ResetDepotLByFile(int ps)
     {
-        JsonData newD = new JsonData();
+        JsonData baseNewJsonData = new JsonData();
         for (int i = 0; i < 117; i++)//行，物品id
         {
-            newD[i.ToString()] = new JsonData();
-            newD[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
+            baseNewJsonData[i.ToString()] = new JsonData();
+            baseNewJsonData[i.ToString()].SetJsonType(JsonType.Array);//设置数组类型 
             for (int j = 0; j < 14; j++)//列,共14列
             {
-                newD[i.ToString()].Add(j);
-                newD[i.ToString()][j] = 0;
+                baseNewJsonData[i.ToString()].Add(j);
+                baseNewJsonData[i.ToString()][j] = 0;
             }
 
-            newD[i.ToString()].Add(14);
-            newD[i.ToString()][14].SetJsonType(JsonType.Array);
-            newD[i.ToString()].Add(15);
-            newD[i.ToString()][15] = 0;
-            newD[i.ToString()].Add(16);
-            newD[i.ToString()][16] = 0;
-            newD[i.ToString()].Add(17);
-            newD[i.ToString()][17] = "";
-            newD[i.ToString()].Add(18);
-            newD[i.ToString()].Add(19);
-            newD[i.ToString()].Add(20);
-            newD[i.ToString()].Add(21);
-            newD[i.ToString()].Add(22);
-            newD[i.ToString()].Add(23);
-            newD[i.ToString()].Add(24);
-            newD[i.ToString()].Add(25);
-            newD[i.ToString()][18] = 0;
-            newD[i.ToString()][19] = 0;
-            newD[i.ToString()][20] = 0;
-            newD[i.ToString()][21] = 0;
-            newD[i.ToString()][22] = 0;
-            newD[i.ToString()][23] = 0;
-            newD[i.ToString()][24] = 0;
-            newD[i.ToString()][25] = 0;
+            baseNewJsonData[i.ToString()].Add(14);
+            baseNewJsonData[i.ToString()][14].SetJsonType(JsonType.Array);
+            baseNewJsonData[i.ToString()].Add(15);
+            baseNewJsonData[i.ToString()][15] = 0;
+            baseNewJsonData[i.ToString()].Add(16);
+            baseNewJsonData[i.ToString()][16] = 0;
+            baseNewJsonData[i.ToString()].Add(17);
+            baseNewJsonData[i.ToString()][17] = "";
+            baseNewJsonData[i.ToString()].Add(18);
+            baseNewJsonData[i.ToString()].Add(19);
+            baseNewJsonData[i.ToString()].Add(20);
+            baseNewJsonData[i.ToString()].Add(21);
+            baseNewJsonData[i.ToString()].Add(22);
+            baseNewJsonData[i.ToString()].Add(23);
+            baseNewJsonData[i.ToString()].Add(24);
+            baseNewJsonData[i.ToString()].Add(25);
+            baseNewJsonData[i.ToString()][18] = 0;
+            baseNewJsonData[i.ToString()][19] = 0;
+            baseNewJsonData[i.ToString()][20] = 0;
+            baseNewJsonData[i.ToString()][21] = 0;
+            baseNewJsonData[i.ToString()][22] = 0;
+            baseNewJsonData[i.ToString()][23] = 0;
+            baseNewJsonData[i.ToString()][24] = 0;
+            baseNewJsonData[i.ToString()][25] = 0;
 
 
         }
         // The save folder is chosen by ps through GetSomeFileString.
         string path = Application.dataPath +GetSomeFileString(ps)+ "/dpL.txt";
         StreamWriter sw = new StreamWriter(path);
-        string jsonString = JsonMapper.ToJson(newD);
+        string jsonString = JsonMapper.ToJson(baseNewJsonData);
         sw.WriteLine(jsonString);
         sw.AutoFlush = true;
         sw.Close();
