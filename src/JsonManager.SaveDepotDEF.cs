@@ -15,118 +15,118 @@ public partial class JsonManager : ManagerBase<JsonManager>
     {
         if (CurrentDataHub.Instance.depotD_Bag != null)
         {
-            JsonData loadDepotD = new JsonData();
+            JsonData data = new JsonData();
             // The slot count is fixed at 117, whatever depotD_Bag actually holds. Changing it
             // changes how many keys the saved file contains.
             for (int i = 0; i < 117; i++)
             {
-                loadDepotD[i.ToString()] = new JsonData();
+                data[i.ToString()] = new JsonData();
                 // LitJson indexes by position only on arrays. Setting the type here makes the
                 // numeric indexers below address array elements rather than object keys.
-                loadDepotD[i.ToString()].SetJsonType(JsonType.Array);
+                data[i.ToString()].SetJsonType(JsonType.Array);
                 // The array is first filled with 26 placeholder ints, because LitJson's positional
                 // setter only replaces existing elements. Without this, writing [0] to [25] would
                 // fail. For example, Add(0) to Add(25) gives 26 slots, and each one is overwritten
                 // below.
                 for (int j = 0; j < 26; j++)
                 {
-                    loadDepotD[i.ToString()].Add(j);
+                    data[i.ToString()].Add(j);
                 }
 
-                loadDepotD[i.ToString()][0] = CurrentDataHub.Instance.depotD_Bag[i].modelID;
-                loadDepotD[i.ToString()][1] = CurrentDataHub.Instance.depotD_Bag[i].nowStack;
-                loadDepotD[i.ToString()][2] = CurrentDataHub.Instance.depotD_Bag[i].nowDurability;
-                loadDepotD[i.ToString()][3] = CurrentDataHub.Instance.depotD_Bag[i].nowAmmoType;
-                loadDepotD[i.ToString()][4] = CurrentDataHub.Instance.depotD_Bag[i].nowAmmoCount;
-                loadDepotD[i.ToString()][5] = CurrentDataHub.Instance.depotD_Bag[i].nowShotMode;
+                data[i.ToString()][0] = CurrentDataHub.Instance.depotD_Bag[i].modelID;
+                data[i.ToString()][1] = CurrentDataHub.Instance.depotD_Bag[i].nowStack;
+                data[i.ToString()][2] = CurrentDataHub.Instance.depotD_Bag[i].nowDurability;
+                data[i.ToString()][3] = CurrentDataHub.Instance.depotD_Bag[i].nowAmmoType;
+                data[i.ToString()][4] = CurrentDataHub.Instance.depotD_Bag[i].nowAmmoCount;
+                data[i.ToString()][5] = CurrentDataHub.Instance.depotD_Bag[i].nowShotMode;
                 // JSON gets a number here, not a bool: true is stored as 1 and false as 0. A
                 // reader must compare against 1.
-                loadDepotD[i.ToString()][6] = CurrentDataHub.Instance.depotD_Bag[i].isRotate ? 1 : 0;
-                loadDepotD[i.ToString()][7] = CurrentDataHub.Instance.depotD_Bag[i].partsA;
-                loadDepotD[i.ToString()][8] = CurrentDataHub.Instance.depotD_Bag[i].partsB;
-                loadDepotD[i.ToString()][9] = CurrentDataHub.Instance.depotD_Bag[i].partsC;
-                loadDepotD[i.ToString()][10] = CurrentDataHub.Instance.depotD_Bag[i].partsD;
-                loadDepotD[i.ToString()][11] = CurrentDataHub.Instance.depotD_Bag[i].partsE;
-                loadDepotD[i.ToString()][12] = CurrentDataHub.Instance.depotD_Bag[i].partsF;
-                loadDepotD[i.ToString()][13] = CurrentDataHub.Instance.depotD_Bag[i].partsG;
+                data[i.ToString()][6] = CurrentDataHub.Instance.depotD_Bag[i].isRotate ? 1 : 0;
+                data[i.ToString()][7] = CurrentDataHub.Instance.depotD_Bag[i].partsA;
+                data[i.ToString()][8] = CurrentDataHub.Instance.depotD_Bag[i].partsB;
+                data[i.ToString()][9] = CurrentDataHub.Instance.depotD_Bag[i].partsC;
+                data[i.ToString()][10] = CurrentDataHub.Instance.depotD_Bag[i].partsD;
+                data[i.ToString()][11] = CurrentDataHub.Instance.depotD_Bag[i].partsE;
+                data[i.ToString()][12] = CurrentDataHub.Instance.depotD_Bag[i].partsF;
+                data[i.ToString()][13] = CurrentDataHub.Instance.depotD_Bag[i].partsG;
                 // Position 14 is skipped on purpose. It is reserved for the nested-items array
                 // built after the skins.
-                loadDepotD[i.ToString()][15] = CurrentDataHub.Instance.depotD_Bag[i].downAmmoType;
-                loadDepotD[i.ToString()][16] = CurrentDataHub.Instance.depotD_Bag[i].downAmmoCount;
-                loadDepotD[i.ToString()][17] = CurrentDataHub.Instance.depotD_Bag[i].notes;
+                data[i.ToString()][15] = CurrentDataHub.Instance.depotD_Bag[i].downAmmoType;
+                data[i.ToString()][16] = CurrentDataHub.Instance.depotD_Bag[i].downAmmoCount;
+                data[i.ToString()][17] = CurrentDataHub.Instance.depotD_Bag[i].notes;
 
-                loadDepotD[i.ToString()][18] = CurrentDataHub.Instance.depotD_Bag[i].skin;
-                loadDepotD[i.ToString()][19] = CurrentDataHub.Instance.depotD_Bag[i].skinA;
-                loadDepotD[i.ToString()][20] = CurrentDataHub.Instance.depotD_Bag[i].skinB;
-                loadDepotD[i.ToString()][21] = CurrentDataHub.Instance.depotD_Bag[i].skinC;
-                loadDepotD[i.ToString()][22] = CurrentDataHub.Instance.depotD_Bag[i].skinD;
-                loadDepotD[i.ToString()][23] = CurrentDataHub.Instance.depotD_Bag[i].skinE;
-                loadDepotD[i.ToString()][24] = CurrentDataHub.Instance.depotD_Bag[i].skinF;
-                loadDepotD[i.ToString()][25] = CurrentDataHub.Instance.depotD_Bag[i].skinG;
+                data[i.ToString()][18] = CurrentDataHub.Instance.depotD_Bag[i].skin;
+                data[i.ToString()][19] = CurrentDataHub.Instance.depotD_Bag[i].skinA;
+                data[i.ToString()][20] = CurrentDataHub.Instance.depotD_Bag[i].skinB;
+                data[i.ToString()][21] = CurrentDataHub.Instance.depotD_Bag[i].skinC;
+                data[i.ToString()][22] = CurrentDataHub.Instance.depotD_Bag[i].skinD;
+                data[i.ToString()][23] = CurrentDataHub.Instance.depotD_Bag[i].skinE;
+                data[i.ToString()][24] = CurrentDataHub.Instance.depotD_Bag[i].skinF;
+                data[i.ToString()][25] = CurrentDataHub.Instance.depotD_Bag[i].skinG;
 
                 // This replaces the placeholder int at position 14 with an array of nested items.
                 // It is always written, even when exBagDic is empty, so every slot has the same
                 // 26-element shape and position 14 is never a bare number.
-                loadDepotD[i.ToString()][14] = new JsonData();
-                loadDepotD[i.ToString()][14].SetJsonType(JsonType.Array);
+                data[i.ToString()][14] = new JsonData();
+                data[i.ToString()][14].SetJsonType(JsonType.Array);
                 // With an empty exBagDic, position 14 stays an empty array.
                 if (CurrentDataHub.Instance.depotD_Bag[i].exBagDic.Count > 0)
                 {
-                    // z is the dense position in the nested array, and x is the dictionary key.
+                    // count is the dense position in the nested array, and key is the dictionary key.
                     // They differ whenever the keys are not 0, 1, 2, and so on. For example, keys
                     // 3 and 7 are saved at positions 0 and 1.
-                    int z = 0;
+                    int count = 0;
                     // Nested items come out in the dictionary's enumeration order, so the order in
                     // the file follows that order rather than key order.
-                    foreach (int x in CurrentDataHub.Instance.depotD_Bag[i].exBagDic.Keys)
+                    foreach (int key in CurrentDataHub.Instance.depotD_Bag[i].exBagDic.Keys)
                     {
-                        // Add(z) appends a placeholder, which is then turned into an array. This
+                        // Add(count) appends a placeholder, which is then turned into an array. This
                         // is the same fill-then-overwrite pattern the outer slot uses. It only
-                        // works because z always equals the current length of the nested array.
-                        loadDepotD[i.ToString()][14].Add(z);
-                        loadDepotD[i.ToString()][14][z].SetJsonType(JsonType.Array);
+                        // works because count always equals the current length of the nested array.
+                        data[i.ToString()][14].Add(count);
+                        data[i.ToString()][14][count].SetJsonType(JsonType.Array);
                         // Nested items use the same 26-position layout as a top-level slot. A
                         // reader can therefore decode both with one routine, apart from position
                         // 14.
                         for (int j = 0; j < 26; j++)
                         {
-                            loadDepotD[i.ToString()][14][z].Add(j);
+                            data[i.ToString()][14][count].Add(j);
                         }
 
-                        loadDepotD[i.ToString()][14][z][0] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].modelID;
-                        loadDepotD[i.ToString()][14][z][1] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].nowStack;
-                        loadDepotD[i.ToString()][14][z][2] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].nowDurability;
-                        loadDepotD[i.ToString()][14][z][3] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].nowAmmoType;
-                        loadDepotD[i.ToString()][14][z][4] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].nowAmmoCount;
-                        loadDepotD[i.ToString()][14][z][5] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].nowShotMode;
-                        loadDepotD[i.ToString()][14][z][6] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].isRotate ? 1 : 0;
-                        loadDepotD[i.ToString()][14][z][7] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].partsA;
-                        loadDepotD[i.ToString()][14][z][8] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].partsB;
-                        loadDepotD[i.ToString()][14][z][9] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].partsC;
-                        loadDepotD[i.ToString()][14][z][10] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].partsD;
-                        loadDepotD[i.ToString()][14][z][11] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].partsE;
-                        loadDepotD[i.ToString()][14][z][12] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].partsF;
-                        loadDepotD[i.ToString()][14][z][13] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].partsG;
+                        data[i.ToString()][14][count][0] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].modelID;
+                        data[i.ToString()][14][count][1] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].nowStack;
+                        data[i.ToString()][14][count][2] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].nowDurability;
+                        data[i.ToString()][14][count][3] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].nowAmmoType;
+                        data[i.ToString()][14][count][4] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].nowAmmoCount;
+                        data[i.ToString()][14][count][5] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].nowShotMode;
+                        data[i.ToString()][14][count][6] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].isRotate ? 1 : 0;
+                        data[i.ToString()][14][count][7] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].partsA;
+                        data[i.ToString()][14][count][8] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].partsB;
+                        data[i.ToString()][14][count][9] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].partsC;
+                        data[i.ToString()][14][count][10] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].partsD;
+                        data[i.ToString()][14][count][11] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].partsE;
+                        data[i.ToString()][14][count][12] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].partsF;
+                        data[i.ToString()][14][count][13] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].partsG;
                         // Position 14 is skipped here as well, but for nested items it holds the
                         // dictionary key rather than a further array.
-                        loadDepotD[i.ToString()][14][z][15] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].downAmmoType;
-                        loadDepotD[i.ToString()][14][z][16] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].downAmmoCount;
-                        loadDepotD[i.ToString()][14][z][17] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].notes;
+                        data[i.ToString()][14][count][15] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].downAmmoType;
+                        data[i.ToString()][14][count][16] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].downAmmoCount;
+                        data[i.ToString()][14][count][17] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].notes;
 
-                        loadDepotD[i.ToString()][14][z][18] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].skin;
-                        loadDepotD[i.ToString()][14][z][19] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].skinA;
-                        loadDepotD[i.ToString()][14][z][20] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].skinB;
-                        loadDepotD[i.ToString()][14][z][21] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].skinC;
-                        loadDepotD[i.ToString()][14][z][22] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].skinD;
-                        loadDepotD[i.ToString()][14][z][23] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].skinE;
-                        loadDepotD[i.ToString()][14][z][24] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].skinF;
-                        loadDepotD[i.ToString()][14][z][25] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[x].skinG;
+                        data[i.ToString()][14][count][18] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].skin;
+                        data[i.ToString()][14][count][19] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].skinA;
+                        data[i.ToString()][14][count][20] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].skinB;
+                        data[i.ToString()][14][count][21] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].skinC;
+                        data[i.ToString()][14][count][22] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].skinD;
+                        data[i.ToString()][14][count][23] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].skinE;
+                        data[i.ToString()][14][count][24] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].skinF;
+                        data[i.ToString()][14][count][25] = CurrentDataHub.Instance.depotD_Bag[i].exBagDic[key].skinG;
 
                         // Inside a nested item, position 14 is the int key from exBagDic. A loader
-                        // needs it to put the item back under its original key, since z only
+                        // needs it to put the item back under its original key, since count only
                         // records the order.
-                        loadDepotD[i.ToString()][14][z][14] = x;
-                        z++;
+                        data[i.ToString()][14][count][14] = key;
+                        count++;
                     }
                 }
             }
@@ -135,13 +135,13 @@ public partial class JsonManager : ManagerBase<JsonManager>
             // data folder. Opening the writer creates or truncates the file right away, before
             // content is checked.
             StreamWriter sw = new StreamWriter(Application.dataPath + nowFile + "/dpD.txt");
-            string content = JsonMapper.ToJson(loadDepotD);
+            string dataAsJsonString = JsonMapper.ToJson(data);
             // ToJson of the built object always has more than one character, because it holds 117
             // keys. In practice this branch always runs.
-            if (content.Length > 1)
+            if (dataAsJsonString.Length > 1)
             {
                 // The whole depot is written as a single line of JSON, followed by a newline.
-                sw.WriteLine(content);
+                sw.WriteLine(dataAsJsonString);
                 sw.AutoFlush = true;
                 sw.Close();
                 sw.Dispose();
@@ -162,103 +162,103 @@ public partial class JsonManager : ManagerBase<JsonManager>
     {
         if (CurrentDataHub.Instance.depotE_Bag != null)
         {
-            JsonData loadDepotE = new JsonData();
+            JsonData data = new JsonData();
             // This uses the same fixed 117-slot count as depot D, and depotE_Bag must hold at
             // least that many entries.
             for (int i = 0; i < 117; i++)
             {
-                loadDepotE[i.ToString()] = new JsonData();
-                loadDepotE[i.ToString()].SetJsonType(JsonType.Array);
+                data[i.ToString()] = new JsonData();
+                data[i.ToString()].SetJsonType(JsonType.Array);
                 // These 26 placeholders let positional assignment work on the LitJson array.
                 for (int j = 0; j < 26; j++)
                 {
-                    loadDepotE[i.ToString()].Add(j);
+                    data[i.ToString()].Add(j);
                 }
 
-                loadDepotE[i.ToString()][0] = CurrentDataHub.Instance.depotE_Bag[i].modelID;
-                loadDepotE[i.ToString()][1] = CurrentDataHub.Instance.depotE_Bag[i].nowStack;
-                loadDepotE[i.ToString()][2] = CurrentDataHub.Instance.depotE_Bag[i].nowDurability;
-                loadDepotE[i.ToString()][3] = CurrentDataHub.Instance.depotE_Bag[i].nowAmmoType;
-                loadDepotE[i.ToString()][4] = CurrentDataHub.Instance.depotE_Bag[i].nowAmmoCount;
-                loadDepotE[i.ToString()][5] = CurrentDataHub.Instance.depotE_Bag[i].nowShotMode;
-                loadDepotE[i.ToString()][6] = CurrentDataHub.Instance.depotE_Bag[i].isRotate ? 1 : 0;
-                loadDepotE[i.ToString()][7] = CurrentDataHub.Instance.depotE_Bag[i].partsA;
-                loadDepotE[i.ToString()][8] = CurrentDataHub.Instance.depotE_Bag[i].partsB;
-                loadDepotE[i.ToString()][9] = CurrentDataHub.Instance.depotE_Bag[i].partsC;
-                loadDepotE[i.ToString()][10] = CurrentDataHub.Instance.depotE_Bag[i].partsD;
-                loadDepotE[i.ToString()][11] = CurrentDataHub.Instance.depotE_Bag[i].partsE;
-                loadDepotE[i.ToString()][12] = CurrentDataHub.Instance.depotE_Bag[i].partsF;
-                loadDepotE[i.ToString()][13] = CurrentDataHub.Instance.depotE_Bag[i].partsG;
-                loadDepotE[i.ToString()][15] = CurrentDataHub.Instance.depotE_Bag[i].downAmmoType;
-                loadDepotE[i.ToString()][16] = CurrentDataHub.Instance.depotE_Bag[i].downAmmoCount;
-                loadDepotE[i.ToString()][17] = CurrentDataHub.Instance.depotE_Bag[i].notes;
+                data[i.ToString()][0] = CurrentDataHub.Instance.depotE_Bag[i].modelID;
+                data[i.ToString()][1] = CurrentDataHub.Instance.depotE_Bag[i].nowStack;
+                data[i.ToString()][2] = CurrentDataHub.Instance.depotE_Bag[i].nowDurability;
+                data[i.ToString()][3] = CurrentDataHub.Instance.depotE_Bag[i].nowAmmoType;
+                data[i.ToString()][4] = CurrentDataHub.Instance.depotE_Bag[i].nowAmmoCount;
+                data[i.ToString()][5] = CurrentDataHub.Instance.depotE_Bag[i].nowShotMode;
+                data[i.ToString()][6] = CurrentDataHub.Instance.depotE_Bag[i].isRotate ? 1 : 0;
+                data[i.ToString()][7] = CurrentDataHub.Instance.depotE_Bag[i].partsA;
+                data[i.ToString()][8] = CurrentDataHub.Instance.depotE_Bag[i].partsB;
+                data[i.ToString()][9] = CurrentDataHub.Instance.depotE_Bag[i].partsC;
+                data[i.ToString()][10] = CurrentDataHub.Instance.depotE_Bag[i].partsD;
+                data[i.ToString()][11] = CurrentDataHub.Instance.depotE_Bag[i].partsE;
+                data[i.ToString()][12] = CurrentDataHub.Instance.depotE_Bag[i].partsF;
+                data[i.ToString()][13] = CurrentDataHub.Instance.depotE_Bag[i].partsG;
+                data[i.ToString()][15] = CurrentDataHub.Instance.depotE_Bag[i].downAmmoType;
+                data[i.ToString()][16] = CurrentDataHub.Instance.depotE_Bag[i].downAmmoCount;
+                data[i.ToString()][17] = CurrentDataHub.Instance.depotE_Bag[i].notes;
 
-                loadDepotE[i.ToString()][18] = CurrentDataHub.Instance.depotE_Bag[i].skin;
-                loadDepotE[i.ToString()][19] = CurrentDataHub.Instance.depotE_Bag[i].skinA;
-                loadDepotE[i.ToString()][20] = CurrentDataHub.Instance.depotE_Bag[i].skinB;
-                loadDepotE[i.ToString()][21] = CurrentDataHub.Instance.depotE_Bag[i].skinC;
-                loadDepotE[i.ToString()][22] = CurrentDataHub.Instance.depotE_Bag[i].skinD;
-                loadDepotE[i.ToString()][23] = CurrentDataHub.Instance.depotE_Bag[i].skinE;
-                loadDepotE[i.ToString()][24] = CurrentDataHub.Instance.depotE_Bag[i].skinF;
-                loadDepotE[i.ToString()][25] = CurrentDataHub.Instance.depotE_Bag[i].skinG;
+                data[i.ToString()][18] = CurrentDataHub.Instance.depotE_Bag[i].skin;
+                data[i.ToString()][19] = CurrentDataHub.Instance.depotE_Bag[i].skinA;
+                data[i.ToString()][20] = CurrentDataHub.Instance.depotE_Bag[i].skinB;
+                data[i.ToString()][21] = CurrentDataHub.Instance.depotE_Bag[i].skinC;
+                data[i.ToString()][22] = CurrentDataHub.Instance.depotE_Bag[i].skinD;
+                data[i.ToString()][23] = CurrentDataHub.Instance.depotE_Bag[i].skinE;
+                data[i.ToString()][24] = CurrentDataHub.Instance.depotE_Bag[i].skinF;
+                data[i.ToString()][25] = CurrentDataHub.Instance.depotE_Bag[i].skinG;
 
                 // Position 14 always becomes an array of nested items, and it stays empty when
                 // exBagDic has none.
-                loadDepotE[i.ToString()][14] = new JsonData();
-                loadDepotE[i.ToString()][14].SetJsonType(JsonType.Array);
+                data[i.ToString()][14] = new JsonData();
+                data[i.ToString()][14].SetJsonType(JsonType.Array);
                 if (CurrentDataHub.Instance.depotE_Bag[i].exBagDic.Count > 0)
                 {
-                    // z is the position in the file and x is the original dictionary key.
-                    int z = 0;
-                    foreach (int x in CurrentDataHub.Instance.depotE_Bag[i].exBagDic.Keys)
+                    // count is the position in the file and key is the original dictionary key.
+                    int count = 0;
+                    foreach (int key in CurrentDataHub.Instance.depotE_Bag[i].exBagDic.Keys)
                     {
-                        loadDepotE[i.ToString()][14].Add(z);
-                        loadDepotE[i.ToString()][14][z].SetJsonType(JsonType.Array);
+                        data[i.ToString()][14].Add(count);
+                        data[i.ToString()][14][count].SetJsonType(JsonType.Array);
                         for (int j = 0; j < 26; j++)
                         {
-                            loadDepotE[i.ToString()][14][z].Add(j);
+                            data[i.ToString()][14][count].Add(j);
                         }
 
-                        loadDepotE[i.ToString()][14][z][0] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].modelID;
-                        loadDepotE[i.ToString()][14][z][1] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].nowStack;
-                        loadDepotE[i.ToString()][14][z][2] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].nowDurability;
-                        loadDepotE[i.ToString()][14][z][3] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].nowAmmoType;
-                        loadDepotE[i.ToString()][14][z][4] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].nowAmmoCount;
-                        loadDepotE[i.ToString()][14][z][5] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].nowShotMode;
-                        loadDepotE[i.ToString()][14][z][6] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].isRotate ? 1 : 0;
-                        loadDepotE[i.ToString()][14][z][7] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].partsA;
-                        loadDepotE[i.ToString()][14][z][8] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].partsB;
-                        loadDepotE[i.ToString()][14][z][9] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].partsC;
-                        loadDepotE[i.ToString()][14][z][10] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].partsD;
-                        loadDepotE[i.ToString()][14][z][11] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].partsE;
-                        loadDepotE[i.ToString()][14][z][12] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].partsF;
-                        loadDepotE[i.ToString()][14][z][13] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].partsG;
-                        loadDepotE[i.ToString()][14][z][15] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].downAmmoType;
-                        loadDepotE[i.ToString()][14][z][16] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].downAmmoCount;
-                        loadDepotE[i.ToString()][14][z][17] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].notes;
+                        data[i.ToString()][14][count][0] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].modelID;
+                        data[i.ToString()][14][count][1] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].nowStack;
+                        data[i.ToString()][14][count][2] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].nowDurability;
+                        data[i.ToString()][14][count][3] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].nowAmmoType;
+                        data[i.ToString()][14][count][4] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].nowAmmoCount;
+                        data[i.ToString()][14][count][5] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].nowShotMode;
+                        data[i.ToString()][14][count][6] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].isRotate ? 1 : 0;
+                        data[i.ToString()][14][count][7] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].partsA;
+                        data[i.ToString()][14][count][8] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].partsB;
+                        data[i.ToString()][14][count][9] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].partsC;
+                        data[i.ToString()][14][count][10] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].partsD;
+                        data[i.ToString()][14][count][11] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].partsE;
+                        data[i.ToString()][14][count][12] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].partsF;
+                        data[i.ToString()][14][count][13] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].partsG;
+                        data[i.ToString()][14][count][15] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].downAmmoType;
+                        data[i.ToString()][14][count][16] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].downAmmoCount;
+                        data[i.ToString()][14][count][17] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].notes;
 
-                        loadDepotE[i.ToString()][14][z][18] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].skin;
-                        loadDepotE[i.ToString()][14][z][19] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].skinA;
-                        loadDepotE[i.ToString()][14][z][20] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].skinB;
-                        loadDepotE[i.ToString()][14][z][21] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].skinC;
-                        loadDepotE[i.ToString()][14][z][22] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].skinD;
-                        loadDepotE[i.ToString()][14][z][23] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].skinE;
-                        loadDepotE[i.ToString()][14][z][24] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].skinF;
-                        loadDepotE[i.ToString()][14][z][25] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[x].skinG;
+                        data[i.ToString()][14][count][18] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].skin;
+                        data[i.ToString()][14][count][19] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].skinA;
+                        data[i.ToString()][14][count][20] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].skinB;
+                        data[i.ToString()][14][count][21] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].skinC;
+                        data[i.ToString()][14][count][22] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].skinD;
+                        data[i.ToString()][14][count][23] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].skinE;
+                        data[i.ToString()][14][count][24] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].skinF;
+                        data[i.ToString()][14][count][25] = CurrentDataHub.Instance.depotE_Bag[i].exBagDic[key].skinG;
 
                         // The dictionary key is kept at position 14 of each nested item.
-                        loadDepotE[i.ToString()][14][z][14] = x;
-                        z++;
+                        data[i.ToString()][14][count][14] = key;
+                        count++;
                     }
                 }
             }
             // Opening the writer truncates dpE.txt under Application.dataPath plus nowFile before
             // anything is written.
             StreamWriter sw = new StreamWriter(Application.dataPath + nowFile + "/dpE.txt");
-            string content = JsonMapper.ToJson(loadDepotE);
-            if (content.Length > 1)
+            string dataAsJsonString = JsonMapper.ToJson(data);
+            if (dataAsJsonString.Length > 1)
             {
-                sw.WriteLine(content);
+                sw.WriteLine(dataAsJsonString);
                 sw.AutoFlush = true;
                 sw.Close();
                 sw.Dispose();
@@ -277,104 +277,104 @@ public partial class JsonManager : ManagerBase<JsonManager>
     {
         if (CurrentDataHub.Instance.depotF_Bag != null)
         {
-            JsonData loadDepotF = new JsonData();
+            JsonData data = new JsonData();
             // The slot count of 117 matches the other depots, and depotF_Bag must hold at least
             // 117 entries.
             for (int i = 0; i < 117; i++)
             {
-                loadDepotF[i.ToString()] = new JsonData();
-                loadDepotF[i.ToString()].SetJsonType(JsonType.Array);
+                data[i.ToString()] = new JsonData();
+                data[i.ToString()].SetJsonType(JsonType.Array);
                 // These placeholders make indices 0 to 25 exist before they are assigned.
                 for (int j = 0; j < 26; j++)
                 {
-                    loadDepotF[i.ToString()].Add(j);
+                    data[i.ToString()].Add(j);
                 }
 
-                loadDepotF[i.ToString()][0] = CurrentDataHub.Instance.depotF_Bag[i].modelID;
-                loadDepotF[i.ToString()][1] = CurrentDataHub.Instance.depotF_Bag[i].nowStack;
-                loadDepotF[i.ToString()][2] = CurrentDataHub.Instance.depotF_Bag[i].nowDurability;
-                loadDepotF[i.ToString()][3] = CurrentDataHub.Instance.depotF_Bag[i].nowAmmoType;
-                loadDepotF[i.ToString()][4] = CurrentDataHub.Instance.depotF_Bag[i].nowAmmoCount;
-                loadDepotF[i.ToString()][5] = CurrentDataHub.Instance.depotF_Bag[i].nowShotMode;
-                loadDepotF[i.ToString()][6] = CurrentDataHub.Instance.depotF_Bag[i].isRotate ? 1 : 0;
-                loadDepotF[i.ToString()][7] = CurrentDataHub.Instance.depotF_Bag[i].partsA;
-                loadDepotF[i.ToString()][8] = CurrentDataHub.Instance.depotF_Bag[i].partsB;
-                loadDepotF[i.ToString()][9] = CurrentDataHub.Instance.depotF_Bag[i].partsC;
-                loadDepotF[i.ToString()][10] = CurrentDataHub.Instance.depotF_Bag[i].partsD;
-                loadDepotF[i.ToString()][11] = CurrentDataHub.Instance.depotF_Bag[i].partsE;
-                loadDepotF[i.ToString()][12] = CurrentDataHub.Instance.depotF_Bag[i].partsF;
-                loadDepotF[i.ToString()][13] = CurrentDataHub.Instance.depotF_Bag[i].partsG;
-                loadDepotF[i.ToString()][15] = CurrentDataHub.Instance.depotF_Bag[i].downAmmoType;
-                loadDepotF[i.ToString()][16] = CurrentDataHub.Instance.depotF_Bag[i].downAmmoCount;
-                loadDepotF[i.ToString()][17] = CurrentDataHub.Instance.depotF_Bag[i].notes;
+                data[i.ToString()][0] = CurrentDataHub.Instance.depotF_Bag[i].modelID;
+                data[i.ToString()][1] = CurrentDataHub.Instance.depotF_Bag[i].nowStack;
+                data[i.ToString()][2] = CurrentDataHub.Instance.depotF_Bag[i].nowDurability;
+                data[i.ToString()][3] = CurrentDataHub.Instance.depotF_Bag[i].nowAmmoType;
+                data[i.ToString()][4] = CurrentDataHub.Instance.depotF_Bag[i].nowAmmoCount;
+                data[i.ToString()][5] = CurrentDataHub.Instance.depotF_Bag[i].nowShotMode;
+                data[i.ToString()][6] = CurrentDataHub.Instance.depotF_Bag[i].isRotate ? 1 : 0;
+                data[i.ToString()][7] = CurrentDataHub.Instance.depotF_Bag[i].partsA;
+                data[i.ToString()][8] = CurrentDataHub.Instance.depotF_Bag[i].partsB;
+                data[i.ToString()][9] = CurrentDataHub.Instance.depotF_Bag[i].partsC;
+                data[i.ToString()][10] = CurrentDataHub.Instance.depotF_Bag[i].partsD;
+                data[i.ToString()][11] = CurrentDataHub.Instance.depotF_Bag[i].partsE;
+                data[i.ToString()][12] = CurrentDataHub.Instance.depotF_Bag[i].partsF;
+                data[i.ToString()][13] = CurrentDataHub.Instance.depotF_Bag[i].partsG;
+                data[i.ToString()][15] = CurrentDataHub.Instance.depotF_Bag[i].downAmmoType;
+                data[i.ToString()][16] = CurrentDataHub.Instance.depotF_Bag[i].downAmmoCount;
+                data[i.ToString()][17] = CurrentDataHub.Instance.depotF_Bag[i].notes;
 
-                loadDepotF[i.ToString()][18] = CurrentDataHub.Instance.depotF_Bag[i].skin;
-                loadDepotF[i.ToString()][19] = CurrentDataHub.Instance.depotF_Bag[i].skinA;
-                loadDepotF[i.ToString()][20] = CurrentDataHub.Instance.depotF_Bag[i].skinB;
-                loadDepotF[i.ToString()][21] = CurrentDataHub.Instance.depotF_Bag[i].skinC;
-                loadDepotF[i.ToString()][22] = CurrentDataHub.Instance.depotF_Bag[i].skinD;
-                loadDepotF[i.ToString()][23] = CurrentDataHub.Instance.depotF_Bag[i].skinE;
-                loadDepotF[i.ToString()][24] = CurrentDataHub.Instance.depotF_Bag[i].skinF;
-                loadDepotF[i.ToString()][25] = CurrentDataHub.Instance.depotF_Bag[i].skinG;
+                data[i.ToString()][18] = CurrentDataHub.Instance.depotF_Bag[i].skin;
+                data[i.ToString()][19] = CurrentDataHub.Instance.depotF_Bag[i].skinA;
+                data[i.ToString()][20] = CurrentDataHub.Instance.depotF_Bag[i].skinB;
+                data[i.ToString()][21] = CurrentDataHub.Instance.depotF_Bag[i].skinC;
+                data[i.ToString()][22] = CurrentDataHub.Instance.depotF_Bag[i].skinD;
+                data[i.ToString()][23] = CurrentDataHub.Instance.depotF_Bag[i].skinE;
+                data[i.ToString()][24] = CurrentDataHub.Instance.depotF_Bag[i].skinF;
+                data[i.ToString()][25] = CurrentDataHub.Instance.depotF_Bag[i].skinG;
 
                 // Every slot gets an array at position 14, and it is empty when exBagDic has no
                 // entries.
-                loadDepotF[i.ToString()][14] = new JsonData();
-                loadDepotF[i.ToString()][14].SetJsonType(JsonType.Array);
+                data[i.ToString()][14] = new JsonData();
+                data[i.ToString()][14].SetJsonType(JsonType.Array);
                 if (CurrentDataHub.Instance.depotF_Bag[i].exBagDic.Count > 0)
                 {
-                    // z counts the nested items written so far, while x is the key they were
+                    // count counts the nested items written so far, while key is the key they were
                     // stored under.
-                    int z = 0;
-                    foreach (int x in CurrentDataHub.Instance.depotF_Bag[i].exBagDic.Keys)
+                    int count = 0;
+                    foreach (int key in CurrentDataHub.Instance.depotF_Bag[i].exBagDic.Keys)
                     {
-                        loadDepotF[i.ToString()][14].Add(z);
-                        loadDepotF[i.ToString()][14][z].SetJsonType(JsonType.Array);
+                        data[i.ToString()][14].Add(count);
+                        data[i.ToString()][14][count].SetJsonType(JsonType.Array);
                         for (int j = 0; j < 26; j++)
                         {
-                            loadDepotF[i.ToString()][14][z].Add(j);
+                            data[i.ToString()][14][count].Add(j);
                         }
 
-                        loadDepotF[i.ToString()][14][z][0] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].modelID;
-                        loadDepotF[i.ToString()][14][z][1] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].nowStack;
-                        loadDepotF[i.ToString()][14][z][2] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].nowDurability;
-                        loadDepotF[i.ToString()][14][z][3] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].nowAmmoType;
-                        loadDepotF[i.ToString()][14][z][4] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].nowAmmoCount;
-                        loadDepotF[i.ToString()][14][z][5] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].nowShotMode;
-                        loadDepotF[i.ToString()][14][z][6] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].isRotate ? 1 : 0;
-                        loadDepotF[i.ToString()][14][z][7] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].partsA;
-                        loadDepotF[i.ToString()][14][z][8] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].partsB;
-                        loadDepotF[i.ToString()][14][z][9] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].partsC;
-                        loadDepotF[i.ToString()][14][z][10] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].partsD;
-                        loadDepotF[i.ToString()][14][z][11] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].partsE;
-                        loadDepotF[i.ToString()][14][z][12] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].partsF;
-                        loadDepotF[i.ToString()][14][z][13] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].partsG;
-                        loadDepotF[i.ToString()][14][z][15] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].downAmmoType;
-                        loadDepotF[i.ToString()][14][z][16] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].downAmmoCount;
-                        loadDepotF[i.ToString()][14][z][17] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].notes;
+                        data[i.ToString()][14][count][0] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].modelID;
+                        data[i.ToString()][14][count][1] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].nowStack;
+                        data[i.ToString()][14][count][2] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].nowDurability;
+                        data[i.ToString()][14][count][3] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].nowAmmoType;
+                        data[i.ToString()][14][count][4] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].nowAmmoCount;
+                        data[i.ToString()][14][count][5] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].nowShotMode;
+                        data[i.ToString()][14][count][6] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].isRotate ? 1 : 0;
+                        data[i.ToString()][14][count][7] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].partsA;
+                        data[i.ToString()][14][count][8] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].partsB;
+                        data[i.ToString()][14][count][9] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].partsC;
+                        data[i.ToString()][14][count][10] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].partsD;
+                        data[i.ToString()][14][count][11] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].partsE;
+                        data[i.ToString()][14][count][12] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].partsF;
+                        data[i.ToString()][14][count][13] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].partsG;
+                        data[i.ToString()][14][count][15] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].downAmmoType;
+                        data[i.ToString()][14][count][16] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].downAmmoCount;
+                        data[i.ToString()][14][count][17] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].notes;
 
-                        loadDepotF[i.ToString()][14][z][18] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].skin;
-                        loadDepotF[i.ToString()][14][z][19] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].skinA;
-                        loadDepotF[i.ToString()][14][z][20] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].skinB;
-                        loadDepotF[i.ToString()][14][z][21] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].skinC;
-                        loadDepotF[i.ToString()][14][z][22] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].skinD;
-                        loadDepotF[i.ToString()][14][z][23] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].skinE;
-                        loadDepotF[i.ToString()][14][z][24] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].skinF;
-                        loadDepotF[i.ToString()][14][z][25] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[x].skinG;
+                        data[i.ToString()][14][count][18] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].skin;
+                        data[i.ToString()][14][count][19] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].skinA;
+                        data[i.ToString()][14][count][20] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].skinB;
+                        data[i.ToString()][14][count][21] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].skinC;
+                        data[i.ToString()][14][count][22] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].skinD;
+                        data[i.ToString()][14][count][23] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].skinE;
+                        data[i.ToString()][14][count][24] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].skinF;
+                        data[i.ToString()][14][count][25] = CurrentDataHub.Instance.depotF_Bag[i].exBagDic[key].skinG;
 
                         // Position 14 of a nested item stores its exBagDic key for reloading.
-                        loadDepotF[i.ToString()][14][z][14] = x;
-                        z++;
+                        data[i.ToString()][14][count][14] = key;
+                        count++;
                     }
                 }
             }
             // Opening the writer truncates dpF.txt under Application.dataPath plus nowFile before
             // the content is serialized.
             StreamWriter sw = new StreamWriter(Application.dataPath + nowFile + "/dpF.txt");
-            string content = JsonMapper.ToJson(loadDepotF);
-            if (content.Length > 1)
+            string dataAsJsonString = JsonMapper.ToJson(data);
+            if (dataAsJsonString.Length > 1)
             {
-                sw.WriteLine(content);
+                sw.WriteLine(dataAsJsonString);
                 sw.AutoFlush = true;
                 sw.Close();
                 sw.Dispose();
