@@ -194,17 +194,17 @@ public partial class NPCControl : ManagerBase<NPCControl>
         this.transform.GetChild(3).GetChild(0).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(246);
         if (cuisineA >= 200)
         {
-            int a = cuisineA_MetaDic[0][0];
-            int b = cuisineA_MetaDic[0][1];
-            int num = 0;
+            int id = cuisineA_MetaDic[0][0];
+            int needNum = cuisineA_MetaDic[0][1];
+            int nowHave = 0;
             for (int i = 0; i < 6; i++)
             {
                 if (cuisineA_MetaDic[i][0] > 0)
                 {
-                    a = cuisineA_MetaDic[i][0];
-                    b = cuisineA_MetaDic[i][1];
+                    id = cuisineA_MetaDic[i][0];
+                    needNum = cuisineA_MetaDic[i][1];
                     // Ingredients in markList get a yellow slot background and all others grey.
-                    if (ManagerBase<CurrentDataHub>.Instance.markList.Contains(a))
+                    if (ManagerBase<CurrentDataHub>.Instance.markList.Contains(id))
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetChild(1 + i).GetComponent<Image>().color = Color.yellow;
                     }
@@ -212,14 +212,14 @@ public partial class NPCControl : ManagerBase<NPCControl>
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetChild(1 + i).GetComponent<Image>().color = Color.grey;
                     }
-                    num = 0;
-                    num = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(a);
+                    nowHave = 0;
+                    nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(id);
                     // Shows stock over requirement; with 3 in stock and 5 needed the text is "3/5"
                     // and is coloured red below.
-                    this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetChild(1 + i).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(new string[] { num.ToString(), "/", b.ToString() });
+                    this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetChild(1 + i).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(new string[] { nowHave.ToString(), "/", needNum.ToString() });
                     // Red means the player holds fewer than needed; having exactly the amount
                     // needed counts as enough.
-                    if (num < b)
+                    if (nowHave < needNum)
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetChild(1 + i).GetChild(1).GetComponent<Text>().color = Color.red;
                     }
@@ -232,16 +232,16 @@ public partial class NPCControl : ManagerBase<NPCControl>
         }
         if (cuisineB >= 200)
         {
-            int a = cuisineB_MetaDic[0][0];
-            int b = cuisineB_MetaDic[0][1];
-            int num = 0;
+            int id = cuisineB_MetaDic[0][0];
+            int needNum = cuisineB_MetaDic[0][1];
+            int nowHave = 0;
             for (int i = 0; i < 6; i++)
             {
                 if (cuisineB_MetaDic[i][0] > 0)
                 {
-                    a = cuisineB_MetaDic[i][0];
-                    b = cuisineB_MetaDic[i][1];
-                    if (ManagerBase<CurrentDataHub>.Instance.markList.Contains(a))
+                    id = cuisineB_MetaDic[i][0];
+                    needNum = cuisineB_MetaDic[i][1];
+                    if (ManagerBase<CurrentDataHub>.Instance.markList.Contains(id))
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(1 + i).GetComponent<Image>().color = Color.yellow;
                     }
@@ -249,10 +249,10 @@ public partial class NPCControl : ManagerBase<NPCControl>
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(1 + i).GetComponent<Image>().color = Color.grey;
                     }
-                    num = 0;
-                    num = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(a);
-                    this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(1 + i).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(new string[] { num.ToString(), "/", b.ToString() });
-                    if (num < b)
+                    nowHave = 0;
+                    nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(id);
+                    this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(1 + i).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(new string[] { nowHave.ToString(), "/", needNum.ToString() });
+                    if (nowHave < needNum)
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(1 + i).GetChild(1).GetComponent<Text>().color = Color.red;
                     }
@@ -265,16 +265,16 @@ public partial class NPCControl : ManagerBase<NPCControl>
         }
         if (cuisineC >= 200)
         {
-            int a = cuisineC_MetaDic[0][0];
-            int b = cuisineC_MetaDic[0][1];
-            int num = 0;
+            int id = cuisineC_MetaDic[0][0];
+            int needNum = cuisineC_MetaDic[0][1];
+            int nowHave = 0;
             for (int i = 0; i < 6; i++)
             {
                 if (cuisineC_MetaDic[i][0] > 0)
                 {
-                    a = cuisineC_MetaDic[i][0];
-                    b = cuisineC_MetaDic[i][1];
-                    if (ManagerBase<CurrentDataHub>.Instance.markList.Contains(a))
+                    id = cuisineC_MetaDic[i][0];
+                    needNum = cuisineC_MetaDic[i][1];
+                    if (ManagerBase<CurrentDataHub>.Instance.markList.Contains(id))
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(2).GetChild(1 + i).GetComponent<Image>().color = Color.yellow;
                     }
@@ -282,10 +282,10 @@ public partial class NPCControl : ManagerBase<NPCControl>
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(2).GetChild(1 + i).GetComponent<Image>().color = Color.grey;
                     }
-                    num = 0;
-                    num = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(a);
-                    this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(2).GetChild(1 + i).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(new string[] { num.ToString(), "/", b.ToString() });
-                    if (num < b)
+                    nowHave = 0;
+                    nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(id);
+                    this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(2).GetChild(1 + i).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(new string[] { nowHave.ToString(), "/", needNum.ToString() });
+                    if (nowHave < needNum)
                     {
                         this.transform.GetChild(3).GetChild(0).GetChild(1).GetChild(0).GetChild(2).GetChild(1 + i).GetChild(1).GetComponent<Text>().color = Color.red;
                     }
@@ -318,7 +318,7 @@ public partial class NPCControl : ManagerBase<NPCControl>
         // debug mode.
         bool isCan = false;
         int id = 0;
-        int num = 0;
+        int needNum = 0;
         // Any pos other than 1..3 keeps the previous choiceCuisine and cuisine_MetaDic.
         switch (pos)
         {
@@ -338,12 +338,12 @@ public partial class NPCControl : ManagerBase<NPCControl>
         for (int i = 0; i < 6; i++)
         {
             id = cuisine_MetaDic[i][0];
-            num = cuisine_MetaDic[i][1];
+            needNum = cuisine_MetaDic[i][1];
             if (id > 0)
             {
                 // The first ingredient the player is short of stops the loop with isCan false, so
                 // one shortage is enough to refuse the whole dish.
-                if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(id) >= num)
+                if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(id) >= needNum)
                 {
                     isCan = true;
                 }
@@ -380,16 +380,16 @@ public partial class NPCControl : ManagerBase<NPCControl>
         {
             bool isCan = true;
             int id = 0;
-            int num = 0;
+            int needNum = 0;
             // Stock is not checked again here; each ingredient's full count is removed on the
             // strength of the check made when the popup was opened.
             for (int i = 0; i < 6; i++)
             {
                 id = cuisine_MetaDic[i][0];
-                num = cuisine_MetaDic[i][1];
+                needNum = cuisine_MetaDic[i][1];
                 if (id > 0)
                 {
-                    ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThing(id, num);
+                    ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThing(id, needNum);
                 }
             }
             if (isCan)
