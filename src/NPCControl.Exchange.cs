@@ -47,11 +47,11 @@ public partial class NPCControl : ManagerBase<NPCControl>
             CurrentItemData exItemData = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(wantToExchangeItemID, ManagerBase<DataHub>.Instance.itemDataDic[wantToExchangeItemID].maxStack);
 
             //把合成出来的物品放进背包
-            int i = ManagerBase<CurrentDataHub>.Instance.DataPushToBagOutPos(ManagerBase<CurrentDataHub>.Instance.myBag, exItemData);
+            int bagPos = ManagerBase<CurrentDataHub>.Instance.DataPushToBagOutPos(ManagerBase<CurrentDataHub>.Instance.myBag, exItemData);
             // DataPushToBagOutPos returns the bag slot it used, or a negative value when the bag
             // has no room. On a negative result nothing is unlocked or consumed and no quest
             // progress is added; only the bag-full message plays.
-            if (i >= 0)
+            if (bagPos >= 0)
             {
                 // The handbook entry is unlocked and saved right away, so a later failure in this
                 // method does not lose the unlock.
@@ -71,11 +71,11 @@ public partial class NPCControl : ManagerBase<NPCControl>
                     {
                         // When both the material and the crafted item are in bagCheckList, the
                         // material's contents are moved into the new item's exBagDic instead of
-                        // being discarded. This depends on i being the slot just filled, so this
+                        // being discarded. This depends on bagPos being the slot just filled, so this
                         // block has to stay after the successful push.
                         if(ManagerBase<DataHub>.Instance.bagCheckList.Contains(tempID) && ManagerBase<DataHub>.Instance.bagCheckList.Contains(wantToExchangeItemID))
                         {
-                            ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingAndTransBag(tempID, ManagerBase<CurrentDataHub>.Instance.myBag[i].exBagDic, exItemData);
+                            ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingAndTransBag(tempID, ManagerBase<CurrentDataHub>.Instance.myBag[bagPos].exBagDic, exItemData);
                         }
                         else if(tempID >=5000 && tempID < 6000)
                         {
@@ -86,31 +86,31 @@ public partial class NPCControl : ManagerBase<NPCControl>
                             List<int> tempPartList = ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThingByParts(tempID);
                             if(tempPartList[0] >1)
                             {
-                                ManagerBase<CurrentDataHub>.Instance.myBag[i].partsA = tempPartList[0];
+                                ManagerBase<CurrentDataHub>.Instance.myBag[bagPos].partsA = tempPartList[0];
                             }
                             if (tempPartList[1] > 1)
                             {
-                                ManagerBase<CurrentDataHub>.Instance.myBag[i].partsB = tempPartList[1];
+                                ManagerBase<CurrentDataHub>.Instance.myBag[bagPos].partsB = tempPartList[1];
                             }
                             if (tempPartList[2] > 1)
                             {
-                                ManagerBase<CurrentDataHub>.Instance.myBag[i].partsC = tempPartList[2];
+                                ManagerBase<CurrentDataHub>.Instance.myBag[bagPos].partsC = tempPartList[2];
                             }
                             if (tempPartList[3] > 1)
                             {
-                                ManagerBase<CurrentDataHub>.Instance.myBag[i].partsD = tempPartList[3];
+                                ManagerBase<CurrentDataHub>.Instance.myBag[bagPos].partsD = tempPartList[3];
                             }
                             if (tempPartList[4] > 1)
                             {
-                                ManagerBase<CurrentDataHub>.Instance.myBag[i].partsE = tempPartList[4];
+                                ManagerBase<CurrentDataHub>.Instance.myBag[bagPos].partsE = tempPartList[4];
                             }
                             if (tempPartList[5] > 1)
                             {
-                                ManagerBase<CurrentDataHub>.Instance.myBag[i].partsF = tempPartList[5];
+                                ManagerBase<CurrentDataHub>.Instance.myBag[bagPos].partsF = tempPartList[5];
                             }
                             if (tempPartList[6] > 1)
                             {
-                                ManagerBase<CurrentDataHub>.Instance.myBag[i].partsG = tempPartList[6];
+                                ManagerBase<CurrentDataHub>.Instance.myBag[bagPos].partsG = tempPartList[6];
                             }
                         }
                         else
@@ -179,13 +179,13 @@ public partial class NPCControl : ManagerBase<NPCControl>
 
         // Tiles are built only when the content has fewer than two children. Later calls skip
         // construction and only refresh text, colours and visibility on the existing tiles. Adding
-        // an id to forTemp therefore has no effect once the list has been built.
+        // an id to craftItemIDs therefore has no effect once the list has been built.
         if (collectContent.transform.childCount < 2)
         {
             int tempCount = 0;
              // Display order of the craftable items. Each id needs an entry in itemDataDic and
              // imageDic, and a recipe from GetCraftItemMet, or building the tile will fail.
-             int[] forTemp = 
+             int[] craftItemIDs = 
             {
                 4001,4002,4003,4005,4006,4007,4009,4010,4011,4013,4014,4015,4692,4693,4694,4695,4016,4017,4018,4019,
                 4021,4022,4023,4024,4025,4026,4027,4029,4030,4031,4032,4033,4680,4681,4682,4683,4684,4685,4686,4687,4688,4689,4690,4691,
@@ -196,7 +196,7 @@ public partial class NPCControl : ManagerBase<NPCControl>
                 5012,5013,5014,5015,5030,5016,5017,5018,5019,4624,4625,4626,4627,4628,1054,1057,4454,4455,4456,4457,4458,4278,4675,4676,4572,4573,4536,4679,
                 3167,3168,3169,3170,3171,3172,3173,3174,3175
             };
-            for (int i = 0; i < forTemp.Length; i++)
+            for (int i = 0; i < craftItemIDs.Length; i++)
             {
                 tempCount++;
                 // Tiles come from the object pool and are parented under collectContent. The local
@@ -207,14 +207,14 @@ public partial class NPCControl : ManagerBase<NPCControl>
                 newCmpItem.transform.localScale= new Vector3(1, 1, 1);
 
                 //可合成物品显示
-                CurrentItemData tempItemData = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(forTemp[i], 1);
-                newCmpItem.transform.GetChild(0).GetComponent<EXMessageShow>().ResetData(forTemp[i], 1, tempItemData);
+                CurrentItemData tempItemData = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(craftItemIDs[i], 1);
+                newCmpItem.transform.GetChild(0).GetComponent<EXMessageShow>().ResetData(craftItemIDs[i], 1, tempItemData);
                 // The icon Image is disabled and then re-enabled around SetActive, so it redraws
                 // with the new sprite.
                 newCmpItem.transform.GetChild(0).GetChild(0).GetComponent<Image>().enabled = false;
                 newCmpItem.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
                 newCmpItem.transform.GetChild(0).GetChild(0).GetComponent<Image>().enabled = true;
-                newCmpItem.transform.GetChild(0).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[forTemp[i]];
+                newCmpItem.transform.GetChild(0).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[craftItemIDs[i]];
                 newCmpItem.transform.GetChild(0).GetChild(0).GetComponent<Image>().SetNativeSize();
                 // The ten child overlays under the icon are all hidden, since a list tile shows
                 // only the bare item.
@@ -222,17 +222,17 @@ public partial class NPCControl : ManagerBase<NPCControl>
                 {
                     newCmpItem.transform.GetChild(0).GetChild(0).GetChild(j).gameObject.SetActive(false);
                 }
-                newCmpItem.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(new string[] { ManagerBase<TextManager>.Instance.GetTextByItems(forTemp[i]), "\n x", ManagerBase<DataHub>.Instance.itemDataDic[forTemp[i]].maxStack.ToString() });
+                newCmpItem.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(new string[] { ManagerBase<TextManager>.Instance.GetTextByItems(craftItemIDs[i]), "\n x", ManagerBase<DataHub>.Instance.itemDataDic[craftItemIDs[i]].maxStack.ToString() });
                 //合成所需1
-                if(ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[0][0] >1 )
+                if(ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[0][0] >1 )
                 {
-                    newCmpItem.transform.GetChild(1).GetComponent<EXMessageShow>().ResetData(ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[0][0], 1, ManagerBase<CurrentDataHub>.Instance.CreateNewItem(ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[0][0], 1));
+                    newCmpItem.transform.GetChild(1).GetComponent<EXMessageShow>().ResetData(ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[0][0], 1, ManagerBase<CurrentDataHub>.Instance.CreateNewItem(ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[0][0], 1));
                     newCmpItem.transform.GetChild(1).GetChild(0).gameObject.SetActive(true);
-                    newCmpItem.transform.GetChild(1).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[0][0]];
+                    newCmpItem.transform.GetChild(1).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[0][0]];
                     newCmpItem.transform.GetChild(1).GetChild(0).GetComponent<Image>().SetNativeSize();
                     // Icons for items wider or taller than one grid cell are shrunk to 0.7 so they
                     // fit the slot. Items of 1x1 keep scale 1.
-                    if(ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[0][0]].gridX <2 && ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[0][0]].gridY < 2)
+                    if(ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[0][0]].gridX <2 && ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[0][0]].gridY < 2)
                     {
                         newCmpItem.transform.GetChild(1).GetChild(0).transform.localScale = new Vector3(1, 1, 1);
                     }
@@ -248,13 +248,13 @@ public partial class NPCControl : ManagerBase<NPCControl>
                 }
                 
                 //合成所需2
-                if (ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[1][0] > 1)
+                if (ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[1][0] > 1)
                 {
-                    newCmpItem.transform.GetChild(2).GetComponent<EXMessageShow>().ResetData(ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[1][0], 1, ManagerBase<CurrentDataHub>.Instance.CreateNewItem(ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[1][0], 1));
+                    newCmpItem.transform.GetChild(2).GetComponent<EXMessageShow>().ResetData(ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[1][0], 1, ManagerBase<CurrentDataHub>.Instance.CreateNewItem(ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[1][0], 1));
                     newCmpItem.transform.GetChild(2).GetChild(0).gameObject.SetActive(true);
-                    newCmpItem.transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[1][0]];
+                    newCmpItem.transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[1][0]];
                     newCmpItem.transform.GetChild(2).GetChild(0).GetComponent<Image>().SetNativeSize();
-                    if(ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[1][0]].gridX <2 && ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[1][0]].gridY < 2 )
+                    if(ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[1][0]].gridX <2 && ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[1][0]].gridY < 2 )
                     {
                         newCmpItem.transform.GetChild(2).GetChild(0).transform.localScale = new Vector3(1, 1, 1);
                     }
@@ -270,13 +270,13 @@ public partial class NPCControl : ManagerBase<NPCControl>
                 }
 
                 //合成所需3
-                if (ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[2][0] > 1)
+                if (ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[2][0] > 1)
                 {
-                    newCmpItem.transform.GetChild(3).GetComponent<EXMessageShow>().ResetData(ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[2][0], 1, ManagerBase<CurrentDataHub>.Instance.CreateNewItem(ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[2][0], 1));
+                    newCmpItem.transform.GetChild(3).GetComponent<EXMessageShow>().ResetData(ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[2][0], 1, ManagerBase<CurrentDataHub>.Instance.CreateNewItem(ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[2][0], 1));
                     newCmpItem.transform.GetChild(3).GetChild(0).gameObject.SetActive(true);
-                    newCmpItem.transform.GetChild(3).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[2][0]];
+                    newCmpItem.transform.GetChild(3).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[2][0]];
                     newCmpItem.transform.GetChild(3).GetChild(0).GetComponent<Image>().SetNativeSize();
-                    if (ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[2][0]].gridX < 2 && ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(forTemp[i])[2][0]].gridY < 2)
+                    if (ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[2][0]].gridX < 2 && ManagerBase<DataHub>.Instance.itemDataDic[ManagerBase<DataHub>.Instance.GetCraftItemMet(craftItemIDs[i])[2][0]].gridY < 2)
                     {
                         newCmpItem.transform.GetChild(3).GetChild(0).transform.localScale = new Vector3(1, 1, 1);
                     }
@@ -534,7 +534,7 @@ public partial class NPCControl : ManagerBase<NPCControl>
                     //armor
                     case 4:
                         // Armor covers ids 3000 to 3054 inclusive. Later 30xx and 31xx ids in
-                        // forTemp fall outside this range and so show only under "all" or another
+                        // craftItemIDs fall outside this range and so show only under "all" or another
                         // list that contains them.
                         if (tempMyID >= 3000 && tempMyID <=3054)
                         {
