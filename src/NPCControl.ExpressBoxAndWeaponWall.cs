@@ -100,19 +100,19 @@ public partial class NPCControl : ManagerBase<NPCControl>
     /// <summary>
     /// 放置物品到快遞箱
     /// </summary>
-    /// <param name="iddd"></param>
-    public void PutItemToExpressBox(int iddd)
+    /// <param name="itemID"></param>
+    public void PutItemToExpressBox(int itemID)
     {
         // The handbook entry is unlocked even when the box turns out full and the item is not
         // stored.
-        ManagerBase<CurrentDataHub>.Instance.UnlockHandBook(iddd);
+        ManagerBase<CurrentDataHub>.Instance.UnlockHandBook(itemID);
         var isUnlockNew = false;
         // Takes the first slot whose record is below 1000; this is not the "> 1" test used for
         // display, so a slot holding an id under 1000 is overwritten.
         for (var i = 0; i < 100; i++)
             if (ManagerBase<CurrentDataHub>.Instance.CheckPC(200 + i) < 1000)
             {
-                ManagerBase<CurrentDataHub>.Instance.SetPC(200 + i, iddd);
+                ManagerBase<CurrentDataHub>.Instance.SetPC(200 + i, itemID);
                 isUnlockNew = true;
                 break;
             }
@@ -134,62 +134,62 @@ public partial class NPCControl : ManagerBase<NPCControl>
         {
             // The year is written before the items drop and saved at the end, so a second talk in
             // the same year gives nothing.
-            ManagerBase<DataHub>.Instance.recordDataDic[47] = (int)DateTime.Now.Year;
+            ManagerBase<DataHub>.Instance.recordDataDic[47] = DateTime.Now.Year;
             // Five drops spread around pos: right, left, up, down and one random offset within one
             // unit on each axis.
             for (int i = 0; i < 5; i++)
             {
-                GameObject g = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-                g.transform.position = pos;
+                GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+                dropItem.transform.position = pos;
                 switch (i)
                 {
                     case 0:
-                        g.transform.position += new Vector3(1, 0, 0);
+                        dropItem.transform.position += new Vector3(1, 0, 0);
                         break;
                     case 1:
-                        g.transform.position += new Vector3(-1, 0, 0);
+                        dropItem.transform.position += new Vector3(-1, 0, 0);
                         break;
                     case 2:
-                        g.transform.position += new Vector3(0, 1, 0);
+                        dropItem.transform.position += new Vector3(0, 1, 0);
                         break;
                     case 3:
-                        g.transform.position += new Vector3(0, -1, 0);
+                        dropItem.transform.position += new Vector3(0, -1, 0);
                         break;
                     case 4:
-                        g.transform.position += new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
+                        dropItem.transform.position += new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
                         break;
                 }
 
-                g.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4056));
+                dropItem.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4056));
             }
 
             // One extra drop on a random side; Random.Range(0, 4) with ints returns 0..3, so the
             // default branch is never reached.
             for (int i = 0; i < 1; i++)
             {
-                GameObject g = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-                g.transform.position = pos;
+                GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+                dropItem.transform.position = pos;
                 switch (UnityEngine.Random.Range(0, 4))
                 {
                     case 0:
-                        g.transform.position += new Vector3(1, 0, 0);
+                        dropItem.transform.position += new Vector3(1, 0, 0);
                         break;
                     case 1:
-                        g.transform.position += new Vector3(-1, 0, 0);
+                        dropItem.transform.position += new Vector3(-1, 0, 0);
 
                         break;
                     case 2:
-                        g.transform.position += new Vector3(0, 1, 0);
+                        dropItem.transform.position += new Vector3(0, 1, 0);
                         break;
                     case 3:
-                        g.transform.position += new Vector3(0, -1, 0);
+                        dropItem.transform.position += new Vector3(0, -1, 0);
                         break;
                     default:
-                        g.transform.position += new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
+                        dropItem.transform.position += new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
                         break;
                 }
 
-                g.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4060));
+                dropItem.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4060));
             }
 
             ManagerBase<DataHub>.Instance.SaveRecord();
@@ -204,58 +204,58 @@ public partial class NPCControl : ManagerBase<NPCControl>
     {
         if (ManagerBase<DataHub>.Instance.recordDataDic[48] != DateTime.Now.Year)
         {
-            ManagerBase<DataHub>.Instance.recordDataDic[48] = (int)DateTime.Now.Year;
+            ManagerBase<DataHub>.Instance.recordDataDic[48] = DateTime.Now.Year;
             for (int i = 0; i < 5; i++)
             {
-                GameObject g = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-                g.transform.position = pos;
+                GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+                dropItem.transform.position = pos;
                 switch (i)
                 {
                     case 0:
-                        g.transform.position += new Vector3(1, 0, 0);
+                        dropItem.transform.position += new Vector3(1, 0, 0);
                         break;
                     case 1:
-                        g.transform.position += new Vector3(-1, 0, 0);
+                        dropItem.transform.position += new Vector3(-1, 0, 0);
                         break;
                     case 2:
-                        g.transform.position += new Vector3(0, 1, 0);
+                        dropItem.transform.position += new Vector3(0, 1, 0);
                         break;
                     case 3:
-                        g.transform.position += new Vector3(0, -1, 0);
+                        dropItem.transform.position += new Vector3(0, -1, 0);
                         break;
                     case 4:
-                        g.transform.position += new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
+                        dropItem.transform.position += new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
                         break;
                 }
 
-                g.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4056));
+                dropItem.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4056));
             }
 
             for (int i = 0; i < 1; i++)
             {
-                GameObject g = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-                g.transform.position = pos;
+                GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+                dropItem.transform.position = pos;
                 switch (UnityEngine.Random.Range(0, 4))
                 {
                     case 0:
-                        g.transform.position += new Vector3(1, 0, 0);
+                        dropItem.transform.position += new Vector3(1, 0, 0);
                         break;
                     case 1:
-                        g.transform.position += new Vector3(-1, 0, 0);
+                        dropItem.transform.position += new Vector3(-1, 0, 0);
 
                         break;
                     case 2:
-                        g.transform.position += new Vector3(0, 1, 0);
+                        dropItem.transform.position += new Vector3(0, 1, 0);
                         break;
                     case 3:
-                        g.transform.position += new Vector3(0, -1, 0);
+                        dropItem.transform.position += new Vector3(0, -1, 0);
                         break;
                     default:
-                        g.transform.position += new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
+                        dropItem.transform.position += new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
                         break;
                 }
 
-                g.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4060));
+                dropItem.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4060));
             }
 
             ManagerBase<DataHub>.Instance.SaveRecord();
@@ -273,26 +273,26 @@ public partial class NPCControl : ManagerBase<NPCControl>
     {
         if (ManagerBase<DataHub>.Instance.recordDataDic[50] != DateTime.Now.Year)
         {
-            ManagerBase<DataHub>.Instance.recordDataDic[50] = (int)DateTime.Now.Year;
-            GameObject g2 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-            g2.transform.position = pos;
-            g2.transform.position += new Vector3(1, 0, 0);
-            g2.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4752));
+            ManagerBase<DataHub>.Instance.recordDataDic[50] = DateTime.Now.Year;
+            GameObject dropRight = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+            dropRight.transform.position = pos;
+            dropRight.transform.position += new Vector3(1, 0, 0);
+            dropRight.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4752));
 
-            GameObject g2b = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-            g2b.transform.position = pos;
-            g2b.transform.position += new Vector3(-1, 0, 0);
-            g2b.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4752));
+            GameObject dropLeft = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+            dropLeft.transform.position = pos;
+            dropLeft.transform.position += new Vector3(-1, 0, 0);
+            dropLeft.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4752));
 
-            GameObject g1 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-            g1.transform.position = pos;
-            g1.transform.position += new Vector3(0, 1, 0);
-            g1.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4753));
+            GameObject dropUp = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+            dropUp.transform.position = pos;
+            dropUp.transform.position += new Vector3(0, 1, 0);
+            dropUp.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4753));
 
-            GameObject g3 = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-            g3.transform.position = pos;
-            g3.transform.position += new Vector3(0, -1, 0);
-            g3.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4765));
+            GameObject dropDown = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+            dropDown.transform.position = pos;
+            dropDown.transform.position += new Vector3(0, -1, 0);
+            dropDown.GetComponent<DropItem>().ResetData(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4765));
 
             ManagerBase<DataHub>.Instance.SaveRecord();
         }
@@ -343,13 +343,13 @@ public partial class NPCControl : ManagerBase<NPCControl>
     {
         // Slots 0..11 take only bag items whose itemPos is 1, 2, 8 or 9; slots 12 and up take
         // every other itemPos.
-        int ppp = ps;
+        int wallPos = ps;
         if (isPushWall)
         {
             // Placing into a slot already in use is refused with the error sound.
-            if (ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp].modelID <= 0)
+            if (ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos].modelID <= 0)
             {
-                if (ppp < 12)
+                if (wallPos < 12)
                 {
                     if (ManagerBase<CurrentDataHub>.Instance.myBag[pushPos].GetData().itemPos == 1 ||
                         ManagerBase<CurrentDataHub>.Instance.myBag[pushPos].GetData().itemPos == 2||
@@ -358,12 +358,12 @@ public partial class NPCControl : ManagerBase<NPCControl>
                     {
                         // Build a fresh entry and copy the bag item before DestroyBagGoods clears
                         // the bag slot, since the copy reads from it.
-                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp] = new CurrentItemData();
-                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp]
+                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos] = new CurrentItemData();
+                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos]
                             .GetNew(ManagerBase<CurrentDataHub>.Instance.myBag[pushPos].modelID);
-                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp]
+                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos]
                             .CopyData(ManagerBase<CurrentDataHub>.Instance.myBag[pushPos]);
-                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp].isRotate = false;
+                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos].isRotate = false;
                         ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, pushPos);
                         // Each opening lets one item be placed; after that the wall goes back to
                         // take-off mode.
@@ -381,12 +381,12 @@ public partial class NPCControl : ManagerBase<NPCControl>
                         ManagerBase<CurrentDataHub>.Instance.myBag[pushPos].GetData().itemPos != 8 &&
                         ManagerBase<CurrentDataHub>.Instance.myBag[pushPos].GetData().itemPos != 9)
                     {
-                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp] = new CurrentItemData();
-                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp]
+                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos] = new CurrentItemData();
+                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos]
                             .GetNew(ManagerBase<CurrentDataHub>.Instance.myBag[pushPos].modelID);
-                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp]
+                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos]
                             .CopyData(ManagerBase<CurrentDataHub>.Instance.myBag[pushPos]);
-                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp].isRotate = false;
+                        ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos].isRotate = false;
                         ManagerBase<CurrentDataHub>.Instance.DestroyBagGoods(ManagerBase<CurrentDataHub>.Instance.myBag, pushPos);
                         isPushWall = false;
                         RefreshWeaponWall();
@@ -405,9 +405,9 @@ public partial class NPCControl : ManagerBase<NPCControl>
         {
             // Take-off mode: only a slot with a modelID above 1 opens the confirm prompt, and
             // getPos remembers the slot for GetWallWeapon.
-            if (ManagerBase<CurrentDataHub>.Instance.gunWallDic[ppp].modelID > 1)
+            if (ManagerBase<CurrentDataHub>.Instance.gunWallDic[wallPos].modelID > 1)
             {
-                getPos = ppp;
+                getPos = wallPos;
                 WantToGetWeapon();
             }
         }
@@ -439,17 +439,17 @@ public partial class NPCControl : ManagerBase<NPCControl>
         // The slot is checked again because it may have changed since the prompt opened.
         if (ManagerBase<CurrentDataHub>.Instance.gunWallDic[getPos].modelID > 1)
         {
-            CurrentItemData c = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(
+            CurrentItemData weapon = ManagerBase<CurrentDataHub>.Instance.CreateNewItem(
                 ManagerBase<CurrentDataHub>.Instance.gunWallDic[getPos].modelID);
-            c.CopyData(ManagerBase<CurrentDataHub>.Instance.gunWallDic[getPos]);
+            weapon.CopyData(ManagerBase<CurrentDataHub>.Instance.gunWallDic[getPos]);
             // When the bag is full the item drops at the character's feet instead of being lost,
             // with a message.
-            if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag,c))
+            if (!ManagerBase<CurrentDataHub>.Instance.DataPushToBag(ManagerBase<CurrentDataHub>.Instance.myBag,weapon))
             {
-                GameObject g = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance
+                GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance
                     .prefabs_DropItem);
-                g.GetComponent<DropItem>().ResetData(c);
-                g.transform.position =
+                dropItem.GetComponent<DropItem>().ResetData(weapon);
+                dropItem.transform.position =
                     ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
                 ManagerBase<SystemMessageShow>.Instance.ShowMessage(
                     ManagerBase<TextManager>.Instance.GetTextByTalk(26));
