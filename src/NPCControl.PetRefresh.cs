@@ -40,11 +40,11 @@ public partial class NPCControl : ManagerBase<NPCControl>
             petMessageFrame_A.transform.GetChild(1).GetChild(i).GetComponent<EXMessageShow>().ResetData(houseDmc[i][0], 3, null);
             petMessageFrame_A.transform.GetChild(1).GetChild(i).GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[houseDmc[i][0]];
             petMessageFrame_A.transform.GetChild(1).GetChild(i).GetChild(0).GetComponent<Image>().SetNativeSize();
-            int temp = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(houseDmc[i][0]);
-            petMessageFrame_A.transform.GetChild(1).GetChild(i).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(temp.ToString(), "/", houseDmc[i][1].ToString());
+            int nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(houseDmc[i][0]);
+            petMessageFrame_A.transform.GetChild(1).GetChild(i).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(nowHave.ToString(), "/", houseDmc[i][1].ToString());
             // A count is white when storage holds at least the required amount and red otherwise.
             // For example, 2/3 is red.
-            if (temp >= houseDmc[i][1])
+            if (nowHave >= houseDmc[i][1])
             {
                 petMessageFrame_A.transform.GetChild(1).GetChild(i).GetChild(1).GetComponent<Text>().color = Color.white;
             }
@@ -160,10 +160,10 @@ public partial class NPCControl : ManagerBase<NPCControl>
             // The required item id comes from the myID set on the slot's EXMessageShow component,
             // not from data tables. Each skill upgrade costs 1 of that item.
             int id = petMessageFrame_B.transform.GetChild(1).GetChild(i).GetChild(1).GetComponent<EXMessageShow>().myID;
-            int temp = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(id);
-            petMessageFrame_B.transform.GetChild(1).GetChild(i).GetChild(1).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(temp.ToString(), "/1");
+            int nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(id);
+            petMessageFrame_B.transform.GetChild(1).GetChild(i).GetChild(1).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(nowHave.ToString(), "/1");
             petMessageFrame_B.transform.GetChild(1).GetChild(i).GetChild(2).GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(253);
-            if (temp >= 1)
+            if (nowHave >= 1)
             {
                 petMessageFrame_B.transform.GetChild(1).GetChild(i).GetChild(1).GetChild(1).GetComponent<Text>().color = Color.white;
                 petMessageFrame_B.transform.GetChild(1).GetChild(i).GetChild(2).GetComponent<Button>().interactable = true;
@@ -210,9 +210,9 @@ public partial class NPCControl : ManagerBase<NPCControl>
         petMessageFrame_C.transform.GetChild(0).GetComponent<Text>().text = ManagerBase<TextManager>.Instance.GetTextBySystem(269);
         // The house-build requirements are fixed here: 1, 3, 2 and 1 of items 4571 to 4574. They
         // must match the counts BuildPetHouse checks and removes.
-        int temp = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4571);
-        petMessageFrame_C.transform.GetChild(1).GetChild(0).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(temp.ToString(), "/1");
-        if (temp >= 1)
+        int nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4571);
+        petMessageFrame_C.transform.GetChild(1).GetChild(0).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(nowHave.ToString(), "/1");
+        if (nowHave >= 1)
         {
             petMessageFrame_C.transform.GetChild(1).GetChild(0).GetChild(1).GetComponent<Text>().color = Color.white;
         }
@@ -220,9 +220,9 @@ public partial class NPCControl : ManagerBase<NPCControl>
         {
             petMessageFrame_C.transform.GetChild(1).GetChild(0).GetChild(1).GetComponent<Text>().color = Color.red;
         }
-        temp = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4572);
-        petMessageFrame_C.transform.GetChild(1).GetChild(1).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(temp.ToString(), "/3");
-        if (temp >= 3)
+        nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4572);
+        petMessageFrame_C.transform.GetChild(1).GetChild(1).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(nowHave.ToString(), "/3");
+        if (nowHave >= 3)
         {
             petMessageFrame_C.transform.GetChild(1).GetChild(1).GetChild(1).GetComponent<Text>().color = Color.white;
         }
@@ -230,9 +230,9 @@ public partial class NPCControl : ManagerBase<NPCControl>
         {
             petMessageFrame_C.transform.GetChild(1).GetChild(1).GetChild(1).GetComponent<Text>().color = Color.red;
         }
-        temp = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4573);
-        petMessageFrame_C.transform.GetChild(1).GetChild(2).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(temp.ToString(), "/2");
-        if (temp >= 2)
+        nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4573);
+        petMessageFrame_C.transform.GetChild(1).GetChild(2).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(nowHave.ToString(), "/2");
+        if (nowHave >= 2)
         {
             petMessageFrame_C.transform.GetChild(1).GetChild(2).GetChild(1).GetComponent<Text>().color = Color.white;
         }
@@ -240,9 +240,9 @@ public partial class NPCControl : ManagerBase<NPCControl>
         {
             petMessageFrame_C.transform.GetChild(1).GetChild(2).GetChild(1).GetComponent<Text>().color = Color.red;
         }
-        temp = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4574);
-        petMessageFrame_C.transform.GetChild(1).GetChild(3).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(temp.ToString(), "/1");
-        if (temp >= 1)
+        nowHave = ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(4574);
+        petMessageFrame_C.transform.GetChild(1).GetChild(3).GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(nowHave.ToString(), "/1");
+        if (nowHave >= 1)
         {
             petMessageFrame_C.transform.GetChild(1).GetChild(3).GetChild(1).GetComponent<Text>().color = Color.white;
         }
