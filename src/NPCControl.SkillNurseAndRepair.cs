@@ -250,10 +250,10 @@ public partial class NPCControl : ManagerBase<NPCControl>
         }
 
         //口渴值
-        int thus = CurrentDataHub.Instance.nowCharaData.currentThirst;
-        if (thus > 0)
+        int thirst = CurrentDataHub.Instance.nowCharaData.currentThirst;
+        if (thirst > 0)
         {
-            curePrice += thus * 5;
+            curePrice += thirst * 5;
         }
 
         //疲劳值
@@ -264,11 +264,11 @@ public partial class NPCControl : ManagerBase<NPCControl>
         }
 
         //感染值
-        int flag = CurrentDataHub.Instance.nowCharaData.currentInfection;
+        int infection = CurrentDataHub.Instance.nowCharaData.currentInfection;
         // Infection costs 6 coins per point and radiation costs 10.
-        if (flag > 0)
+        if (infection > 0)
         {
-            curePrice += flag * 6;
+            curePrice += infection * 6;
         }
 
         //辐射值
