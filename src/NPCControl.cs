@@ -406,15 +406,15 @@ public partial class NPCControl : ManagerBase<NPCControl>
         isCollect = false;
     }
     //响应选择配方
-    public void ExchangeItem(GameObject obj)
+    public void ExchangeItem(GameObject craftTile)
     {
         // A null selection does nothing and leaves the previous wantToExchangeItem and
         // wantToExchangeItemID in place.
-        if (obj != null)
+        if (craftTile != null)
         {
             //取得要交换物品的相关数据
-            wantToExchangeItem = obj.transform.GetChild(0).GetComponent<EXMessageShow>().OutputMyData();
-            wantToExchangeItemID = obj.transform.GetChild(0).GetComponent<EXMessageShow>().myID;
+            wantToExchangeItem = craftTile.transform.GetChild(0).GetComponent<EXMessageShow>().OutputMyData();
+            wantToExchangeItemID = craftTile.transform.GetChild(0).GetComponent<EXMessageShow>().myID;
             //判断是否能交换
             bool checkAll = false;
             //拿取该物品的交换方式元数据
