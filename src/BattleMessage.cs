@@ -930,19 +930,19 @@ public class BattleMessage : ManagerBase<BattleMessage>
                     reloading_GOBJ.transform.gameObject.SetActive(value: true);
                 }
                 reloading_GOBJ.transform.position = Camera.main.WorldToScreenPoint(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(-0.5f, 1f, 0f));
-                float num = ManagerBase<MyBagControl>.Instance.changingMagazineTime;
-                float num2 = 80f;
+                float remainingTime = ManagerBase<MyBagControl>.Instance.changingMagazineTime;
+                float fullTime = 80f;
                 // For down-part reloads, the full time is 80 by default, 40 for part 2064 and 25
                 // for part 2065. changingMagazineTime is divided by that to get the fill.
                 if (ManagerBase<CurrentDataHub>.Instance.GetNowChoiceData().partsD == 2064)
                 {
-                    num2 = 40f;
+                    fullTime = 40f;
                 }
                 if (ManagerBase<CurrentDataHub>.Instance.GetNowChoiceData().partsD == 2065)
                 {
-                    num2 = 25f;
+                    fullTime = 25f;
                 }
-                reloading_GOBJ.transform.GetChild(0).GetComponent<Image>().fillAmount = num / num2;
+                reloading_GOBJ.transform.GetChild(0).GetComponent<Image>().fillAmount = remainingTime / fullTime;
             }
             else
             {
@@ -956,10 +956,10 @@ public class BattleMessage : ManagerBase<BattleMessage>
                 reloading_GOBJ.transform.gameObject.SetActive(value: true);
             }
             reloading_GOBJ.transform.position = Camera.main.WorldToScreenPoint(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(-0.5f, 1f, 0f));
-            float num3 = ManagerBase<MyBagControl>.Instance.changingMagazineTime;
+            float remainingTime = ManagerBase<MyBagControl>.Instance.changingMagazineTime;
             // Fill is the remaining reload time over the full reload time, so the bar empties as
             // the reload completes.
-            reloading_GOBJ.transform.GetChild(0).GetComponent<Image>().fillAmount = num3 / (float)ManagerBase<CurrentDataHub>.Instance.GetChangeMagazineTime();
+            reloading_GOBJ.transform.GetChild(0).GetComponent<Image>().fillAmount = remainingTime / (float)ManagerBase<CurrentDataHub>.Instance.GetChangeMagazineTime();
         }
         else
         {
@@ -1122,9 +1122,9 @@ public class BattleMessage : ManagerBase<BattleMessage>
                 lootBar.gameObject.SetActive(value: true);
             }
             lootBar.transform.position = Camera.main.WorldToScreenPoint(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 1f, 0f));
-            float num = ManagerBase<GameManager>.Instance.CheckLoot();
+            float lootTime = ManagerBase<GameManager>.Instance.CheckLoot();
             // Fill is the elapsed loot time over the building's lootMaxTime.
-            lootBar.transform.GetChild(0).GetComponent<Image>().fillAmount = num / ManagerBase<GameManager>.Instance.GetNowTouch().transform.GetComponent<BuildingControl>().lootMaxTime;
+            lootBar.transform.GetChild(0).GetComponent<Image>().fillAmount = lootTime / ManagerBase<GameManager>.Instance.GetNowTouch().transform.GetComponent<BuildingControl>().lootMaxTime;
         }
         else if (lootBar.gameObject.activeSelf)
         {
@@ -1147,10 +1147,10 @@ public class BattleMessage : ManagerBase<BattleMessage>
                 // Progress is the elapsed part of the pet's loot time. The full duration is 200
                 // minus 10 per point in petPorjectDic[5]. For example, with 3 points the full time
                 // is 170. A lootCountDown of 50 gives 120 / 170, about 0.71 filled.
-                float num = 200 - ManagerBase<CurrentDataHub>.Instance.petPorjectDic[5] * 10 - ManagerBase<CurrentDataHub>.Instance.nowPet.GetComponent<PetControl>().lootCountDown;
+                float lootProgress = 200 - ManagerBase<CurrentDataHub>.Instance.petPorjectDic[5] * 10 - ManagerBase<CurrentDataHub>.Instance.nowPet.GetComponent<PetControl>().lootCountDown;
                 // The divisor must match the total used on the line above, or the bar will not
                 // reach full when the countdown hits zero.
-                petLootBar.transform.GetChild(0).GetComponent<Image>().fillAmount = num / (float)(200 - ManagerBase<CurrentDataHub>.Instance.petPorjectDic[5] * 10);
+                petLootBar.transform.GetChild(0).GetComponent<Image>().fillAmount = lootProgress / (float)(200 - ManagerBase<CurrentDataHub>.Instance.petPorjectDic[5] * 10);
             }
             else if (!ManagerBase<CurrentDataHub>.Instance.nowPet.GetComponent<PetControl>().isLiving && ManagerBase<CurrentDataHub>.Instance.nowPet.GetComponent<PetControl>().wakeUpTime > 0)
             {
@@ -1185,10 +1185,10 @@ public class BattleMessage : ManagerBase<BattleMessage>
             }
             // Drawn 1.8 units above the UAV so the bar clears its model.
             energyBar.transform.position = Camera.main.WorldToScreenPoint(ManagerBase<CurrentDataHub>.Instance.nowUAV.transform.position + new Vector3(0f, 1.8f, 0f));
-            float num = ManagerBase<CurrentDataHub>.Instance.nowUAV.GetComponent<UAVControl>().energy;
+            float energy = ManagerBase<CurrentDataHub>.Instance.nowUAV.GetComponent<UAVControl>().energy;
             // Energy is scaled by the maxDurability of the UAV item in itemDataDic. The UAV's myID
             // must be a key in that dictionary.
-            energyBar.transform.GetChild(0).GetComponent<Image>().fillAmount = num / ManagerBase<DataHub>.Instance.itemDataDic[myID].maxDurability;
+            energyBar.transform.GetChild(0).GetComponent<Image>().fillAmount = energy / ManagerBase<DataHub>.Instance.itemDataDic[myID].maxDurability;
         }
         else if (energyBar.activeSelf)
         {
@@ -1209,15 +1209,15 @@ public class BattleMessage : ManagerBase<BattleMessage>
             }
             // The 0.3 lift matches the offset the needle is anchored to below, so the pointer aims
             // from that raised point.
-            Vector3 normalized = (ManagerBase<TerrainManager>.Instance.helicopter.transform.position - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 0.3f, 0f)).normalized;
+            Vector3 direction = (ManagerBase<TerrainManager>.Instance.helicopter.transform.position - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 0.3f, 0f)).normalized;
             // The needle sits 3 world units from the character in the direction of the target. It
             // is then converted to screen space, so it circles the character on screen.
-            needle.transform.position = Camera.main.WorldToScreenPoint(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 0.3f, 0f) + normalized * 3f);
-            needle.transform.GetChild(0).transform.up = normalized;
+            needle.transform.position = Camera.main.WorldToScreenPoint(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 0.3f, 0f) + direction * 3f);
+            needle.transform.GetChild(0).transform.up = direction;
             // Vector2.Distance drops z, so the shown distance is measured on the x-y plane only.
-            float num = Vector2.Distance(ManagerBase<TerrainManager>.Instance.helicopter.transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
+            float distance = Vector2.Distance(ManagerBase<TerrainManager>.Instance.helicopter.transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
             // Shown to one decimal place with a metre suffix, for example "12.3m".
-            needle.transform.GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(num.ToString("f1"), "m");
+            needle.transform.GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(distance.ToString("f1"), "m");
         }
         else if (needle.activeSelf)
         {
@@ -1341,12 +1341,12 @@ public class BattleMessage : ManagerBase<BattleMessage>
                 {
                     signNeedle.SetActive(value: true);
                 }
-                Vector3 normalized = (ManagerBase<TerrainManager>.Instance.signPos - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 0.3f, 0f)).normalized;
-                signNeedle.transform.position = Camera.main.WorldToScreenPoint(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 0.3f, 0f) + normalized * 3f);
-                signNeedle.transform.GetChild(0).transform.up = normalized;
-                float num = Vector2.Distance(ManagerBase<TerrainManager>.Instance.signPos, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
+                Vector3 direction = (ManagerBase<TerrainManager>.Instance.signPos - ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 0.3f, 0f)).normalized;
+                signNeedle.transform.position = Camera.main.WorldToScreenPoint(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position + new Vector3(0f, 0.3f, 0f) + direction * 3f);
+                signNeedle.transform.GetChild(0).transform.up = direction;
+                float distance = Vector2.Distance(ManagerBase<TerrainManager>.Instance.signPos, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
                 // A line break puts the label above the distance, for example "label\n4.5m".
-                signNeedle.transform.GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(ManagerBase<TextManager>.Instance.GetTextBySystem(324), "\n", num.ToString("f1"), "m");
+                signNeedle.transform.GetChild(1).GetComponent<Text>().text = ToolManager.StringSplicing(ManagerBase<TextManager>.Instance.GetTextBySystem(324), "\n", distance.ToString("f1"), "m");
             }
             else if (signNeedle.activeSelf)
             {
