@@ -687,15 +687,15 @@ public class GameManager : ManagerBase<GameManager>
                     {
                         if (i == 0)
                         {
-                            GameObject ggg = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,520);
-                            ggg.transform.position = tempCris01.transform.GetChild(4).GetChild(0).position;
-                            ggg.GetComponent<CharaControl>().GetTargetListObj(ManagerBase<CurrentDataHub>.Instance.nowChara);
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,520);
+                            enemy.transform.position = tempCris01.transform.GetChild(4).GetChild(0).position;
+                            enemy.GetComponent<CharaControl>().GetTargetListObj(ManagerBase<CurrentDataHub>.Instance.nowChara);
                         }
                         else
                         {
-                            GameObject mm = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,643);
-                            mm.transform.position = tempCris01.transform.GetChild(4).GetChild(i).position;
-                            mm.GetComponent<CharaControl>().GetTargetListObj(ManagerBase<CurrentDataHub>.Instance.nowChara);
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,643);
+                            enemy.transform.position = tempCris01.transform.GetChild(4).GetChild(i).position;
+                            enemy.GetComponent<CharaControl>().GetTargetListObj(ManagerBase<CurrentDataHub>.Instance.nowChara);
                         }
                     }
                 }
@@ -714,9 +714,9 @@ public class GameManager : ManagerBase<GameManager>
                 {
                     if (tempCris02.transform.GetChild(4).childCount > i)
                     {
-                        GameObject mm = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,626);
-                        mm.transform.position = tempCris02.transform.GetChild(4).GetChild(i).position;
-                        mm.GetComponent<CharaControl>().GetTargetListObj(ManagerBase<CurrentDataHub>.Instance.nowChara);
+                        GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,626);
+                        enemy.transform.position = tempCris02.transform.GetChild(4).GetChild(i).position;
+                        enemy.GetComponent<CharaControl>().GetTargetListObj(ManagerBase<CurrentDataHub>.Instance.nowChara);
                     }
                 }
                 ManagerBase<CrisSystem>.Instance.ToWarning(ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
@@ -727,50 +727,50 @@ public class GameManager : ManagerBase<GameManager>
                 ManagerBase<CrisSystem>.Instance.StartCris(2);
                 ManagerBase<CurrentDataHub>.Instance.cris03Switch = false;
                 ManagerBase<AudioManager>.Instance.PlayGameSound(9013).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
-                GameObject tmp = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabsDic_Building[104]);
+                GameObject building = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabsDic_Building[104]);
                 // This default is always replaced, since Random.Range(0, 4) gives 0 to 3 and every
                 // case moves the building.
-                tmp.transform.position = new Vector3(50, 150, 0);
-                int ra = Random.Range(0, 4);
-                switch (ra)
+                building.transform.position = new Vector3(50, 150, 0);
+                int randomSide = Random.Range(0, 4);
+                switch (randomSide)
                 {
                     case 0: 
-                        tmp.transform.position = new Vector3(90, 150, 0);
+                        building.transform.position = new Vector3(90, 150, 0);
                         for (int i = 0; i < 6; ++i)
                         {
-                            GameObject mmm = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,624);
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,624);
                             // Six enemies are 10 units apart, moving toward 150 from the
                             // building's side (100 to 150 here). The int Random.Range gives a
                             // jitter of 148 to 152 on the other axis.
-                            mmm.transform.position = new Vector3(100 + i * 10, Random.Range(148,153), 0);
+                            enemy.transform.position = new Vector3(100 + i * 10, Random.Range(148,153), 0);
                         }
                         break;
-                    case 1: tmp.transform.position = new Vector3(210, 150, 0);
+                    case 1: building.transform.position = new Vector3(210, 150, 0);
                         for (int i = 0; i < 6; ++i)
                         {
-                            GameObject mmm = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,624);
-                            mmm.transform.position = new Vector3(200 - i * 10, Random.Range(148,153), 0);
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,624);
+                            enemy.transform.position = new Vector3(200 - i * 10, Random.Range(148,153), 0);
                         }
                         break;
-                    case 2: tmp.transform.position = new Vector3(150, 90, 0);
+                    case 2: building.transform.position = new Vector3(150, 90, 0);
                         for (int i = 0; i < 6; ++i)
                         {
-                            GameObject mmm = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,624);
-                            mmm.transform.position = new Vector3(Random.Range(148,153), 100 + i * 10, 0);
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,624);
+                            enemy.transform.position = new Vector3(Random.Range(148,153), 100 + i * 10, 0);
                         }
                         break;
-                    case 3: tmp.transform.position = new Vector3(150, 210, 0);
+                    case 3: building.transform.position = new Vector3(150, 210, 0);
                         for (int i = 0; i < 6; ++i)
                         {
-                            GameObject mmm = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,624);
-                            mmm.transform.position = new Vector3(Random.Range(148,153), 200 - i * 10, 0);
+                            GameObject enemy = ManagerBase<MonsterManager>.Instance.CreateEnemey(1,624);
+                            enemy.transform.position = new Vector3(Random.Range(148,153), 200 - i * 10, 0);
                         }
                         break;
                 }
                 // The position is refreshed and marked on the map only after the switch has placed
                 // the building.
-                tmp.GetComponent<FootPoint>().PosRefresh();
-                ManagerBase<MiniMapNew>.Instance.SignPos(tmp.transform.position);
+                building.GetComponent<FootPoint>().PosRefresh();
+                ManagerBase<MiniMapNew>.Instance.SignPos(building.transform.position);
                 ManagerBase<TalkMessageControl>.Instance.ShowMessage(ManagerBase<TextManager>.Instance.GetTextByTalk(205),205);
                 break;
             }
@@ -819,9 +819,9 @@ public class GameManager : ManagerBase<GameManager>
                 StartCoroutine(Defa());
                 //掉落点
                 fileDropPos = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
-                GameObject tooo = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_npc);
-                tooo.transform.GetComponent<FootPoint>().ResetID(60033);
-                tooo.transform.position = fileDropPos;
+                GameObject questNpc = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_npc);
+                questNpc.transform.GetComponent<FootPoint>().ResetID(60033);
+                questNpc.transform.position = fileDropPos;
                 break;
                 
             //任务 - 操盒盘
@@ -843,9 +843,9 @@ public class GameManager : ManagerBase<GameManager>
                 ManagerBase<AudioManager>.Instance.PlayGameSound(9013).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
                 // Places a message machine with ID 600374 at the fixed point (150, 150), not at
                 // the character.
-                GameObject kkk = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_messageMach);
-                kkk.transform.GetComponent<FootPoint>().ResetID(600374);
-                kkk.transform.position = new Vector3(150, 150, 0);
+                GameObject messageMach = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_messageMach);
+                messageMach.transform.GetComponent<FootPoint>().ResetID(600374);
+                messageMach.transform.position = new Vector3(150, 150, 0);
                 break;
             
             //任务 - 交通枢纽售票处
@@ -890,9 +890,9 @@ public class GameManager : ManagerBase<GameManager>
                 ManagerBase<AudioManager>.Instance.PlayGameSound(9022).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
                 ManagerBase<AudioManager>.Instance.PlayGameSound(9024).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
                 // The item is placed at the character, after its contents have been pushed.
-                GameObject jj = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-                (jj.transform.GetComponent<DropItem>()).NomarlPush(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4728,1));
-                jj.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
+                GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+                (dropItem.transform.GetComponent<DropItem>()).NomarlPush(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4728,1));
+                dropItem.transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
                 ManagerBase<AudioManager>.Instance.PlayGameSound(9009).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
                 break;
             
@@ -975,11 +975,11 @@ public class GameManager : ManagerBase<GameManager>
         ManagerBase<CurrentDataHub>.Instance.QuestTermsOver(60033,4,1);
         ManagerBase<AudioManager>.Instance.PlayGameSound(9022).transform.position = ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position;
         //哒掉
-        GameObject jj = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
-        (jj.transform.GetComponent<DropItem>()).NomarlPush(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4723,1));
+        GameObject dropItem = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_DropItem);
+        (dropItem.transform.GetComponent<DropItem>()).NomarlPush(ManagerBase<CurrentDataHub>.Instance.CreateNewItem(4723,1));
         // The item drops at the point saved when the countdown began, not where the character is
         // now.
-        jj.transform.position = fileDropPos;
+        dropItem.transform.position = fileDropPos;
         // This sets a carried bag directly, whatever touchBagBodyID is.
         ManagerBase<TerrainManager>.Instance.bagBodyID = 60021;
     }
@@ -1220,21 +1220,21 @@ public class GameManager : ManagerBase<GameManager>
         if (touchList != null && touchList.Count > 0 && ManagerBase<CurrentDataHub>.Instance.nowChara != null)
         {
             //先选中0号为第一个目标
-            GameObject tmp = touchList[0];
+            GameObject nearest = touchList[0];
             // The nearest entry by 2D distance wins. Because the test is a strict "<", a tie keeps
             // the earlier entry in the list, so entry 0 wins ties with itself.
-            float d = Vector2.Distance(tmp.transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
+            float nearestDistance = Vector2.Distance(nearest.transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
 
             for (int i = 0; i < touchList.Count; i++)
             {
-                if (Vector2.Distance(touchList[i].transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position) < d)
+                if (Vector2.Distance(touchList[i].transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position) < nearestDistance)
                 {
-                    tmp = touchList[i];
-                    d = Vector2.Distance(touchList[i].transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
+                    nearest = touchList[i];
+                    nearestDistance = Vector2.Distance(touchList[i].transform.position, ManagerBase<CurrentDataHub>.Instance.nowChara.transform.position);
                 }
             }
 
-            nowTouch = tmp;
+            nowTouch = nearest;
         }
         else
         {
@@ -1247,72 +1247,72 @@ public class GameManager : ManagerBase<GameManager>
     /// </summary>
     public bool CheckWindowOpen()
     {
-        bool flag = false;
+        bool isWindowOpen = false;
         if (ManagerBase<MyBagControl>.Instance.isOpen)
         {
-            flag = true;
+            isWindowOpen = true;
         }
 
         //打开开始关卡界面
         if (ManagerBase<LevelStageControl>.Instance.CheckOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
 
         //打开设置界面
         if (ManagerBase<SettingManager>.Instance.CheckSettingOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
 
         //打开电脑
         if (ManagerBase<NPCControl>.Instance.CheckOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
 
         if (ManagerBase<MenuMessage>.Instance.gameObject.activeSelf)
         {
-            flag = true;
+            isWindowOpen = true;
         }
 
         //打开手册
         if (ManagerBase<HandBook>.Instance.CheckOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
         
         //电脑
         if (ManagerBase<PCManager>.Instance.CheckOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
         
         //配装电脑
         if (ManagerBase<RefitControl>.Instance.CheckOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
         
         //皮肤电脑
         if (ManagerBase<SkinControl>.Instance.CheckOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
         
         //任务面板
         if (ManagerBase<MissionControl>.Instance.CheckOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
         
         //操作员
         if (ManagerBase<TalkSystem>.Instance.CheckOpen())
         {
-            flag = true;
+            isWindowOpen = true;
         }
 
-        return flag;
+        return isWindowOpen;
     }
 
     public bool CheckMenu()
@@ -1324,14 +1324,14 @@ public class GameManager : ManagerBase<GameManager>
         return false;
     }
 
-    //e2:  0  -  横向比例      1  -  竖向比例
+    //screenOffset:  0  -  横向比例      1  -  竖向比例
     public float[] GetScreenOffset()
     {
-        float[] e2 = new float[2] { 1f, 1f };
-        float f1 = ((float)Screen.width / (float)1920f);
-        float f2 = ((float)Screen.height / (float)1080f);
-        e2[0] = f1;
-        e2[1] = f2;
-        return e2;
+        float[] screenOffset = new float[2] { 1f, 1f };
+        float scaleX = ((float)Screen.width / 1920f);
+        float scaleY = ((float)Screen.height / 1080f);
+        screenOffset[0] = scaleX;
+        screenOffset[1] = scaleY;
+        return screenOffset;
     }
 }
