@@ -27,21 +27,21 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
     /// even when the panel is already hidden.
     /// </summary>
     private void Update() {
-        Vector2 vector2 = ManagerBase<GameManager>.Instance.CanvasSystem.GetComponent<RectTransform>().anchoredPosition;
+        Vector2 canvasPos = ManagerBase<GameManager>.Instance.CanvasSystem.GetComponent<RectTransform>().anchoredPosition;
         // This is the mouse position relative to the canvas's anchored position. A negative x or y
         // means the cursor is left of or below that point.
-        Vector3 vector3 = Input.mousePosition - new Vector3(vector2.x, vector2.y, 0);
+        Vector3 mouseOffset = Input.mousePosition - new Vector3(canvasPos.x, canvasPos.y, 0);
         // These scale screen pixels to canvas units. For example, a canvas 1920 wide on a
-        // 960-pixel screen gives num = 2, so a cursor 100 px right of the origin sits at x = 200.
-        float num = ManagerBase<GameManager>.Instance.CanvasSystem.GetComponent<RectTransform>().sizeDelta.x / Screen.width;
-        float num2 = ManagerBase<GameManager>.Instance.CanvasSystem.GetComponent<RectTransform>().sizeDelta.y / Screen.height;
-        float x = vector3.x * num;
-        float y = vector3.y * num2;
+        // 960-pixel screen gives scaleX = 2, so a cursor 100 px right of the origin sits at x = 200.
+        float scaleX = ManagerBase<GameManager>.Instance.CanvasSystem.GetComponent<RectTransform>().sizeDelta.x / Screen.width;
+        float scaleY = ManagerBase<GameManager>.Instance.CanvasSystem.GetComponent<RectTransform>().sizeDelta.y / Screen.height;
+        float x = mouseOffset.x * scaleX;
+        float y = mouseOffset.y * scaleY;
         // The pivot is flipped toward the cursor's quadrant so the panel opens toward the screen
         // centre and not off the edge. The small panel is offset by ±200/±175 in the matching
         // direction.
-        if (vector3.x < 0.0) {
-            if (vector3.y < 0.0) {
+        if (mouseOffset.x < 0.0) {
+            if (mouseOffset.y < 0.0) {
                 transform.GetComponent<RectTransform>().pivot = new Vector2(0f, 0f);
                 transform.GetChild(1).GetComponent<RectTransform>().anchoredPosition = new Vector2(-200f, -175f);
                 transform.GetChild(1).GetComponent<RectTransform>().pivot = new Vector2(0f, 0f);
@@ -50,7 +50,7 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
                 transform.GetChild(1).GetComponent<RectTransform>().anchoredPosition = new Vector2(-200f, 175f);
                 transform.GetChild(1).GetComponent<RectTransform>().pivot = new Vector2(0f, 1f);
             }
-        } else if (vector3.y < 0.0) {
+        } else if (mouseOffset.y < 0.0) {
             transform.GetComponent<RectTransform>().pivot = new Vector2(1f, 0f);
             transform.GetChild(1).GetComponent<RectTransform>().anchoredPosition = new Vector2(200f, -175f);
             transform.GetChild(1).GetComponent<RectTransform>().pivot = new Vector2(1f, 0f);
@@ -94,8 +94,8 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
     /// size of 400x80 and the white colour are reset first so nothing carries over from the
     /// previous id.
     /// </summary>
-    public void SmallOpened(int idd) {
-        myID = idd;
+    public void SmallOpened(int id) {
+        myID = id;
         if (transform.GetChild(0).gameObject.activeSelf) {
             transform.GetChild(0).gameObject.SetActive(false);
         }
@@ -106,47 +106,47 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
 
         smallDes.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(400f, 80f);
         smallDes.color = Color.white;
-        if (idd is >= 700 and < 800) {
-            smallDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(idd);
+        if (id is >= 700 and < 800) {
+            smallDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(id);
         }
 
-        if (idd is >= 1000 and < 6000) {
-            smallDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(idd);
+        if (id is >= 1000 and < 6000) {
+            smallDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(id);
         }
 
         // System-text ids get a taller box of 400x200.
-        if (idd is >= 900 and < 1000) {
+        if (id is >= 900 and < 1000) {
             smallDes.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(400f, 200f);
-            smallDes.text = ManagerBase<TextManager>.Instance.GetTextBySystem(idd);
+            smallDes.text = ManagerBase<TextManager>.Instance.GetTextBySystem(id);
         }
 
-        // For example, with idd = 121500: idd % 10000 = 1500 picks the item-text branch, and the
+        // For example, with id = 121500: id % 10000 = 1500 picks the item-text branch, and the
         // prefix system id is -(12 + 290) = -302.
-        if (idd >= 110000) {
-            switch (idd % 10000) {
+        if (id >= 110000) {
+            switch (id % 10000) {
                 case >= 1000 and < 2000:
                     smallDes.text = ToolManager.StringSplicing(
-                        ManagerBase<TextManager>.Instance.GetTextBySystem(-(idd / 10000 + 290)), " | ",
-                        ManagerBase<TextManager>.Instance.GetTextByItems(idd % 10000));
+                        ManagerBase<TextManager>.Instance.GetTextBySystem(-(id / 10000 + 290)), " | ",
+                        ManagerBase<TextManager>.Instance.GetTextByItems(id % 10000));
                     break;
                 case >= 2000 and < 3000:
                     smallDes.text = ToolManager.StringSplicing(
-                        ManagerBase<TextManager>.Instance.GetTextBySystem(-(idd / 10000 + 290)), " | ",
-                        ManagerBase<ToolManager>.Instance.PartsSkinName(idd % 10000));
+                        ManagerBase<TextManager>.Instance.GetTextBySystem(-(id / 10000 + 290)), " | ",
+                        ManagerBase<ToolManager>.Instance.PartsSkinName(id % 10000));
                     break;
             }
 
             smallDes.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(500f, 90f);
-            smallDes.color = ManagerBase<ToolManager>.Instance.GetSkinColor_High(idd);
+            smallDes.color = ManagerBase<ToolManager>.Instance.GetSkinColor_High(id);
         }
 
         // Each box case lists its contents with "  -  " separators. Because the text is cleared
         // first and the separator is spliced in front, the result starts with a separator.
-        switch (idd) {
+        switch (id) {
             case -201: {
                 smallDes.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 400f);
                 smallDes.text = "";
-                int[] boxWeaponListg = ManagerBase<ToolManager>.Instance.GetBoxWeaponListg(idd);
+                int[] boxWeaponListg = ManagerBase<ToolManager>.Instance.GetBoxWeaponListg(id);
                 for (int i = 0; i < boxWeaponListg.Length; i++) {
                     smallDes.text = ToolManager.StringSplicing(smallDes.text, "  -  ",
                         ManagerBase<TextManager>.Instance.GetTextByItems(boxWeaponListg[i]));
@@ -157,7 +157,7 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
             case -202: {
                 smallDes.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 300f);
                 smallDes.text = "";
-                int[] boxWeaponListg2 = ManagerBase<ToolManager>.Instance.GetBoxWeaponListg(idd);
+                int[] boxWeaponListg2 = ManagerBase<ToolManager>.Instance.GetBoxWeaponListg(id);
                 for (int i = 0; i < boxWeaponListg2.Length; i++) {
                     smallDes.text = ToolManager.StringSplicing(smallDes.text, "  -  ",
                         ManagerBase<TextManager>.Instance.GetTextByItems(boxWeaponListg2[i]));
@@ -168,7 +168,7 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
             case -203: {
                 smallDes.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 300f);
                 smallDes.text = "";
-                int[] boxWeaponListg3 = ManagerBase<ToolManager>.Instance.GetBoxWeaponListg(idd);
+                int[] boxWeaponListg3 = ManagerBase<ToolManager>.Instance.GetBoxWeaponListg(id);
                 for (int i = 0; i < boxWeaponListg3.Length; i++) {
                     smallDes.text = ToolManager.StringSplicing(smallDes.text, "  -  ",
                         ManagerBase<TextManager>.Instance.GetTextByItems(boxWeaponListg3[i]));
@@ -179,7 +179,7 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
             case -204: {
                 smallDes.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 300f);
                 smallDes.text = "";
-                int[] boxWeaponListg4 = ManagerBase<ToolManager>.Instance.GetBoxWeaponListg(idd);
+                int[] boxWeaponListg4 = ManagerBase<ToolManager>.Instance.GetBoxWeaponListg(id);
                 for (int i = 0; i < boxWeaponListg4.Length; i++) {
                     smallDes.text = ToolManager.StringSplicing(smallDes.text, "  -  ",
                         ManagerBase<TextManager>.Instance.GetTextByItems(boxWeaponListg4[i]));
@@ -189,14 +189,14 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
             }
         }
 
-        // Ids above 700000 also satisfy idd >= 110000 above. This block runs last, so its text and
+        // Ids above 700000 also satisfy id >= 110000 above. This block runs last, so its text and
         // its 250x450 size win.
-        if (idd > 700000) {
-            smallDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(idd);
-            // The offset idd - 700000 is appended to GetDe only when it is below 221.
-            if (idd - 700000 < 221) {
+        if (id > 700000) {
+            smallDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(id);
+            // The offset id - 700000 is appended to GetDe only when it is below 221.
+            if (id - 700000 < 221) {
                 smallDes.text = ToolManager.StringSplicing(smallDes.text,
-                    ManagerBase<MiniGameControl>.Instance.GetDe(idd - 700000));
+                    ManagerBase<MiniGameControl>.Instance.GetDe(id - 700000));
             }
 
             smallDes.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(250f, 450f);
@@ -208,8 +208,8 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
     /// check for null or skip myData are safe without it. The 3000-3999 branch checks for null
     /// before reading myData.modelID.
     /// </summary>
-    public void BeOpened(int idd, CurrentItemData dt) {
-        myID = idd;
+    public void BeOpened(int id, CurrentItemData dt) {
+        myID = id;
         myData = dt;
         if (!transform.GetChild(0).gameObject.activeSelf) {
             transform.GetChild(0).gameObject.SetActive(true);
@@ -222,7 +222,7 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
         proTitle.color = Color.white;
         // The durability percentage looks up itemDataDic by modelID, so the model must have an
         // entry there or the indexer throws.
-        if (idd is >= 1000 and < 2000 && myData != null) {
+        if (id is >= 1000 and < 2000 && myData != null) {
             proTitle.text = ManagerBase<TextManager>.Instance.GetTextByItems(myID);
             proDes.text = ToolManager.StringSplicing(
                 ManagerBase<TextManager>.Instance.GetTextBySystem(106), ": ", myData.GetDamage().ToString(), "   ",
@@ -235,7 +235,7 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
                 ManagerBase<TextManager>.Instance.GetTextBySystem(197), ": ",
                 ManagerBase<ToolManager>.Instance.TwoCountToPercent(myData.nowDurability,
                     ManagerBase<DataHub>.Instance.itemDataDic[myData.modelID].maxDurability).ToString("f1"), "%");
-            if (idd == 1056) {
+            if (id == 1056) {
                 proDes.text = ToolManager.StringSplicing(proDes.text,
                     ManagerBase<TextManager>.Instance.GetTextBySystem(244));
             }
@@ -247,7 +247,7 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
             }
         }
 
-        if (idd is >= 5000 and < 6000 && myData != null) {
+        if (id is >= 5000 and < 6000 && myData != null) {
             proTitle.text = ManagerBase<TextManager>.Instance.GetTextByItems(myID);
             proDes.text = ToolManager.StringSplicing(
                 ManagerBase<TextManager>.Instance.GetTextBySystem(113), ": ", myData.GetHP().ToString(), "   ",
@@ -260,17 +260,17 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
                 ManagerBase<ToolManager>.Instance.TwoCountToPercent(myData.nowDurability,
                     ManagerBase<DataHub>.Instance.itemDataDic[myData.modelID].maxDurability).ToString("f1"), "%");
             // Ids in armorCheckList and ids 5024-5029 get their extra description from item text
-            // at 50000 + idd.
-            if (ManagerBase<DataHub>.Instance.armorCheckList.Contains(idd) || idd is >= 5024 and <= 5029) {
+            // at 50000 + id.
+            if (ManagerBase<DataHub>.Instance.armorCheckList.Contains(id) || id is >= 5024 and <= 5029) {
                 proDes.text = ToolManager.StringSplicing(proDes.text,
-                    ManagerBase<TextManager>.Instance.GetTextByItems(50000 + idd));
+                    ManagerBase<TextManager>.Instance.GetTextByItems(50000 + id));
             }
         }
 
-        if (idd is >= 2000 and < 3000) {
+        if (id is >= 2000 and < 3000) {
             proTitle.text = ManagerBase<TextManager>.Instance.GetTextByItems(myID);
             proDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(myID + 50000);
-            if (idd == 2999) {
+            if (id == 2999) {
                 proTitle.text = ManagerBase<TextManager>.Instance.GetTextBySystem(343);
                 proDes.text = ManagerBase<TextManager>.Instance.GetTextBySystem(366);
             }
@@ -282,7 +282,7 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
 
         // Only non-zero food effects are listed. Positive values get an explicit "+", while
         // negative values already carry their "-" from ToString.
-        if (idd is >= 3000 and < 4000) {
+        if (id is >= 3000 and < 4000) {
             proTitle.text = ManagerBase<TextManager>.Instance.GetTextByItems(myID);
             // Missing data or a modelID of 1 or less is shown as "unknown" with no stats.
             if (myData != null && myData.modelID > 1) {
@@ -330,41 +330,41 @@ public class EXMessageControl : ManagerBase<EXMessageControl> {
             }
         }
 
-        if (idd is >= 4000 and < 5000) {
+        if (id is >= 4000 and < 5000) {
             proTitle.text = ManagerBase<TextManager>.Instance.GetTextByItems(myID);
             proDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(myID + 50000);
-            if (ManagerBase<DataHub>.Instance.Item_UseBookList.Contains(idd)) {
+            if (ManagerBase<DataHub>.Instance.Item_UseBookList.Contains(id)) {
                 proDes.text = ToolManager.StringSplicing(ManagerBase<TextManager>.Instance.GetTextBySystem(277),
-                    ManagerBase<TextManager>.Instance.GetTextBySystem(ManagerBase<DataHub>.Instance.GetSkillByBook(idd)));
+                    ManagerBase<TextManager>.Instance.GetTextBySystem(ManagerBase<DataHub>.Instance.GetSkillByBook(id)));
             }
         }
 
-        if (idd is >= 126 and <= 160) {
+        if (id is >= 126 and <= 160) {
             proTitle.text = ManagerBase<TextManager>.Instance.GetTextBySystem(myID);
             proDes.text = ManagerBase<TextManager>.Instance.GetTextBySystem(myID + 50000);
         }
 
-        if (idd is >= 161 and <= 166) {
+        if (id is >= 161 and <= 166) {
             proTitle.text = ManagerBase<TextManager>.Instance.GetTextBySystem(myID);
             proDes.text = ManagerBase<TextManager>.Instance.GetTextBySystem(myID + 50000);
             // While mission 60006 is active, hovering ids 161 or 162 adds to that mission's terms
             // 1 or 2. Each hover that opens the panel counts again.
             if (ManagerBase<CurrentDataHub>.Instance.myMission.Contains(60006)) {
-                if (idd == 161) {
+                if (id == 161) {
                     ManagerBase<CurrentDataHub>.Instance.AddTermsCount(60006, 1, 1);
                 }
 
-                if (idd == 162) {
+                if (id == 162) {
                     ManagerBase<CurrentDataHub>.Instance.AddTermsCount(60006, 2, 1);
                 }
             }
         }
 
-        // Ids 13000-13055 reuse item text: the title comes from idd - 10000 and the description
-        // from idd + 40000.
-        if (idd is >= 13000 and < 13056) {
-            proTitle.text = ManagerBase<TextManager>.Instance.GetTextByItems(idd - 10000);
-            proDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(idd + 40000);
+        // Ids 13000-13055 reuse item text: the title comes from id - 10000 and the description
+        // from id + 40000.
+        if (id is >= 13000 and < 13056) {
+            proTitle.text = ManagerBase<TextManager>.Instance.GetTextByItems(id - 10000);
+            proDes.text = ManagerBase<TextManager>.Instance.GetTextByItems(id + 40000);
         }
     }
 
