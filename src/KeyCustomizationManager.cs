@@ -177,7 +177,7 @@ public class KeyCustomizationManager : ManagerBase<KeyCustomizationManager>
     {
         // Returns true only when a known action gets a different key, and false for unknown names
         // or an unchanged key.
-        bool flag = true;
+        bool keyChanged = true;
         if (keyMapDic == null) return false;
 
         if (keyMapDic.ContainsKey(keyName))
@@ -188,14 +188,14 @@ public class KeyCustomizationManager : ManagerBase<KeyCustomizationManager>
             }
             else
             {
-                flag = false;
+                keyChanged = false;
             }
         }
         else
         {
-            flag = false;
+            keyChanged = false;
         }
-        return flag;
+        return keyChanged;
     }
 
     /// <summary>
@@ -311,9 +311,9 @@ public class KeyCustomizationManager : ManagerBase<KeyCustomizationManager>
         public List<string> keys = new List<string>();
         public List<KeyCode> codes = new List<KeyCode>();
 
-        public KeyMapData(Dictionary<string, KeyCode> dic)
+        public KeyMapData(Dictionary<string, KeyCode> keyMap)
         {
-            foreach (var pair in dic)
+            foreach (var pair in keyMap)
             {
                 keys.Add(pair.Key);
                 codes.Add(pair.Value);
