@@ -20,21 +20,21 @@ public partial class TextManager : ManagerBase<TextManager>
 
         #region UI
 
-        string[] itempp = new string[] {};
+        string[] itemTexts = new string[] {};
 
         // Item IDs are the array index plus 1000, as in the Japanese tables.
-        for (int i = 0; i < itempp.Length; i++)
-            itemsTextDic_CN.Add(1000 + i, itempp[i]);
+        for (int i = 0; i < itemTexts.Length; i++)
+            itemsTextDic_CN.Add(1000 + i, itemTexts[i]);
 
         #endregion
 
         #region Skin/Weapon/Parts/Big
 
-        string[] adedf = new string[] { };
+        string[] skinWeaponPartsTexts = new string[] { };
 
         // Skin, weapon and part names start at 5000.
-        for (int i = 0; i < adedf.Length; i++)
-            itemsTextDic_CN.Add(5000 + i, adedf[i]);
+        for (int i = 0; i < skinWeaponPartsTexts.Length; i++)
+            itemsTextDic_CN.Add(5000 + i, skinWeaponPartsTexts[i]);
 
         #endregion
 
@@ -55,21 +55,21 @@ public partial class TextManager : ManagerBase<TextManager>
 
         #region UI
 
-        string[] itempp = new string[] {};
+        string[] itemTexts = new string[] {};
 
         // Item IDs are the array index plus 1000, as in the Japanese tables.
-        for (int i = 0; i < itempp.Length; i++)
-            itemsTextDic_EN.Add(1000 + i, itempp[i]);
+        for (int i = 0; i < itemTexts.Length; i++)
+            itemsTextDic_EN.Add(1000 + i, itemTexts[i]);
 
         #endregion
 
         #region Skin/Weapon/Parts/Big
 
-        string[] adedf = new string[] { };
+        string[] skinWeaponPartsTexts = new string[] { };
 
         // Skin, weapon and part names start at 5000.
-        for (int i = 0; i < adedf.Length; i++)
-            itemsTextDic_EN.Add(5000 + i, adedf[i]);
+        for (int i = 0; i < skinWeaponPartsTexts.Length; i++)
+            itemsTextDic_EN.Add(5000 + i, skinWeaponPartsTexts[i]);
 
         #endregion
 
@@ -90,23 +90,23 @@ public partial class TextManager : ManagerBase<TextManager>
 
         #region UI
 
-        string[] itempp = new string[] {};
+        string[] itemTexts = new string[] {};
 
         // Item IDs are the array index plus 1000. Reordering the array shifts every ID after the
         // change. Two blocks whose ranges overlap would make Add throw on the duplicate key.
-        for (int i = 0; i < itempp.Length; i++)
-            itemsTextDic_JP.Add(1000 + i, itempp[i]);
+        for (int i = 0; i < itemTexts.Length; i++)
+            itemsTextDic_JP.Add(1000 + i, itemTexts[i]);
 
         #endregion
 
         #region Skin/Weapon/Parts/Big
 
-        string[] adedf = new string[] { };
+        string[] skinWeaponPartsTexts = new string[] { };
 
         // Skin, weapon and part names start at 5000, so the UI block above must hold fewer than
         // 4000 entries.
-        for (int i = 0; i < adedf.Length; i++)
-            itemsTextDic_JP.Add(5000 + i, adedf[i]);
+        for (int i = 0; i < skinWeaponPartsTexts.Length; i++)
+            itemsTextDic_JP.Add(5000 + i, skinWeaponPartsTexts[i]);
 
         #endregion
 
