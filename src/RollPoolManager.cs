@@ -10,13 +10,13 @@ public class RollPoolManager : ManagerBase<RollPoolManager>
         base.Awake();
     }
 
-    public void PutItem(int iddd)
+    public void PutItem(int itemID)
     {
         GameObject rollingItem = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabs_rollItem);
-        rollingItem.transform.GetComponent<SpriteRenderer>().sprite = ResourcesHub.Instance.imageDic[iddd];
-        rollingItem.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ResourcesHub.Instance.imageDic[iddd];
+        rollingItem.transform.GetComponent<SpriteRenderer>().sprite = ResourcesHub.Instance.imageDic[itemID];
+        rollingItem.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ResourcesHub.Instance.imageDic[itemID];
 
-        if (CurrentDataHub.Instance.markList !=null && CurrentDataHub.Instance.markList.Contains(iddd))
+        if (CurrentDataHub.Instance.markList !=null && CurrentDataHub.Instance.markList.Contains(itemID))
         {
             // Child 0 is the highlight copy, shown only for marked ids; pooled objects may keep
             // the last state, so both branches set it.
@@ -47,16 +47,16 @@ public class RollPoolManager : ManagerBase<RollPoolManager>
 
         AudioManager.Instance.PlayUIAudio(9284);
     }
-    IEnumerator PutItemIEnum(int iddd,float wtTim)
+    IEnumerator PutItemIEnum(int itemID,float wtTim)
     {
         yield return new WaitForSeconds(wtTim);
-        PutItem(iddd);
+        PutItem(itemID);
     }
-    public void PutItemWait(int iddd,float wtTim)
+    public void PutItemWait(int itemID,float wtTim)
     {
         // The delivery box gets the item at once; only the tray drop waits wtTim seconds.
-        NPCControl.Instance.PutItemToExpressBox(iddd);
-        StartCoroutine(PutItemIEnum(iddd, wtTim));
+        NPCControl.Instance.PutItemToExpressBox(itemID);
+        StartCoroutine(PutItemIEnum(itemID, wtTim));
     }
 
     public int CheckCount()
@@ -66,12 +66,12 @@ public class RollPoolManager : ManagerBase<RollPoolManager>
 
     public void ClearAll()
     {
-        int num = transform.GetChild(2).childCount;
-        for (int i = 0;i<num;i++)
+        int itemCount = transform.GetChild(2).childCount;
+        for (int i = 0;i<itemCount;i++)
         {
             // Always recycles child 0 and reads the count once first, because recycling is
             // expected to move the object out from under child 2; if it stays parented, the same
-            // object is recycled num times.
+            // object is recycled itemCount times.
             ObjectPoolManager.Instance.RecycleGameObject(transform.GetChild(2).GetChild(0).gameObject);
         }
     }
