@@ -56,9 +56,9 @@ public class MiniCharaControl : MonoBehaviour
     /// Sets the current target; FixedUpdate clears it again once that enemy has hp at or below 0 or
     /// is inactive.
     /// </summary>
-    public void GetEne(GameObject obj)
+    public void GetEne(GameObject enemy)
     {
-        ene = obj;
+        ene = enemy;
     }
 
     void Awake()
@@ -314,18 +314,18 @@ public class MiniCharaControl : MonoBehaviour
                         // PosRefresh, so the swing spawns on the right and points right.
                         if (transform.localScale.x == -1)
                         {
-                            GameObject socA = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_FX[8107]);
-                            socA.transform.rotation = Quaternion.identity;
-                            socA.transform.GetComponent<FXMini>().ResetAll(gameObject, 0, DMG(), 0.25f, false, transform.position + new Vector3(0.8f, 0.3f, 0), Vector3.right, 0);
+                            GameObject swingFX = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_FX[8107]);
+                            swingFX.transform.rotation = Quaternion.identity;
+                            swingFX.transform.GetComponent<FXMini>().ResetAll(gameObject, 0, DMG(), 0.25f, false, transform.position + new Vector3(0.8f, 0.3f, 0), Vector3.right, 0);
                             // The mirror flip must come after the rotation reset, because pooled
                             // objects keep their old rotation.
-                            socA.transform.Rotate(0f, 180f, 0f );
+                            swingFX.transform.Rotate(0f, 180f, 0f );
                         }
                         else
                         {
-                            GameObject socB = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_FX[8107]);
-                            socB.transform.rotation = Quaternion.identity;
-                            socB.transform.GetComponent<FXMini>().ResetAll(gameObject, 0, DMG(), 0.25f, false, transform.position + new Vector3(-0.8f, 0.3f, 0), Vector3.left, 0);
+                            GameObject swingFX = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_FX[8107]);
+                            swingFX.transform.rotation = Quaternion.identity;
+                            swingFX.transform.GetComponent<FXMini>().ResetAll(gameObject, 0, DMG(), 0.25f, false, transform.position + new Vector3(-0.8f, 0.3f, 0), Vector3.left, 0);
 
                             
                         }
@@ -334,19 +334,19 @@ public class MiniCharaControl : MonoBehaviour
                     {
                         if (transform.localScale.x == -1)
                         {
-                            GameObject socC = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_FX[8107]);
-                            socC.transform.rotation = Quaternion.identity;
+                            GameObject swingFX = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_FX[8107]);
+                            swingFX.transform.rotation = Quaternion.identity;
                             // The second swing uses a 30-degree angle and a higher, closer spawn
                             // point than the first.
-                            socC.transform.GetComponent<FXMini>().ResetAll(gameObject, 0, DMG(), 0.25f, false, transform.position + new Vector3(0.5f, 0.5f, 0), Vector3.right, 30f);
+                            swingFX.transform.GetComponent<FXMini>().ResetAll(gameObject, 0, DMG(), 0.25f, false, transform.position + new Vector3(0.5f, 0.5f, 0), Vector3.right, 30f);
                             
                         }
                         else
                         {
-                            GameObject socD = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_FX[8107]);
-                            socD.transform.rotation = Quaternion.identity;
-                            socD.transform.GetComponent<FXMini>().ResetAll(gameObject, 0, DMG(), 0.25f, false, transform.position + new Vector3(-0.5f, 0.5f, 0), Vector3.left, 30f);
-                            socD.transform.Rotate(0f, 180f, 0f);
+                            GameObject swingFX = ManagerBase<SimpleObjectPool>.Instance.Get(ManagerBase<ResourcesHub>.Instance.prefabsDic_FX[8107]);
+                            swingFX.transform.rotation = Quaternion.identity;
+                            swingFX.transform.GetComponent<FXMini>().ResetAll(gameObject, 0, DMG(), 0.25f, false, transform.position + new Vector3(-0.5f, 0.5f, 0), Vector3.left, 30f);
+                            swingFX.transform.Rotate(0f, 180f, 0f);
                         }
                     }
                     // Toggles 0 and 1 so the next swing uses the other pose; WeaponRefresh swaps
@@ -1039,13 +1039,13 @@ public class MiniCharaControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Puts the unit in slot dd and marks that slot taken in charaPs. Allies above 101 get one of 8
-    /// directions by dd % 8, with ring distance floor(dd/8 + 1). Example: dd 10 is left at distance
+    /// Puts the unit in slot slotIndex and marks that slot taken in charaPs. Allies above 101 get one of 8
+    /// directions by slotIndex % 8, with ring distance floor(slotIndex/8 + 1). Example: slotIndex 10 is left at distance
     /// 2. Slots of 40 or more fall back to up and keep growing in distance.
     /// </summary>
-    public void Numm(int dd)
+    public void Numm(int slotIndex)
     {
-        pid = dd;
+        pid = slotIndex;
         ManagerBase<MiniGameControl>.Instance.charaPs[pid] = 1;
         if (id > 101)
         {
@@ -1772,32 +1772,32 @@ public class MiniCharaControl : MonoBehaviour
     private void PosRefresh()
     {
         // The int cast truncates toward zero; positions near zero can share an order.
-        int meo =(int)(transform.position.y * (-100) + transform.position.x);
+        int baseOrder =(int)(transform.position.y * (-100) + transform.position.x);
         if (transform.GetChild(0).GetComponent<SpriteRenderer>())
         {
-            transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = meo - 100;
+            transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = baseOrder - 100;
         }
         for (int i = 0; i < transform.GetChild(1).GetChild(0).childCount; i++)
         {
             if (transform.GetChild(1).GetChild(0).GetChild(i).GetComponent<SpriteRenderer>())
             {
-                transform.GetChild(1).GetChild(0).GetChild(i).GetComponent<SpriteRenderer>().sortingOrder = meo + i + 5;
+                transform.GetChild(1).GetChild(0).GetChild(i).GetComponent<SpriteRenderer>().sortingOrder = baseOrder + i + 5;
             }
         }
         for (int i = 0; i < transform.GetChild(1).GetChild(1).childCount; i++)
         {
             if (transform.GetChild(1).GetChild(1).GetChild(i).GetComponent<SpriteRenderer>())
             {
-                transform.GetChild(1).GetChild(1).GetChild(i).GetComponent<SpriteRenderer>().sortingOrder = meo + i + 2;
+                transform.GetChild(1).GetChild(1).GetChild(i).GetComponent<SpriteRenderer>().sortingOrder = baseOrder + i + 2;
             }
         }
         if (transform.GetChild(1).GetChild(2).GetChild(0).GetComponent<SpriteRenderer>())
         {
-            transform.GetChild(1).GetChild(2).GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = meo;
+            transform.GetChild(1).GetChild(2).GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = baseOrder;
         }
         if (transform.GetChild(1).GetChild(3).GetChild(0).GetComponent<SpriteRenderer>())
         {
-            transform.GetChild(1).GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = meo + 1;
+            transform.GetChild(1).GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = baseOrder + 1;
         }
 
 
