@@ -183,7 +183,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
 				// exBagDic must be non-null for every slot.
 				if (ManagerBase<CurrentDataHub>.Instance.depotK_Bag[i].exBagDic.Count > 0)
 				{
-					// count counts saved positions from 0, while the dictionary key key goes to
+					// count counts saved positions from 0, while the dictionary key, key, goes to
 					// index 14 of each nested item.
 					int count = 0;
 					foreach (int key in ManagerBase<CurrentDataHub>.Instance.depotK_Bag[i].exBagDic.Keys)
@@ -295,7 +295,7 @@ public partial class JsonManager : ManagerBase<JsonManager>
 				// exBagDic must be non-null for every slot.
 				if (ManagerBase<CurrentDataHub>.Instance.depotL_Bag[i].exBagDic.Count > 0)
 				{
-					// count counts saved positions from 0; the key key is kept at index 14 of each
+					// count counts saved positions from 0; the dictionary key, key, is kept at index 14 of each
 					// nested item.
 					int count = 0;
 					foreach (int key in ManagerBase<CurrentDataHub>.Instance.depotL_Bag[i].exBagDic.Keys)
