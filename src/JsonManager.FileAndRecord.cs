@@ -135,81 +135,81 @@ public partial class JsonManager : ManagerBase<JsonManager>
                 // nested loop is skipped.
                 if (ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic.Count > 0)
                 {
-                    // nowStack is the position inside the nested array, counting 0, 1, 2 and so on
+                    // count is the position inside the nested array, counting 0, 1, 2 and so on
                     // in enumeration order. It is not the dictionary key. The key itself is stored
                     // at position 14 of each nested entry, so a loader can rebuild the dictionary
                     // with its original keys.
-                    int nowStack = 0;
-                    foreach (int value in ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic.Keys)
+                    int count = 0;
+                    foreach (int key in ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic.Keys)
                     {
-                        // A placeholder is appended at position nowStack first, because the
+                        // A placeholder is appended at position count first, because the
                         // indexer cannot create a new position. It is then turned into a 26-entry
                         // array in the same way as the outer slot.
-                        saveContent[(i + 19).ToString()][14].Add(nowStack);
+                        saveContent[(i + 19).ToString()][14].Add(count);
                         // Nested entries use the same 26-position layout as the outer slot. The
                         // only difference is position 14, which holds the dictionary key instead
                         // of a further container, so nesting goes only one level deep.
-                        saveContent[(i + 19).ToString()][14][nowStack].SetJsonType(JsonType.Array);
+                        saveContent[(i + 19).ToString()][14][count].SetJsonType(JsonType.Array);
                         for (int j = 0; j < 26; j++)
                         {
-                            saveContent[(i + 19).ToString()][14][nowStack].Add(j);
+                            saveContent[(i + 19).ToString()][14][count].Add(j);
                         }
 
                         //储存器Id 0
-                        saveContent[(i + 19).ToString()][14][nowStack][0] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].modelID;
+                        saveContent[(i + 19).ToString()][14][count][0] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].modelID;
                         //储存器数量 1
-                        saveContent[(i + 19).ToString()][14][nowStack][1] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].nowStack;
+                        saveContent[(i + 19).ToString()][14][count][1] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].nowStack;
                         //储存器耐久度 2
-                        saveContent[(i + 19).ToString()][14][nowStack][2] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].nowDurability;
+                        saveContent[(i + 19).ToString()][14][count][2] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].nowDurability;
                         //储存器弹药类型 3
-                        saveContent[(i + 19).ToString()][14][nowStack][3] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].nowAmmoType;
+                        saveContent[(i + 19).ToString()][14][count][3] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].nowAmmoType;
                         //储存器弹药剩余数量(弹匣) 4
-                        saveContent[(i + 19).ToString()][14][nowStack][4] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].nowAmmoCount;
+                        saveContent[(i + 19).ToString()][14][count][4] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].nowAmmoCount;
                         //储存器射击状态 5
-                        saveContent[(i + 19).ToString()][14][nowStack][5] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].nowShotMode;
+                        saveContent[(i + 19).ToString()][14][count][5] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].nowShotMode;
                         //是否横放 6
-                        saveContent[(i + 19).ToString()][14][nowStack][6] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].isRotate ? 1 : 0;
+                        saveContent[(i + 19).ToString()][14][count][6] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].isRotate ? 1 : 0;
                         //配件A 7
-                        saveContent[(i + 19).ToString()][14][nowStack][7] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].partsA;
+                        saveContent[(i + 19).ToString()][14][count][7] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].partsA;
                         //配件B 8
-                        saveContent[(i + 19).ToString()][14][nowStack][8] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].partsB;
+                        saveContent[(i + 19).ToString()][14][count][8] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].partsB;
                         //配件C 9
-                        saveContent[(i + 19).ToString()][14][nowStack][9] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].partsC;
+                        saveContent[(i + 19).ToString()][14][count][9] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].partsC;
                         //配件D 10
-                        saveContent[(i + 19).ToString()][14][nowStack][10] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].partsD;
+                        saveContent[(i + 19).ToString()][14][count][10] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].partsD;
                         //配件E 11
-                        saveContent[(i + 19).ToString()][14][nowStack][11] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].partsE;
+                        saveContent[(i + 19).ToString()][14][count][11] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].partsE;
                         //配件F 12
-                        saveContent[(i + 19).ToString()][14][nowStack][12] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].partsF;
+                        saveContent[(i + 19).ToString()][14][count][12] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].partsF;
                         //配件G 13
-                        saveContent[(i + 19).ToString()][14][nowStack][13] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].partsG;
+                        saveContent[(i + 19).ToString()][14][count][13] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].partsG;
                         //下挂弹药类型 15
-                        saveContent[(i + 19).ToString()][14][nowStack][15] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].downAmmoType;
+                        saveContent[(i + 19).ToString()][14][count][15] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].downAmmoType;
                         //下挂弹药数量 16
-                        saveContent[(i + 19).ToString()][14][nowStack][16] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].downAmmoCount;
+                        saveContent[(i + 19).ToString()][14][count][16] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].downAmmoCount;
                         //储存器命中记录 17
-                        saveContent[(i + 19).ToString()][14][nowStack][17] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].notes;
+                        saveContent[(i + 19).ToString()][14][count][17] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].notes;
                         //皮肤 18
-                        saveContent[(i + 19).ToString()][14][nowStack][18] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].skin;
+                        saveContent[(i + 19).ToString()][14][count][18] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].skin;
                         //皮肤A 19
-                        saveContent[(i + 19).ToString()][14][nowStack][19] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].skinA;
+                        saveContent[(i + 19).ToString()][14][count][19] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].skinA;
                         //皮肤B 20
-                        saveContent[(i + 19).ToString()][14][nowStack][20] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].skinB;
+                        saveContent[(i + 19).ToString()][14][count][20] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].skinB;
                         //皮肤C 21
-                        saveContent[(i + 19).ToString()][14][nowStack][21] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].skinC;
+                        saveContent[(i + 19).ToString()][14][count][21] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].skinC;
                         //皮肤D 22
-                        saveContent[(i + 19).ToString()][14][nowStack][22] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].skinD;
+                        saveContent[(i + 19).ToString()][14][count][22] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].skinD;
                         //皮肤E 23
-                        saveContent[(i + 19).ToString()][14][nowStack][23] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].skinE;
+                        saveContent[(i + 19).ToString()][14][count][23] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].skinE;
                         //皮肤F 24
-                        saveContent[(i + 19).ToString()][14][nowStack][24] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].skinF;
+                        saveContent[(i + 19).ToString()][14][count][24] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].skinF;
                         //皮肤G 25
-                        saveContent[(i + 19).ToString()][14][nowStack][25] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[value].skinG;
+                        saveContent[(i + 19).ToString()][14][count][25] = ManagerBase<CurrentDataHub>.Instance.equipmentBag[i].exBagDic[key].skinG;
                         //Index 14
-                        saveContent[(i + 19).ToString()][14][nowStack][14] = value;
+                        saveContent[(i + 19).ToString()][14][count][14] = key;
                         // The position must advance after every key. Otherwise the next entry
                         // would overwrite this one.
-                        nowStack++;
+                        count++;
                     }
                 }
             }

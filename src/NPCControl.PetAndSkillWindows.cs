@@ -176,17 +176,17 @@ public partial class NPCControl : ManagerBase<NPCControl>
 
     void PetSkillUpgrade(int pos)
     {
-        int lv = ManagerBase<DataHub>.Instance.GetPetUpgradeMeta(pos);
+        int upgradeItemID = ManagerBase<DataHub>.Instance.GetPetUpgradeMeta(pos);
         bool upgrade = true;
         // The cost is one unit of the item whose id GetPetUpgradeMeta returns for this slot.
-        if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(lv) < 1)
+        if (ManagerBase<CurrentDataHub>.Instance.CheckAllDepotHaveSomeThing(upgradeItemID) < 1)
         {
             upgrade = false;
         }
 
         if (upgrade)
         {
-            ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThing(lv, 1);
+            ManagerBase<CurrentDataHub>.Instance.DeleteAllDepotSomeThing(upgradeItemID, 1);
             ManagerBase<CurrentDataHub>.Instance.petPorjectDic[pos] += 1;
             // The skill level is clamped at 10 after the increment, so it never stores more than
             // 10.
