@@ -185,7 +185,6 @@ public class BagTests : SceneTest
 
         // At the trader a goods' cell opens the buy window, whose button buys; at the seller a cell
         // of the bag puts its goods on the counter and the sell button pays half their price.
-        static Transform Node(MyBagControl b, params int[] path) => path.Aggregate(b.transform.GetChild(0), (t, i) => t.GetChild(i));
         void Buy(MyBagControl b)
         {
             trader.Interplay();
@@ -322,6 +321,103 @@ public class BagTests : SceneTest
         foreach (int goods in new[] { 5000, 5004, 5008, 5012 }) Assert.Equal(1, hub.CheckBagItemCount(hub.myBag, goods));
         Assert.Equal(gp + 5000, ManagerBase<DataHub>.Instance.recordDataDic[0]);
         Assert.Equal(2, hub.allMissionDic[60000].qstState);
+    }
+
+    /// <summary>
+    /// The bag window grown as the player's job in it asks (the equipment's weapon slots are child
+    /// 9, each slot carries a MouseTouch): each try, the bag emptied and packed by
+    /// <paramref name="pack"/>, then opened and the job run.
+    /// </summary>
+    private static MyBagControl InBag(System.Action<CurrentDataHub> pack, System.Action<MyBagControl> job)
+    {
+        SoundPrefab();
+        Grow<BattleMessage>(b => b.ShowAmmo());
+        return Grow<MyBagControl>(b => { Node(b, 0, 9); AddToAll<MouseTouch>(b.transform); }, b =>
+        {
+            CurrentDataHub.Instance.ClearTheBag();
+            pack(CurrentDataHub.Instance);
+            b.BeOpened();
+            job(b);
+        });
+    }
+
+    private static Transform Node(MyBagControl b, params int[] path) => path.Aggregate(b.transform.GetChild(0), (t, i) => t.GetChild(i));
+
+    /// <summary>The mouse on cell <paramref name="cell"/> of the bag's grid (its MouseTouch told).</summary>
+    private static Transform Point(MyBagControl b, int cell)
+    {
+        Transform slot = Node(b, 1, cell);
+        slot.GetComponent<MouseTouch>().OnPointerEnter(null);
+        return slot;
+    }
+
+    [Fact]
+    public void UnloadingAGunIntoAFullBagLeavesTheRoundsThatDidNotFitInTheGun()
+    {
+        CurrentDataHub hub = LoadSave();
+        CurrentItemData gun = null;
+        bool offered = false;
+        // The player points at the gun and right-clicks it; the click menu's unload entry is
+        // child 4.
+        static Transform Unload(MyBagControl b)
+        {
+            Point(b, 0);
+            Key(KeyCode.Mouse1);
+            return Node(b, 7).GetChild(4);
+        }
+        MyBagControl bag = InBag(h =>
+        {
+            // A 1008 holding 20 rounds of 4000 (a stack of 60 at most) at the first cell, and
+            // every other open cell taken.
+            h.GetNewBagGoods(h.myBag, 1008);
+            gun = h.myBag[0];
+            gun.nowAmmoCount = 20;
+            while (h.GetNewBagGoods(h.myBag, 4057)) { }
+        }, b =>
+        {
+            Transform entry = Unload(b);
+            offered = entry.gameObject.activeSelf;
+            Press(entry);
+        });
+
+        Assert.True(offered);
+        Assert.Equal(20, gun.nowAmmoCount);
+        Assert.Equal(4000, gun.nowAmmoType);
+        Assert.Equal(0, hub.CheckBagItemCount(hub.myBag, 4000));
+
+        // With one cell freed, the next unload puts the 20 rounds there.
+        hub.DestroyBagGoods(hub.myBag, hub.myBag.Keys.Last(k => hub.myBag[k].modelID == 4057));
+        Press(Unload(bag));
+        Assert.Equal(0, gun.nowAmmoCount);
+        Assert.Equal(20, hub.CheckBagItemCount(hub.myBag, 4000));
+    }
+
+    [Fact]
+    public void AStackOfAnotherAllowedAmmoDraggedOntoAnEmptyGunLoadsIt()
+    {
+        CurrentDataHub hub = LoadSave();
+        Text message = Message<SystemMessageShow>(); // the line a refusal is written to
+        CurrentItemData gun = null;
+        // A new 1008 (3x2, cells 0-2 and 9-11) records 4000 with nothing loaded; 30 of 4001, one
+        // of its kinds, lie in cell 3. A click on the stack picks it up, a click on the gun drops
+        // it there.
+        InBag(h =>
+        {
+            h.GetNewBagGoods(h.myBag, 1008);
+            h.GetNewBagGoods(h.myBag, 4001, 30);
+            gun = h.myBag[0];
+            Assert.Equal((4000, 0), (gun.nowAmmoType, gun.nowAmmoCount));
+            Assert.Equal(4001, h.myBag[3].modelID);
+        }, b =>
+        {
+            Press(Point(b, 3));
+            Press(Point(b, 10));
+        });
+
+        Assert.Equal(4001, gun.nowAmmoType);
+        Assert.Equal(20, gun.nowAmmoCount);
+        Assert.Equal(10, hub.CheckBagItemCount(hub.myBag, 4001));
+        Assert.NotEqual(ManagerBase<TextManager>.Instance.GetTextByTalk(5), message.text);
     }
 
     [Fact]

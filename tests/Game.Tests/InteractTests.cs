@@ -61,6 +61,47 @@ public class InteractTests : SortieTest
         Assert.Same(ManagerBase<ResourcesHub>.Instance.imageDic[7005], door.GetComponent<SpriteRenderer>().sprite);
     }
 
+    [Fact]
+    public void GoodsTouchedDuringAChestSearchHoldItUpAndItFinishesOnceTheChestIsTouchedAgain()
+    {
+        Collider2D player = InSortie();
+        CurrentDataHub hub = ManagerBase<CurrentDataHub>.Instance;
+        GameManager gm = ManagerBase<GameManager>.Instance;
+        ResourcesHub res = ManagerBase<ResourcesHub>.Instance;
+        res.prefabs_DropItem = Prefab<DropItem>("dropitem", 1);
+        res.prefabs_DropItem.tag = "DropItem";
+        // A chest beside the player, 100 ticks to search; the use key starts the search.
+        BuildingControl chest = Building(2, 399, 1);
+        chest.ReSetData();
+        chest.lootMaxTime = 100;
+        chest.transform.position = player.transform.position + Vector3.right;
+        Use(chest, player);
+        EngineLoop.Run(10);
+        int searched = gm.CheckLoot();
+        Assert.InRange(searched, 2, 99);
+
+        // Goods an enemy drops roll out at the player's feet and the player touches them, nearer
+        // than the chest: the search holds, and no tick fails.
+        GameObject goods = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(res.prefabs_DropItem);
+        goods.transform.position = player.transform.position;
+        goods.GetComponent<DropItem>().ResetData(hub.CreateNewItem(4057));
+        Send(goods.GetComponent<DropItem>(), "OnTriggerStay2D", player);
+        Assert.Same(goods, gm.GetNowTouch());
+        int seen = EngineLoop.Errors.Count;
+        EngineLoop.Run(150);
+        Assert.DoesNotContain(EngineLoop.Errors.Skip(seen), e => e.where == "GameManager.FixedUpdate");
+        Assert.Equal(searched, gm.CheckLoot());
+        Assert.Equal(1, chest.lootCount);
+
+        // The goods roll out of reach: the chest is touched again and its search runs to the end
+        // and fills it (the bag window it then opens is grown here only as far as closing).
+        Send(goods.GetComponent<DropItem>(), "OnTriggerExit2D", player);
+        Assert.Same(chest.gameObject, gm.GetNowTouch());
+        EngineLoop.Run(100);
+        Assert.Equal(0, chest.lootCount);
+        Assert.Equal(117, chest.myBag.Count);
+    }
+
     /// <summary>The goods of the drops the pool has out.</summary>
     private static int[] Drops() => InUse<DropItem>().Select(d => d.myDT.modelID).OrderBy(id => id).ToArray();
 
