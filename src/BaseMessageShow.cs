@@ -72,9 +72,9 @@ public class BaseMessageShow : ManagerBase<BaseMessageShow>
             }
         }
     }
-    public void BeOpened(int iddd)
+    public void BeOpened(int textID)
     {
-        myID = iddd;
+        myID = textID;
         transform.GetChild(0).gameObject.SetActive(true);
         // Text is only set for id 0; any other id shows the box with its previous text.
         if (myID == 0)

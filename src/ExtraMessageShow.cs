@@ -10,8 +10,8 @@ public class ExtraMessageShow : MonoBehaviour, IPointerEnterHandler, IEventSyste
 
     [SerializeField] private int myType;
 
-    public void ResetData(int iddd, int tp) {
-        myID = iddd;
+    public void ResetData(int textID, int tp) {
+        myID = textID;
         myType = tp;
     }
 
