@@ -42,8 +42,8 @@ public class EXMessageShow : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
         }
     }
 
-    public void ResetData(int iddd, int tp = 1, CurrentItemData dt = null) {
-        myID = iddd;
+    public void ResetData(int id, int tp = 1, CurrentItemData dt = null) {
+        myID = id;
         myType = tp;
         myData = dt;
     }
