@@ -36,13 +36,13 @@ public class TalkMessageControl : ManagerBase<TalkMessageControl>
 
 
     //show message
-    public void ShowMessage(string txt, int iddd)
+    public void ShowMessage(string txt, int talkID)
     {
         // A new line replaces the one being typed and also cancels any delayed line still waiting.
         StopAllCoroutines();
 
         //text id
-        txtID = iddd;
+        txtID = talkID;
 
         keepTime = 0;
         allTxt = txt;
@@ -68,17 +68,17 @@ public class TalkMessageControl : ManagerBase<TalkMessageControl>
 
 
     //show message wait
-    public void ShowMessageWait(string txt, int iddd, float wtTm)
+    public void ShowMessageWait(string txt, int talkID, float wtTm)
     {
-        StartCoroutine(ShowWait(txt, iddd, wtTm));
+        StartCoroutine(ShowWait(txt, talkID, wtTm));
     }
 
 
-    private IEnumerator ShowWait(string txt, int iddd, float wtTm)
+    private IEnumerator ShowWait(string txt, int talkID, float wtTm)
     {
         // An unscaled wait, so the delay ignores Time.timeScale.
         yield return new WaitForSecondsRealtime(wtTm);
-        ShowMessage(txt, iddd);
+        ShowMessage(txt, talkID);
     }
 
 
