@@ -13,7 +13,7 @@ public class BodyBag : MonoBehaviour
     }
 
     //打开背包id表 60018/60021/60026/60029/600361-600363/60033/60038/600401-600405/60045/60046/600461-600465
-    public void OpenBag(int iddd)
+    public void OpenBag(int bagBodyID)
     {
         // Children 4 to 7 of the grandparent are hidden before anything else, so they stay hidden
         // even when the bag itself is cleared with an id of zero or less.
@@ -24,7 +24,7 @@ public class BodyBag : MonoBehaviour
 
         // An id of zero or less means no bag is carried, so only the renderer is turned off and no
         // sprite is looked up.
-        if (iddd <= 0)
+        if (bagBodyID <= 0)
         {
             transform.GetComponent<SpriteRenderer>().enabled = false;
             return;
@@ -36,7 +36,7 @@ public class BodyBag : MonoBehaviour
 
         // Several ids share one image: 60021 and 60033 both use image 52, and 60046 plus 600461 to
         // 600465 all use image 65.
-        switch (iddd)
+        switch (bagBodyID)
         {
             case 60018:
                 transform.GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[51];

@@ -99,7 +99,7 @@ public class CrisSystem : ManagerBase<CrisSystem> {
         }
     }
 
-    public void StartCris(int iddd) {
+    public void StartCris(int crisID) {
         bg.transform.gameObject.SetActive(true);
         // Reset here so a new call during a running banner restarts the animation from the start.
         myRec.localScale = new Vector3(0, 0.1f, 1);
@@ -111,7 +111,7 @@ public class CrisSystem : ManagerBase<CrisSystem> {
         keepTime = 500; // 10秒
 
         // Ids other than 0 to 3 keep the previous texts.
-        switch(iddd) {
+        switch(crisID) {
             case 0:
                 title_TXT.text = TextManager.Instance.GetTextByTalk(32);
                 des_TXT.text = TextManager.Instance.GetTextByTalk(33);
