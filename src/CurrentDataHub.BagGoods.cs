@@ -632,17 +632,17 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     }
 
     /// <summary>
-    /// Returns the index of the last slot in myBag holding model iddd, or -1. IDs of 10 or less are
+    /// Returns the index of the last slot in myBag holding model modelID, or -1. IDs of 10 or less are
     /// never searched.
     /// </summary>
-    public int CheckBagThings(int iddd)
+    public int CheckBagThings(int modelID)
     {
         int outNum = -1;
-        if (iddd > 10)
+        if (modelID > 10)
         {
             for (int i = 0; i < myBag.Count; i++)
             {
-                if (myBag[i].modelID > 1 && myBag[i].modelID == iddd)
+                if (myBag[i].modelID > 1 && myBag[i].modelID == modelID)
                 {
                     outNum = i;
                 }
@@ -655,14 +655,14 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// <summary>
     /// Same as CheckBagThings for any bag. A null bag gives -1.
     /// </summary>
-    public int CheckOtherBagThings(Dictionary<int,CurrentItemData> targetBag,int iddd)
+    public int CheckOtherBagThings(Dictionary<int,CurrentItemData> targetBag,int modelID)
     {
         int outNum = -1;
-        if (iddd > 10&&targetBag!=null)
+        if (modelID > 10&&targetBag!=null)
         {
             for (int i = 0; i < targetBag.Count; i++)
             {
-                if (targetBag[i].modelID > 1 && targetBag[i].modelID == iddd)
+                if (targetBag[i].modelID > 1 && targetBag[i].modelID == modelID)
                 {
                     outNum = i;
                 }
@@ -673,17 +673,17 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     }
 
     /// <summary>
-    /// Sums the stacks of model iddd across one bag. Occupy markers are skipped by the modelID &gt;
+    /// Sums the stacks of model modelID across one bag. Occupy markers are skipped by the modelID &gt;
     /// 1 test.
     /// </summary>
-    public int CheckBagItemCount(Dictionary<int,CurrentItemData> targetDic,int iddd)
+    public int CheckBagItemCount(Dictionary<int,CurrentItemData> targetDic,int modelID)
     {
         int outNum = 0;
-        if (iddd > 10)
+        if (modelID > 10)
         {
             for (int i = 0; i < targetDic.Count; i++)
             {
-                if (targetDic[i].modelID > 1 && targetDic[i].modelID == iddd)
+                if (targetDic[i].modelID > 1 && targetDic[i].modelID == modelID)
                 {
                     outNum += targetDic[i].nowStack;
                 }
