@@ -8,7 +8,7 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// oldGamCount should be the game count at the moment of use, so SideEffectWait can detect that
     /// a new run has begun.
     /// </summary>
-    public void WantToGetSideEffect(int iddd, int oldGamCount, float wtTm)
+    public void WantToGetSideEffect(int itemID, int oldGamCount, float wtTm)
     {
         // Only starts the wait during combat with a living character; otherwise the request is
         // discarded, not queued.
@@ -16,10 +16,10 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
         {
             // Each call starts its own coroutine, so taking the same medicine twice yields two
             // independent delayed checks.
-            StartCoroutine(SideEffectWait(iddd, oldGamCount, wtTm));
+            StartCoroutine(SideEffectWait(itemID, oldGamCount, wtTm));
         }
     }
-    IEnumerator SideEffectWait(int iddd, int oldGameCount, float wtTim) //延迟一会儿获得副作用
+    IEnumerator SideEffectWait(int itemID, int oldGameCount, float wtTim) //延迟一会儿获得副作用
     {
         yield return new WaitForSeconds(wtTim);
         // Rechecked after the wait because combat, life or the run may have changed meanwhile; a
@@ -27,13 +27,13 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
         // effect belongs to an earlier run and is dropped.
         if(TerrainManager.Instance.GetCombatState() && IsAlive() && medicDic[3006] <= 0 && oldGameCount == GameManager.Instance.nowGameCount)
         {
-            SideEffect(iddd);
+            SideEffect(itemID);
         }
     }
-    void SideEffect(int iddd) //获得药物副作用
+    void SideEffect(int itemID) //获得药物副作用
     {
         // IDs not listed, including the empty cases below, give no side effect.
-        switch(iddd)
+        switch(itemID)
         {
             case 3008:
                 // Each effect fetches CharaState from nowChara at apply time, so it lands on
