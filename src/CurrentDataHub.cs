@@ -196,21 +196,21 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     /// Adds the item only once. The call does nothing while the list has not been created by
     /// ClearNewGet.
     /// </summary>
-    public void AddNewGet(int iddd)
+    public void AddNewGet(int skinID)
     {
         if(newGetList != null)
         {
-            if(newGetList.Contains(iddd) == false)
+            if(newGetList.Contains(skinID) == false)
             {
-                newGetList.Add(iddd);
+                newGetList.Add(skinID);
             }
         }
     }
-    public bool CheckNewGet(int iddd)
+    public bool CheckNewGet(int skinID)
     {
         if (newGetList != null)
         {
-            if (newGetList.Contains(iddd))
+            if (newGetList.Contains(skinID))
             {
                 return true;
             }
@@ -824,9 +824,9 @@ public partial class CurrentDataHub : ManagerBase<CurrentDataHub>
     {
         cuisine = 0;
     }
-    public void SetCuisine(int iddd)
+    public void SetCuisine(int cuisineID)
     {
-        cuisine = iddd;
+        cuisine = cuisineID;
     }
     public int CheckCuisine()
     {
