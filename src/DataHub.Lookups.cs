@@ -481,11 +481,11 @@ public partial class DataHub : ManagerBase<DataHub>
 
     /// <summary>
     /// Grid capacity is width times height, for example 3 x 2 = 6 cells. Indexing itemDataDic
-    /// throws when idd has no entry.
+    /// throws when modelID has no entry.
     /// </summary>
-    public int GetItemMaxGrid(int idd)
+    public int GetItemMaxGrid(int modelID)
     {
-        return itemDataDic[idd].gridX * itemDataDic[idd].gridY;
+        return itemDataDic[modelID].gridX * itemDataDic[modelID].gridY;
     }
 
     /// <summary>
