@@ -257,9 +257,9 @@ public class MiniGameControl : ManagerBase<MiniGameControl>
     /// Returns a comma-joined list of system texts for ids below 221. Ids with no case use the
     /// 700298 text.
     /// </summary>
-    public string GetDe(int iddd)
+    public string GetDe(int proID)
     {
-        switch (iddd)
+        switch (proID)
         {
             case 208:
             case 209:
