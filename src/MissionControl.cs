@@ -716,9 +716,9 @@ public class MissionControl : ManagerBase<MissionControl>
     }
 
     //选择任务
-    public void ChoiceQuest(int iddd)
+    public void ChoiceQuest(int questID)
     {
-        nowQuestID = iddd;
+        nowQuestID = questID;
         RefreshQuestList();
         RefreshContentAndRewards();
         AudioManager.Instance.PlayUIAudio(9025);

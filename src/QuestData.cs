@@ -19,10 +19,10 @@ public class QuestData
     /// <summary>
     /// 重置清空数据自动填入数据
     /// </summary>
-    /// <param name="iddd"></param>
-    public void ResetData(int iddd)
+    /// <param name="questID"></param>
+    public void ResetData(int questID)
     {
-        qstID = iddd;
+        qstID = questID;
         qstType = 0;
         qstState = 0;
         qstConti = 0;
