@@ -12,14 +12,14 @@ public class PartsButton : MonoBehaviour
         transform.GetComponent<Button>().onClick.AddListener(delegate { Choice(); });
     }
 
-    public void InputData(int iddd,int ps)
+    public void InputData(int partsModelID,int ps)
     {
-        partsID = iddd;
+        partsID = partsModelID;
         partsPos = ps;
         // Only ids of 2000 and up get an icon; lower ids keep the sprite the button already had.
-        if (iddd >= 2000)
+        if (partsModelID >= 2000)
         {
-            transform.GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[iddd];
+            transform.GetChild(0).GetComponent<Image>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[partsModelID];
             transform.GetChild(0).GetComponent<Image>().SetNativeSize();
         }
     }

@@ -361,37 +361,37 @@ public class RefitControl : ManagerBase<RefitControl>
 	/// Called by a list entry. The new part's skin is cleared because the skin that belongs to it
 	/// is only known when PushNewDataToSource takes the part out of the depot.
 	/// </summary>
-	public void ButtonParts(int ps, int iddd)
+	public void ButtonParts(int ps, int partsID)
 	{
 		ManagerBase<AudioManager>.Instance.PlayUIAudio(9000);
 		switch (ps)
 		{
 		case 1:
-			this.newDT.partsA = iddd;
+			this.newDT.partsA = partsID;
 			this.newDT.skinA = 0;
 			break;
 		case 2:
-			this.newDT.partsB = iddd;
+			this.newDT.partsB = partsID;
 			this.newDT.skinB = 0;
 			break;
 		case 3:
-			this.newDT.partsC = iddd;
+			this.newDT.partsC = partsID;
 			this.newDT.skinC = 0;
 			break;
 		case 4:
-			this.newDT.partsF = iddd;
+			this.newDT.partsF = partsID;
 			this.newDT.skinF = 0;
 			break;
 		case 5:
-			this.newDT.partsD = iddd;
+			this.newDT.partsD = partsID;
 			this.newDT.skinD = 0;
 			break;
 		case 6:
-			this.newDT.partsE = iddd;
+			this.newDT.partsE = partsID;
 			this.newDT.skinE = 0;
 			break;
 		case 7:
-			this.newDT.partsG = iddd;
+			this.newDT.partsG = partsID;
 			this.newDT.skinG = 0;
 			break;
 		}
