@@ -548,12 +548,12 @@ public partial class TerrainManager : ManagerBase<TerrainManager>
     #region   创建天气
     /// <summary>
     /// Starts one weather type for a time scaled by difficulty. Heavy rain uses a base of 70 and
-    /// poison rain 45; the others use 90. An iddd outside 0 to 4 changes nothing.
+    /// poison rain 45; the others use 90. A weatherID outside 0 to 4 changes nothing.
     /// </summary>
-    public void GetWeather(int iddd)
+    public void GetWeather(int weatherID)
     {
         float timeNo;
-        switch (iddd)
+        switch (weatherID)
         {
             case 0://弱雨
                 // The base is multiplied by GetWeatherTimeByHard and rounded up. A factor of 1.25
