@@ -161,18 +161,18 @@ public class LevelStageControl : ManagerBase<LevelStageControl>
     }
 
     //当点击的时候
-    private void GotoBattle(int idd)
+    private void GotoBattle(int stageID)
     {
         // Stage 0 needs no item and is always allowed; hardCode is set to 0 here.
-        if (idd == 0)
+        if (stageID == 0)
         {
-            ManagerBase<TerrainManager>.Instance.hardCode = idd;
+            ManagerBase<TerrainManager>.Instance.hardCode = stageID;
             ManagerBase<CurrentDataHub>.Instance.CopyAllHave();
             ManagerBase<TerrainManager>.Instance.BattleStart();
             BeClosed();
             return;
         }
-        if (idd == 5)
+        if (stageID == 5)
         {
             // result stays false unless an item is found or debug mode is on; without it only a
             // log line is written and the window stays open.
@@ -204,7 +204,7 @@ public class LevelStageControl : ManagerBase<LevelStageControl>
                 // The event is recorded before the battle starts, and only when entry succeeded.
                 // Stage 0 never records it.
                 ManagerBase<DataHub>.Instance.GetRecord(38,1);
-                ManagerBase<TerrainManager>.Instance.hardCode = idd;
+                ManagerBase<TerrainManager>.Instance.hardCode = stageID;
                 ManagerBase<CurrentDataHub>.Instance.CopyAllHave();
                 ManagerBase<TerrainManager>.Instance.BattleStart();
                 BeClosed();
@@ -225,7 +225,7 @@ public class LevelStageControl : ManagerBase<LevelStageControl>
                 if (ManagerBase<CurrentDataHub>.Instance.myBag[key].modelID > 1)
                 {
                     //且为指定圣印
-                    if (ManagerBase<CurrentDataHub>.Instance.myBag[key].modelID == (4553 + idd))
+                    if (ManagerBase<CurrentDataHub>.Instance.myBag[key].modelID == (4553 + stageID))
                     {
                         result = true;
                         // The item is removed while the bag's keys are being enumerated, so the
@@ -248,7 +248,7 @@ public class LevelStageControl : ManagerBase<LevelStageControl>
                 // Record first, then set the stage index, snapshot the bag and start the battle;
                 // BattleStart runs after hardCode and CopyAllHave.
                 ManagerBase<DataHub>.Instance.GetRecord(38,1);
-                ManagerBase<TerrainManager>.Instance.hardCode = idd;
+                ManagerBase<TerrainManager>.Instance.hardCode = stageID;
                 ManagerBase<CurrentDataHub>.Instance.CopyAllHave();
                 ManagerBase<TerrainManager>.Instance.BattleStart();
                 BeClosed();
