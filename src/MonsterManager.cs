@@ -12,10 +12,10 @@ public class MonsterManager : ManagerBase<MonsterManager>
 	/// <summary>
 	/// Same as CreateEnemey, but the enemy goes under pool child 5 instead of child 1.
 	/// </summary>
-	public GameObject CreateEnemeyWave(int pt, int iddd)
+	public GameObject CreateEnemeyWave(int pt, int enemyID)
 	{
-		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, iddd);
-		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[iddd]);
+		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, enemyID);
+		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[enemyID]);
 		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		gameObject.transform.GetComponent<CharaControl>().isIdle = false;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(5).transform;
@@ -36,10 +36,10 @@ public class MonsterManager : ManagerBase<MonsterManager>
 		return gameObject;
 	}
 
-	public GameObject CreateEnemey(int pt, int iddd)
+	public GameObject CreateEnemey(int pt, int enemyID)
 	{
-		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, iddd);
-		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[iddd]);
+		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, enemyID);
+		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[enemyID]);
 		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		gameObject.transform.GetComponent<CharaControl>().isIdle = false;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(1).transform;
@@ -60,10 +60,10 @@ public class MonsterManager : ManagerBase<MonsterManager>
 	/// <summary>
 	/// Spawns an active enemy with no investigate point and no target, whatever the assault state.
 	/// </summary>
-	public GameObject CreateEnemeyIdle(int pt, int iddd)
+	public GameObject CreateEnemeyIdle(int pt, int enemyID)
 	{
-		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, iddd);
-		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[iddd]);
+		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, enemyID);
+		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[enemyID]);
 		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		gameObject.transform.GetComponent<CharaControl>().isIdle = false;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(1).transform;
@@ -121,22 +121,22 @@ public class MonsterManager : ManagerBase<MonsterManager>
 	/// <summary>
 	/// Room enemies start idle and get no investigate point or target.
 	/// </summary>
-	public GameObject CreateEnemeyRoom(int pt, int iddd)
+	public GameObject CreateEnemeyRoom(int pt, int enemyID)
 	{
-		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, iddd);
-		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[iddd]);
+		CharaData charaData = CurrentDataHub.Instance.CreateNewMonster(pt, enemyID);
+		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabsDic_Enemy[enemyID]);
 		gameObject.transform.GetComponent<CharaState>().ResetData(isP: false, charaData.id);
 		gameObject.transform.GetComponent<CharaControl>().isIdle = true;
 		gameObject.transform.parent = GameManager.Instance.pool.transform.GetChild(1).transform;
 		return gameObject;
 	}
 
-	public void CreateDeadBody(int iddd, Vector3 ps)
+	public void CreateDeadBody(int enemyID, Vector3 ps)
 	{
 		GameObject gameObject = ObjectPoolManager.Instance.InstantiateGameObject(ResourcesHub.Instance.prefabs_deadBody);
 		// The corpse sprite comes from imageDic using the same id as the enemy. It is greyed to
 		// half brightness.
-		gameObject.transform.GetComponent<SpriteRenderer>().sprite = ResourcesHub.Instance.imageDic[iddd];
+		gameObject.transform.GetComponent<SpriteRenderer>().sprite = ResourcesHub.Instance.imageDic[enemyID];
 		gameObject.transform.GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f, 1f);
 		gameObject.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
 		if (ToolManager.Lottery(50))
@@ -146,7 +146,7 @@ public class MonsterManager : ManagerBase<MonsterManager>
 			gameObject.transform.rotation = new Quaternion(0f, 180f, 0f, 0f);
 		}
 		// Id 508 always gets the flipped rotation, overriding the coin toss above.
-		if (iddd == 508)
+		if (enemyID == 508)
 		{
 			gameObject.transform.rotation = new Quaternion(0f, 180f, 0f, 0f);
 		}
@@ -155,19 +155,19 @@ public class MonsterManager : ManagerBase<MonsterManager>
 		gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 		// The checks below override the default 0.8 scale for specific ids. Each id matches at
 		// most one of them.
-		if (iddd == 600)
+		if (enemyID == 600)
 		{
 			gameObject.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
 		}
-		if (iddd == 608 || iddd == 609 || iddd == 610 || iddd == 612 || iddd == 621 || iddd == 633 || iddd == 636 || iddd == 637)
+		if (enemyID == 608 || enemyID == 609 || enemyID == 610 || enemyID == 612 || enemyID == 621 || enemyID == 633 || enemyID == 636 || enemyID == 637)
 		{
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 		}
-		if (iddd == 504 || iddd == 505 || iddd == 506 || iddd == 631)
+		if (enemyID == 504 || enemyID == 505 || enemyID == 506 || enemyID == 631)
 		{
 			gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
 		}
-		if (iddd == 509)
+		if (enemyID == 509)
 		{
 			gameObject.transform.localScale = new Vector3(2f, 2f, 2f);
 		}
