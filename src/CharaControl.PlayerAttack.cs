@@ -404,30 +404,30 @@ public partial class CharaControl : MonoBehaviour
     /// <summary>
     /// Throwable IDs not listed here play no throw sound.
     /// </summary>
-    void ItemThrowVoice(int iddd)
+    void ItemThrowVoice(int itemID)
     {
         //消音手雷
-        if (iddd == 3057 || iddd == 3058 || iddd == 3059)
+        if (itemID == 3057 || itemID == 3058 || itemID == 3059)
         {
             // Models 3057 to 3059 share sound 9059 with 3134 and 3135 below.
             ManagerBase<AudioManager>.Instance.PlayGameSound(9059).transform.position = this.transform.position;
         }
-        else if (iddd == 3060 || iddd == 3061)
+        else if (itemID == 3060 || itemID == 3061)
         {
             ManagerBase<AudioManager>.Instance.PlayGameSound(9061).transform.position = this.transform.position;
         }
         //突击榴弹
-        else if (iddd == 3129 || iddd == 3130 || iddd == 3131 || iddd == 3132 || iddd == 3133)
+        else if (itemID == 3129 || itemID == 3130 || itemID == 3131 || itemID == 3132 || itemID == 3133)
         {
             ManagerBase<AudioManager>.Instance.PlayGameSound(9060).transform.position = this.transform.position;
         }
         //震爆弹
-        else if (iddd == 3134 || iddd == 3135)
+        else if (itemID == 3134 || itemID == 3135)
         {
             ManagerBase<AudioManager>.Instance.PlayGameSound(9059).transform.position = this.transform.position;
         }
         //心理抗干扰包
-        else if (iddd == 3062)
+        else if (itemID == 3062)
         {
             // Item 3062 plays two sounds at once.
             ManagerBase<AudioManager>.Instance.PlayGameSound(9080).transform.position = this.transform.position;
@@ -436,127 +436,127 @@ public partial class CharaControl : MonoBehaviour
     }
 
     //枪械开火声音
-    void GunSound(int iddd)
+    void GunSound(int weaponID)
     {
         //bxm1
-        if (iddd == 1000 || iddd == 1001 || iddd == 1002 || iddd == 1003 || iddd == 1004 || iddd == 1005
-            || iddd == 1006 || iddd == 1007)
-        { ManagerBase<AudioManager>.Instance.PlayGameSound(iddd + 8109).transform.position = this.transform.position; }
+        if (weaponID == 1000 || weaponID == 1001 || weaponID == 1002 || weaponID == 1003 || weaponID == 1004 || weaponID == 1005
+            || weaponID == 1006 || weaponID == 1007)
+        { ManagerBase<AudioManager>.Instance.PlayGameSound(weaponID + 8109).transform.position = this.transform.position; }
 
         //手枪组
-        else if (iddd == 1008 || iddd == 1009 || iddd == 1010 || iddd == 1011 || iddd == 1012 || iddd == 1013
-            || iddd == 1014)
-        { ManagerBase<AudioManager>.Instance.PlayGameSound(iddd + 8110).transform.position = this.transform.position; }
+        else if (weaponID == 1008 || weaponID == 1009 || weaponID == 1010 || weaponID == 1011 || weaponID == 1012 || weaponID == 1013
+            || weaponID == 1014)
+        { ManagerBase<AudioManager>.Instance.PlayGameSound(weaponID + 8110).transform.position = this.transform.position; }
 
         //大脚组
-        else if (iddd == 1015 || iddd == 1016 || iddd == 1017 || iddd == 1018 || iddd == 1019 || iddd == 1020)
-        { ManagerBase<AudioManager>.Instance.PlayGameSound(iddd + 8111).transform.position = this.transform.position; }
+        else if (weaponID == 1015 || weaponID == 1016 || weaponID == 1017 || weaponID == 1018 || weaponID == 1019 || weaponID == 1020)
+        { ManagerBase<AudioManager>.Instance.PlayGameSound(weaponID + 8111).transform.position = this.transform.position; }
 
         //突击步枪组
-        else if (iddd == 1021 || iddd == 1022 || iddd == 1023 || iddd == 1024 || iddd == 1025 || iddd == 1026
-            || iddd == 1027 || iddd == 1028 || iddd == 1029 || iddd == 1030 || iddd == 1031 || iddd == 1032
-        || iddd == 1033 || iddd == 1034 || iddd == 1035 || iddd == 1036)
-        { ManagerBase<AudioManager>.Instance.PlayGameSound(iddd + 8112).transform.position = this.transform.position; }
+        else if (weaponID == 1021 || weaponID == 1022 || weaponID == 1023 || weaponID == 1024 || weaponID == 1025 || weaponID == 1026
+            || weaponID == 1027 || weaponID == 1028 || weaponID == 1029 || weaponID == 1030 || weaponID == 1031 || weaponID == 1032
+        || weaponID == 1033 || weaponID == 1034 || weaponID == 1035 || weaponID == 1036)
+        { ManagerBase<AudioManager>.Instance.PlayGameSound(weaponID + 8112).transform.position = this.transform.position; }
 
         //机枪组
-        else if (iddd == 1037 || iddd == 1038 || iddd == 1039 || iddd == 1040 || iddd == 1041 || iddd == 1042)
-        { ManagerBase<AudioManager>.Instance.PlayGameSound(iddd + 8113).transform.position = this.transform.position; }
+        else if (weaponID == 1037 || weaponID == 1038 || weaponID == 1039 || weaponID == 1040 || weaponID == 1041 || weaponID == 1042)
+        { ManagerBase<AudioManager>.Instance.PlayGameSound(weaponID + 8113).transform.position = this.transform.position; }
 
         //射手组
-        else if (iddd == 1043 || iddd == 1044 || iddd == 1045 || iddd == 1046 || iddd == 1047 || iddd == 1048
-            || iddd == 1049)
-        { ManagerBase<AudioManager>.Instance.PlayGameSound(iddd + 8114).transform.position = this.transform.position; }
+        else if (weaponID == 1043 || weaponID == 1044 || weaponID == 1045 || weaponID == 1046 || weaponID == 1047 || weaponID == 1048
+            || weaponID == 1049)
+        { ManagerBase<AudioManager>.Instance.PlayGameSound(weaponID + 8114).transform.position = this.transform.position; }
 
         //spas
-        else if (iddd == 1050 || iddd == 1051 || iddd == 1052)
-        { ManagerBase<AudioManager>.Instance.PlayGameSound(iddd + 8115).transform.position = this.transform.position; }
+        else if (weaponID == 1050 || weaponID == 1051 || weaponID == 1052)
+        { ManagerBase<AudioManager>.Instance.PlayGameSound(weaponID + 8115).transform.position = this.transform.position; }
 
         //单管锯
-        else if (iddd == 1053)
+        else if (weaponID == 1053)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9247).transform.position = this.transform.position; }
 
         //软泥弹鞭
-        else if (iddd == 1054)
+        else if (weaponID == 1054)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9257).transform.position = this.transform.position; }
 
         //六联发
-        else if (iddd == 1055)
+        else if (weaponID == 1055)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9251).transform.position = this.transform.position; }
 
         //金蝉
-        else if (iddd == 1056)
+        else if (weaponID == 1056)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9249).transform.position = this.transform.position; }
 
         //榴弹
-        else if (iddd == 1057)
+        else if (weaponID == 1057)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9261).transform.position = this.transform.position; }
 
         //sks
-        else if (iddd == 1063)
+        else if (weaponID == 1063)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9279).transform.position = this.transform.position; }
 
         //steyr小支
-        else if (iddd == 1064)
+        else if (weaponID == 1064)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9281).transform.position = this.transform.position; }
 
         //RFB小支
-        else if (iddd == 1065)
+        else if (weaponID == 1065)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9280).transform.position = this.transform.position; }
 
         //护身符
-        else if (iddd == 1066)
+        else if (weaponID == 1066)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9121).transform.position = this.transform.position; }
 
         //kar98k
-        else if (iddd == 1067)
+        else if (weaponID == 1067)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9280).transform.position = this.transform.position; }
 
         //伯莱塔
-        else if (iddd == 1068)
+        else if (weaponID == 1068)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9147).transform.position = this.transform.position; }
 
         //格洛克
-        else if (iddd == 1069)
+        else if (weaponID == 1069)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9153).transform.position = this.transform.position; }
 
         //USP
-        else if (iddd == 1070)
+        else if (weaponID == 1070)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9219).transform.position = this.transform.position; }
 
         //微冲
-        else if (iddd == 1071)
+        else if (weaponID == 1071)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9123).transform.position = this.transform.position; }
 
         //ak47 白银
-        else if (iddd == 1072)
+        else if (weaponID == 1072)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9140).transform.position = this.transform.position; }
 
         //complex
-        else if (iddd == 1073)
+        else if (weaponID == 1073)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9167).transform.position = this.transform.position; }
 
         //ocsw
-        else if (iddd == 1074)
+        else if (weaponID == 1074)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9144).transform.position = this.transform.position; }
 
         //colt
-        else if (iddd == 1075)
+        else if (weaponID == 1075)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9151).transform.position = this.transform.position; }
 
         //大炮
-        else if (iddd == 1076)
+        else if (weaponID == 1076)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9292).transform.position = this.transform.position; }
 
         //电磁流
-        else if (iddd == 1077)
+        else if (weaponID == 1077)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9293).transform.position = this.transform.position; }
 
         //mat 49
-        else if (iddd == 1081)
+        else if (weaponID == 1081)
         { ManagerBase<AudioManager>.Instance.PlayGameSound(9118).transform.position = this.transform.position; }
 
-        else if ((iddd >= 1078 && iddd <= 1080) || (iddd >= 1082 && iddd <= 1111))
-        { ManagerBase<AudioManager>.Instance.PlayGameSound(iddd + 8219).transform.position = this.transform.position; }
+        else if ((weaponID >= 1078 && weaponID <= 1080) || (weaponID >= 1082 && weaponID <= 1111))
+        { ManagerBase<AudioManager>.Instance.PlayGameSound(weaponID + 8219).transform.position = this.transform.position; }
     }
 
     //近战攻击
