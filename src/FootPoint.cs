@@ -886,9 +886,9 @@ public class FootPoint : MonoBehaviour
 	/// sprite from imageDic, and which children are visible. ResetID must be called after pooling
 	/// and before the marker is used.
 	/// </summary>
-	public void ResetID(int iddd)
+	public void ResetID(int pointID)
 	{
-		this.myID = iddd;
+		this.myID = pointID;
 		this.kepTime = 110;
 		// Child 1 is hidden first for every id with two or more children. Only 600361 to 600363
 		// turn it back on.
@@ -897,100 +897,100 @@ public class FootPoint : MonoBehaviour
 			base.transform.GetChild(1).gameObject.SetActive(false);
 			// The nested switches amount to one lookup from id to imageDic key, from 51 to 65. Ids
 			// 60046 and 600461 to 600465 all use key 65. Ids not listed keep the prefab's sprite.
-			switch (iddd)
+			switch (pointID)
 			{
 			case 60018:
 				base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[51];
 				break;
 			default:
-				switch (iddd)
+				switch (pointID)
 				{
 				case 60021:
 					base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[52];
 					break;
 				default:
-					switch (iddd)
+					switch (pointID)
 					{
 					case 60038:
 						base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[53];
 						break;
 					default:
-						switch (iddd)
+						switch (pointID)
 						{
 						case 60026:
 							base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[54];
 							break;
 						default:
-							switch (iddd)
+							switch (pointID)
 							{
 							case 60029:
 								base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[55];
 								break;
 							default:
-								switch (iddd)
+								switch (pointID)
 								{
 								case 600361:
 									base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[56];
 									base.transform.GetChild(1).gameObject.SetActive(true);
 									break;
 								default:
-									switch (iddd)
+									switch (pointID)
 									{
 									case 600362:
 										base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[57];
 										base.transform.GetChild(1).gameObject.SetActive(true);
 										break;
 									default:
-										switch (iddd)
+										switch (pointID)
 										{
 										case 600363:
 											base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[58];
 											base.transform.GetChild(1).gameObject.SetActive(true);
 											break;
 										default:
-											switch (iddd)
+											switch (pointID)
 											{
 											case 600401:
 												base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[59];
 												break;
 											default:
-												switch (iddd)
+												switch (pointID)
 												{
 												case 600402:
 													base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[60];
 													break;
 												default:
-													switch (iddd)
+													switch (pointID)
 													{
 													case 600403:
 														base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[61];
 														break;
 													default:
-														switch (iddd)
+														switch (pointID)
 														{
 														case 600404:
 															base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[62];
 															break;
 														default:
-															switch (iddd)
+															switch (pointID)
 															{
 															case 600405:
 																base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[63];
 																break;
 															default:
-																switch (iddd)
+																switch (pointID)
 																{
 																case 60045:
 																	base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[64];
 																	break;
 																default:
-																	switch (iddd)
+																	switch (pointID)
 																	{
 																	case 60046:
 																		base.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = ManagerBase<ResourcesHub>.Instance.imageDic[65];
 																		break;
 																	default:
-																		switch (iddd)
+																		switch (pointID)
 																		{
 																		case 600461:
 																		case 600462:
