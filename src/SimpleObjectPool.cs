@@ -103,12 +103,15 @@ public class ObjectPoolManager : ManagerBase<ObjectPoolManager>
             if (_prefabMap.ContainsKey(trackedId)) targetPrefabId = trackedId;
         }
         // Without a recorded ID, this is a linear scan over all registered prefabs, and the first name match wins.
-        foreach (var kv in _prefabMap)
+        if (targetPrefabId == -1)
         {
-            if (targetPrefabId == -1 && kv.Value.name == originalName)
+            foreach (var kv in _prefabMap)
             {
-                targetPrefabId = kv.Key;
-                break;
+                if (kv.Value.name == originalName)
+                {
+                    targetPrefabId = kv.Key;
+                    break;
+                }
             }
         }
 
