@@ -76,8 +76,8 @@ public class BaseMessageShow : ManagerBase<BaseMessageShow>
     {
         myID = textID;
         transform.GetChild(0).gameObject.SetActive(true);
-        // Text is only set for id 0; any other id shows the box with its previous text.
-        if (myID == 0)
+        // Id 0 is no message, as in EXMessageShow: the box keeps its text.
+        if (myID != 0)
         {
             content_TXT.text = TextManager.Instance.GetTextBySystem(myID);
         }

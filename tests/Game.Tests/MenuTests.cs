@@ -70,6 +70,21 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
+    public void AHoverTipOpensWithTheTextOfItsOwnID()
+    {
+        Start();
+        BaseMessageShow tip = Grow<BaseMessageShow>(b => b.BeOpened(0));
+        Text content = tip.transform.GetChild(0).GetChild(0).GetChild(0).GetComponent<Text>();
+        content.text = "an earlier tip";
+        var hover = new GameObject("hover").AddComponent<ExtraMessageShow>();
+        hover.ResetData(5, 0);
+
+        hover.OnPointerEnter(null);
+        Assert.True(tip.transform.GetChild(0).gameObject.activeSelf);
+        Assert.Equal(TextManager.Instance.GetTextBySystem(5), content.text);
+    }
+
+    [Fact]
     public void TheSettingsHandbookButtonOpensItsLayerWhichClosesBeforeTheWindow()
     {
         Start();
