@@ -847,8 +847,7 @@ public partial class CharaControl : MonoBehaviour
             BattleMessage.Instance.ShowAmmo();
         }
 
-        // The child index is counted from GameManager's own children but used on pool's children,
-        // so the two child counts must line up.
-        GameManager.Instance.pool.transform.GetChild(GameManager.Instance.transform.childCount - 1).GetComponent<MouseNightVision>().CloseAll();
+        // The night vision is the pool's last child.
+        GameManager.Instance.pool.transform.GetChild(GameManager.Instance.pool.transform.childCount - 1).GetComponent<MouseNightVision>().CloseAll();
     }
 }

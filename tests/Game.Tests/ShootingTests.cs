@@ -103,8 +103,17 @@ public class ShootingTests : SortieTest
         Action kit = () => hub.equipmentBag[9] = hub.CreateNewItem(3057, 3);
         kit();
         Hud();
+        // The night vision the scene keeps as the pool's last child.
+        var vision = new GameObject("nightVision");
+        vision.SetActive(false);
+        var light = new GameObject("light").AddComponent<UnityEngine.Rendering.Universal.Light2D>();
+        light.transform.SetParent(vision.transform);
+        vision.AddComponent<MouseNightVision>();
+        vision.transform.SetParent(GameManager.Instance.pool.transform);
+        vision.SetActive(true);
         AsPlayer(kit, () =>
         {
+            light.intensity = 0.6f;
             Key(KeyCode.Alpha4, 20);
             records = DataHub.Instance.recordDataDic[9];
             // The mouse on the point 3 right and 4 up of where the throw starts, 0.3 above the feet.
@@ -117,6 +126,8 @@ public class ShootingTests : SortieTest
             grenade = InUse().Except(flying).Single(g => g.GetComponent<FXControl>()?.myID == 8044);
         });
 
+        // The switch to the slot closed the night vision.
+        Assert.Equal(0, light.intensity);
         Assert.Equal(2, hub.equipmentBag[9].nowStack);
         Assert.Equal(records + 1, DataHub.Instance.recordDataDic[9]);
         Assert.True(Vector2.Distance(new Vector3(0.6f, 0.8f, 0), grenade.transform.up) < 1e-3f);
